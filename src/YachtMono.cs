@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Adds no members; deriving from it is the same as deriving from MonoBehaviour.
+/// </summary>
+public class YachtMono : MonoBehaviour
+{
+}
