@@ -409,9 +409,9 @@ public class Blackjack : CardGame
 
     private void UpdateBetting()
     {
-        // Each call handles at most one seat: an IDLE AI seat gets a bet, which sets it PLAYING,
+        // Each call handles at most one seat: a BETTING AI seat gets a bet, which sets it PLAYING,
         // and the next frame moves past it.
-        if (m_PlayersList[m_CurrentPlayerCounter].CurrentStatus == BlackjackPlayer.PlayerStatus.IDLE)
+        if (m_PlayersList[m_CurrentPlayerCounter].CurrentStatus == BlackjackPlayer.PlayerStatus.BETTING)
         {
             if (m_PlayersList[m_CurrentPlayerCounter].IsAi)
             {
@@ -672,7 +672,7 @@ public class Blackjack : CardGame
 
         for (int i = 0; i < m_PlayerSeats.Length; i++)
         {
-            m_PlayersList.Add(new BlackjackPlayer());
+            m_PlayersList.Add(new BlackjackPlayer(false));
             m_PlayersList[i].SetupUI(m_PlayerSeats[i]);
             m_PlayersList[i].UpdateStatus();
         }

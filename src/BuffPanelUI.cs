@@ -90,7 +90,7 @@ public class BuffPanelUI : GameUIPanel
     {
         string newName = BuffManager.Instance.BuffList[newBuffId].Name;
         string oldName = BuffManager.Instance.BuffList[oldBuffId].Name;
-        ConfirmationPanelUI.Instance.ConfirmationBuffReplacement(newName, oldName, replacingStoredSlot: true);
+        ConfirmationPanelUI.Instance.ConfirmationBuffReplacement(newName, oldName, store: true);
         ConfirmationPanelUI.Instance.ToggleConfirmationPanel(true);
     }
     private void CancelBuffSlotReplacement()
@@ -105,7 +105,7 @@ public class BuffPanelUI : GameUIPanel
     {
         string newName = BuffManager.Instance.BuffList[newBuffId].Name;
         string oldName = BuffManager.Instance.BuffList[oldBuffId].Name;
-        ConfirmationPanelUI.Instance.ConfirmationBuffReplacement(newName, oldName, replacingStoredSlot: false);
+        ConfirmationPanelUI.Instance.ConfirmationBuffReplacement(newName, oldName, store: false);
         ConfirmationPanelUI.Instance.ToggleConfirmationPanel(true);
     }
     private void ToggleBuffPanel()

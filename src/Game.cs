@@ -108,6 +108,20 @@ public abstract class Game
 		toggle.onValueChanged.AddListener (isTrue);
 	}
 
+	#region Engine statics
+
+	// Game is not a UnityEngine.Object, so the engine statics that the games call unqualified are
+	// forwarded here.
+	protected static UnityEngine.Object Instantiate (UnityEngine.Object original) => UnityEngine.Object.Instantiate (original);
+	protected static UnityEngine.Object Instantiate (UnityEngine.Object original, Transform parent) => UnityEngine.Object.Instantiate (original, parent);
+	protected static T Instantiate<T> (T original) where T : UnityEngine.Object => UnityEngine.Object.Instantiate (original);
+	protected static void Destroy (UnityEngine.Object obj) => UnityEngine.Object.Destroy (obj);
+	protected static T FindObjectOfType<T> () where T : UnityEngine.Object => UnityEngine.Object.FindObjectOfType<T> ();
+	protected static UnityEngine.Object FindObjectOfType (Type type) => UnityEngine.Object.FindObjectOfType (type);
+	protected static UnityEngine.Object[] FindObjectsOfType (Type type) => UnityEngine.Object.FindObjectsOfType (type);
+
+	#endregion
+
 	#region Leaderboard methods
 
 	protected void SetupLeaderboard (GameObject gameCanvas)

@@ -62,6 +62,7 @@ public class GameManager : MonoBehaviour {
         Screen.sleepTimeout = SleepTimeout.NeverSleep;
         Application.targetFrameRate = 30;
         SaveManager.Instance.Init();
+        MenuManager.Instance.Start();
 
         // The first-launch timestamp is written once and never overwritten on later runs.
         if(!PlayerPrefs.HasKey("FIRST_TIME_DATE"))
@@ -73,6 +74,7 @@ public class GameManager : MonoBehaviour {
         LanguageLoader.Instance.PrepareAndroid();
         ItemManager.Instance.PrepareAndroid();
         TokenManager.Instance.Start();
+        InGameManager.Instance.Start();
 
         CameraManager.Instance.Start();
         UiAnimationsManager.Instance.Start();

@@ -120,6 +120,7 @@ public class IntroMenu : Menu {
     {
         GameManager.CurrentGameState = GameManager.GameState.BuildingState;
         MenuManager.Instance.Show("InGameMenu");
+        WallManager.Instance.Start();
         // A stored NEW_PLAYER of 1 is passed as true; a missing key reads as 0, giving false.
         InGameManager.Instance.Initialise(PlayerPrefs.GetInt("NEW_PLAYER") == 1);
         TutorialManager.Instance.ShowLanguages();

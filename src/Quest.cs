@@ -50,7 +50,7 @@ public class Quest
     QuestDifficulty m_Difficulty;
     CasinoTask[] m_Tasks;
 
-    public Quest(string name, string description, QuestDifficulty difficulty, CasinoTask[] tasks)
+    public Quest(string name, string description, QuestDifficulty difficulty, params CasinoTask[] tasks)
     {
         m_Name = name;
         m_Description = description;

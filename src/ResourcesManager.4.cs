@@ -1766,6 +1766,10 @@ public partial class ResourcesManager
 			return "Textures/UI/Character/emoticon_sad";
 		case ResourcesManager.GameTexture.emoticon_sleepy:
 			return "Textures/UI/Character/emoticon_sleepy";
+		case ResourcesManager.GameTexture.emoticon_confused:
+			return "Textures/UI/Character/emoticon_confused";
+		case ResourcesManager.GameTexture.emoticon_bored:
+			return "Textures/UI/Character/emoticon_bored";
 		case ResourcesManager.GameTexture.Female:
 			return "Textures/UI/Character/Female";
 		case ResourcesManager.GameTexture.Male:

@@ -808,7 +808,7 @@ public class TopPanelUI : GameUIPanel
 		if (m_LanguagesCanvas == null) {
 			// The language canvas is created once and kept until a language is picked. A destroyed
 			// Unity object compares equal to null, so the next open creates it again.
-			m_LanguagesCanvas = Instantiate(Resources.Load<GameObject>("Prefabs/GameUI/LanguageCanvas"));
+			m_LanguagesCanvas = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Prefabs/GameUI/LanguageCanvas"));
 			LanguagePanel lang = m_LanguagesCanvas.GetComponentInChildren<LanguagePanel>();
             // The listener is cleared before adding, so only LanguageSet runs for this canvas.
             lang.LanguageSetListener = null;
@@ -838,7 +838,7 @@ public class TopPanelUI : GameUIPanel
             {
                 for (int i = 0; i < VotingSystem.Instance.Items.Count; i++)
                 {
-                    GameObject item = Instantiate(Resources.Load<GameObject>("Prefabs/GameUI/VotingItem"));
+                    GameObject item = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Prefabs/GameUI/VotingItem"));
                     item.GetComponentInChildren<TextMeshProUGUI>().text = VotingSystem.Instance.Items[i].Name;
                     // The index is copied so each button's delegate votes for its own item.
                     var i1 = i;
@@ -862,7 +862,7 @@ public class TopPanelUI : GameUIPanel
 
                 for (int i = 0; i < VotingSystem.Instance.Items.Count; i++)
                 {
-                    GameObject item = Instantiate(Resources.Load<GameObject>("Prefabs/GameUI/VotingResult"));
+                    GameObject item = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Prefabs/GameUI/VotingResult"));
                     item.GetComponentInChildren<TextMeshProUGUI>().text = VotingSystem.Instance.Items[i].Name;
                     // The third Image in the prefab's children is the bar. Its fill is this item's
                     // share of all votes: 3 of 12 gives 0.25. With no votes at all, every bar is
@@ -886,7 +886,7 @@ public class TopPanelUI : GameUIPanel
 	void LanguageSet()
 	{
 		if (m_LanguagesCanvas != null) {
-			Destroy (m_LanguagesCanvas);
+			UnityEngine.Object.Destroy (m_LanguagesCanvas);
 		}
 	}
     #endregion

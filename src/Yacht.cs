@@ -300,7 +300,7 @@ public class Yacht : DiceGame
             actions[i] = () => PlaceBet(m_GameDetails[Level].Levels[index]);
         }
 
-        m_BetPanel.Setup(m_GameDetails[Level].Levels,actions, m_GameDetails[Level].Min, m_GameDetails[Level].Max, allowSnappingToMin: true);
+        m_BetPanel.Setup(m_GameDetails[Level].Levels,actions, m_GameDetails[Level].Min, m_GameDetails[Level].Max, showSelection: true);
         BetPanel.SetTotalBet(m_Bets[0]);
 
         m_RerollButton.interactable = false;

@@ -204,17 +204,23 @@ namespace UnityEngine
             return ComponentsInChildren(type, includeInactive).ToArray();
         }
 
-        /// <summary>Depth-first from this object; inactive objects are skipped unless asked for.</summary>
+        /// <summary>
+        /// Depth-first from this object, which is always searched; children that are not active in
+        /// the hierarchy are skipped unless asked for.
+        /// </summary>
         internal IEnumerable<Component> ComponentsInChildren(Type type, bool includeInactive)
         {
-            if (!includeInactive && !m_ActiveSelf)
-                yield break;
             foreach (Component c in m_Components.ToArray())
                 if (!c.m_Destroyed && type.IsInstanceOfType(c))
                     yield return c;
             foreach (Transform child in m_Transform.m_Children.ToArray())
-                foreach (Component c in child.m_GameObject.ComponentsInChildren(type, includeInactive))
+            {
+                GameObject go = child.m_GameObject;
+                if (!includeInactive && !(go.m_IsAsset ? go.m_ActiveSelf : go.activeInHierarchy))
+                    continue;
+                foreach (Component c in go.ComponentsInChildren(type, includeInactive))
                     yield return c;
+            }
         }
 
         public T GetComponentInParent<T>()

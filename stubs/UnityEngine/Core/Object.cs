@@ -42,9 +42,9 @@ namespace UnityEngine
         public override bool Equals(object other)
         {
             Object o = other as Object;
-            if (o == null && other != null)
+            if (ReferenceEquals(o, null) && other != null)
                 return false;
-            return this == o;
+            return ReferenceEquals(this, o) || this == o;
         }
 
         public override int GetHashCode()

@@ -8,13 +8,14 @@ namespace UnityEngine
     // GET for a bare URL, a form-urlencoded POST with a form. The request starts at construction
     // on the thread pool; `yield return www` waits until it is done. When the setting
     // CASINO_SERVER is set, its scheme, host and port replace those of every URL.
-    public class WWW : CustomYieldInstruction
+    public class WWW : CustomYieldInstruction, IPendingRequest
     {
         private const string ServerSetting = "CASINO_SERVER";
 
         private static readonly HttpClient s_Client = new HttpClient();
 
         private volatile bool m_IsDone;
+        private Task m_Request;
 
         public WWW(string url)
         {
@@ -62,7 +63,14 @@ namespace UnityEngine
 
         private void Start(HttpRequestMessage request)
         {
-            Task.Run(() => Send(request));
+            m_Request = Task.Run(() => Send(request));
+        }
+
+        // A coroutine that waits on this request gets its reply within the frame: no frame here
+        // takes real time, so a reply would otherwise always come many frames late.
+        void IPendingRequest.WaitUntilDone()
+        {
+            m_Request.Wait(TimeSpan.FromSeconds(10));
         }
 
         private async Task Send(HttpRequestMessage request)

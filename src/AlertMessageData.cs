@@ -1,0 +1,7 @@
+/// <summary>
+/// A row of the alert messages list.
+/// </summary>
+public class AlertMessageData : VellerelScrollerData
+{
+    public string MessageText;
+}
