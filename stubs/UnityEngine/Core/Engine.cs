@@ -303,11 +303,5 @@ namespace UnityEngine
                 Messages.Send(mb, "OnApplicationQuit");
             PlayerPrefs.Save();
         }
-
-        internal static void Pause(bool paused)
-        {
-            foreach (MonoBehaviour mb in s_Behaviours.Where(b => !b.m_Destroyed).ToList())
-                Messages.Send(mb, "OnApplicationPause", paused);
-        }
     }
 }

@@ -41,12 +41,16 @@ namespace UnityEngine.StandIn
         /// <summary>An active object by its hierarchy path from a root ("InGameCanvas/InGameMenu/ShopBtn"), or by a path's tail.</summary>
         public static GameObject FindPath(string path)
         {
-            GameObject found = GameObject.Find(path.Contains("/") ? path : path + "/");
-            if (found == null)
-                found = GameObject.Find(path);
-            if (found != null)
-                return found;
-            return Engine.SceneObjects().FirstOrDefault(g => g.activeInHierarchy && PathOf(g.transform).EndsWith("/" + path, StringComparison.Ordinal));
+            string[] parts = path.Split('/');
+            foreach (GameObject root in Engine.Roots().Where(r => r.activeInHierarchy && r.name == parts[0]))
+            {
+                Transform t = root.transform;
+                for (int i = 1; i < parts.Length && t != null; i++)
+                    t = t.m_Children.FirstOrDefault(c => c.gameObject.activeSelf && c.name == parts[i]);
+                if (t != null)
+                    return t.gameObject;
+            }
+            return Engine.SceneObjects().FirstOrDefault(g => g.activeInHierarchy && ("/" + PathOf(g.transform)).EndsWith("/" + path, StringComparison.Ordinal));
         }
 
         private static string PathOf(Transform t)
@@ -68,7 +72,8 @@ namespace UnityEngine.StandIn
                 }
                 catch (Exception e)
                 {
-                    output.WriteLine("error: " + e.Message);
+                    // As in the engine, an exception in a handler is logged and the game goes on.
+                    Debug.LogException(e);
                 }
                 output.Flush();
             }
