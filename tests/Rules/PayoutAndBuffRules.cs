@@ -28,6 +28,18 @@ namespace Casino.Tests.Rules
         }
 
         [Fact]
+        public void ABingoCardWinsALineOnceAColumnIsDaubed()
+        {
+            BingoCard card = new BingoCard();
+            for (int number = 1; number <= 15; number++)
+                card.DaubNumber(number);
+
+            Assert.True(new LinePattern().CheckBingo(card.GetPattern()));
+            Assert.False(new LinePattern(2).CheckBingo(card.GetPattern()));
+            Assert.False(new FourCornersPattern().CheckBingo(card.GetPattern()));
+        }
+
+        [Fact]
         public void TimedBuffRunsItsEffectEachFrameUntilItsSecondsAreUsed()
         {
             int effects = 0;
