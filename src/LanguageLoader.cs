@@ -2,8 +2,9 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// Translates the game's interface text. The keys are the English texts themselves, so English
-/// needs no table: a key with no entry in the current language's table comes back unchanged.
+/// Translates the game's interface text. The keys are the English texts themselves, and the
+/// English table lists the keys the game asks for, each with its own text; a key with no entry in
+/// the current language's table comes back unchanged.
 /// A language's table is the text asset "Languages/<Language>" under Resources, one entry a line
 /// as "key<TAB>text"; a line break inside a key or text is written as "\n". A language with no
 /// table shows the English text. The choice is kept for the session only.
