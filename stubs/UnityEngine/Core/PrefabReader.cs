@@ -38,7 +38,7 @@ namespace UnityEngine
                 string line = raw.Trim();
                 int bar = line.IndexOf(" | ", StringComparison.Ordinal);
                 string name = (bar < 0 ? line.TrimEnd('|', ' ') : line.Substring(0, bar)).Trim();
-                List<string> tokens = bar < 0 ? new List<string>() : Tokenize(line.Substring(bar + 3));
+                List<string> tokens = bar < 0 ? new List<string>() : Split(line.Substring(bar + 3), ' ');
                 bool inactive = name.StartsWith("!");
                 if (inactive)
                     name = name.Substring(1);
@@ -87,41 +87,6 @@ namespace UnityEngine
             foreach (Assignment a in assignments)
                 Assign(root, a, path);
             return root;
-        }
-
-        /// <summary>Splits on spaces outside quotes, brackets and parentheses.</summary>
-        private static List<string> Tokenize(string s)
-        {
-            List<string> tokens = new List<string>();
-            StringBuilder current = new StringBuilder();
-            bool quoted = false;
-            int nesting = 0;
-            for (int i = 0; i < s.Length; i++)
-            {
-                char c = s[i];
-                if (quoted && c == '\\' && i + 1 < s.Length)
-                {
-                    current.Append(c).Append(s[++i]);
-                    continue;
-                }
-                if (c == '"')
-                    quoted = !quoted;
-                else if (!quoted && (c == '[' || c == '('))
-                    nesting++;
-                else if (!quoted && (c == ']' || c == ')'))
-                    nesting--;
-                if (c == ' ' && !quoted && nesting == 0)
-                {
-                    if (current.Length > 0)
-                        tokens.Add(current.ToString());
-                    current.Clear();
-                    continue;
-                }
-                current.Append(c);
-            }
-            if (current.Length > 0)
-                tokens.Add(current.ToString());
-            return tokens;
         }
 
         /// <summary>Component types by simple or full name; the game's own types come first.</summary>
@@ -186,7 +151,7 @@ namespace UnityEngine
             if (value.StartsWith("["))
             {
                 string inner = value.Substring(1, value.Length - 2);
-                List<string> items = SplitList(inner);
+                List<string> items = Split(inner, ',');
                 Type element = type.IsArray ? type.GetElementType() : type.GetGenericArguments()[0];
                 Array array = Array.CreateInstance(element, items.Count);
                 for (int i = 0; i < items.Count; i++)
@@ -206,7 +171,7 @@ namespace UnityEngine
                 return Resources.Load(value.Substring(4), type);
             if (value.StartsWith("("))
             {
-                float[] n = SplitList(value.Substring(1, value.Length - 2)).Select(x => float.Parse(x, CultureInfo.InvariantCulture)).ToArray();
+                float[] n = Split(value.Substring(1, value.Length - 2), ',').Select(x => float.Parse(x, CultureInfo.InvariantCulture)).ToArray();
                 if (type == typeof(Vector2))
                     return new Vector2(n[0], n[1]);
                 if (type == typeof(Vector3))
@@ -237,31 +202,47 @@ namespace UnityEngine
             return c;
         }
 
-        private static List<string> SplitList(string s)
+        /// <summary>
+        /// Splits on the separator outside quotes, brackets and parentheses; the parts are trimmed
+        /// and empty ones dropped.
+        /// </summary>
+        private static List<string> Split(string s, char separator)
         {
-            List<string> items = new List<string>();
+            List<string> parts = new List<string>();
             StringBuilder current = new StringBuilder();
             bool quoted = false;
             int nesting = 0;
-            foreach (char c in s)
+            for (int i = 0; i < s.Length; i++)
             {
+                char c = s[i];
+                if (quoted && c == '\\' && i + 1 < s.Length)
+                {
+                    current.Append(c).Append(s[++i]);
+                    continue;
+                }
                 if (c == '"')
                     quoted = !quoted;
                 else if (!quoted && (c == '[' || c == '('))
                     nesting++;
                 else if (!quoted && (c == ']' || c == ')'))
                     nesting--;
-                if (c == ',' && !quoted && nesting == 0)
+                if (c == separator && !quoted && nesting == 0)
                 {
-                    items.Add(current.ToString().Trim());
-                    current.Clear();
+                    AddPart(parts, current);
                     continue;
                 }
                 current.Append(c);
             }
-            if (current.ToString().Trim().Length > 0)
-                items.Add(current.ToString().Trim());
-            return items;
+            AddPart(parts, current);
+            return parts;
+        }
+
+        private static void AddPart(List<string> parts, StringBuilder current)
+        {
+            string part = current.ToString().Trim();
+            if (part.Length > 0)
+                parts.Add(part);
+            current.Clear();
         }
 
         private static string Unquote(string s)
