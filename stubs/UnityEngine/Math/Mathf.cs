@@ -75,43 +75,9 @@ namespace UnityEngine
             return a < b ? a : b;
         }
 
-        public static float Min(params float[] values)
-        {
-            if (values.Length == 0)
-            {
-                return 0f;
-            }
-            float min = values[0];
-            for (int i = 1; i < values.Length; i++)
-            {
-                if (values[i] < min)
-                {
-                    min = values[i];
-                }
-            }
-            return min;
-        }
-
         public static int Min(int a, int b)
         {
             return a < b ? a : b;
-        }
-
-        public static int Min(params int[] values)
-        {
-            if (values.Length == 0)
-            {
-                return 0;
-            }
-            int min = values[0];
-            for (int i = 1; i < values.Length; i++)
-            {
-                if (values[i] < min)
-                {
-                    min = values[i];
-                }
-            }
-            return min;
         }
 
         public static float Max(float a, float b)
@@ -119,43 +85,9 @@ namespace UnityEngine
             return a > b ? a : b;
         }
 
-        public static float Max(params float[] values)
-        {
-            if (values.Length == 0)
-            {
-                return 0f;
-            }
-            float max = values[0];
-            for (int i = 1; i < values.Length; i++)
-            {
-                if (values[i] > max)
-                {
-                    max = values[i];
-                }
-            }
-            return max;
-        }
-
         public static int Max(int a, int b)
         {
             return a > b ? a : b;
-        }
-
-        public static int Max(params int[] values)
-        {
-            if (values.Length == 0)
-            {
-                return 0;
-            }
-            int max = values[0];
-            for (int i = 1; i < values.Length; i++)
-            {
-                if (values[i] > max)
-                {
-                    max = values[i];
-                }
-            }
-            return max;
         }
 
         // Rounds half to even, as System.Math.Round does.
