@@ -87,11 +87,6 @@ namespace UnityEngine
         {
             return m_GameObject.GetComponentInParent<T>();
         }
-
-        public void SendMessage(string methodName)
-        {
-            m_GameObject.SendMessage(methodName);
-        }
     }
 
     public class Behaviour : Component
@@ -142,12 +137,6 @@ namespace UnityEngine
             return c;
         }
 
-        public Coroutine StartCoroutine(string methodName)
-        {
-            object routine = Messages.Call(this, methodName);
-            return StartCoroutine(routine as IEnumerator);
-        }
-
         public void StopCoroutine(IEnumerator routine)
         {
             foreach (Coroutine c in m_Coroutines.ToArray())
@@ -185,21 +174,6 @@ namespace UnityEngine
         public void CancelInvoke(string methodName)
         {
             m_Invokes.RemoveAll(i => i.MethodName == methodName);
-        }
-
-        public bool IsInvoking(string methodName)
-        {
-            return m_Invokes.Exists(i => i.MethodName == methodName);
-        }
-
-        public bool IsInvoking()
-        {
-            return m_Invokes.Count > 0;
-        }
-
-        public static void print(object message)
-        {
-            Debug.Log(message);
         }
     }
 }

@@ -236,13 +236,6 @@ namespace UnityEngine
             return default(T);
         }
 
-        public void SendMessage(string methodName)
-        {
-            foreach (Component c in m_Components.ToArray())
-                if (c is MonoBehaviour mb)
-                    Messages.Send(mb, methodName);
-        }
-
         public static GameObject Find(string name)
         {
             if (name.Contains("/"))
@@ -263,11 +256,6 @@ namespace UnityEngine
         public static GameObject FindGameObjectWithTag(string tag)
         {
             return FindGameObjectsWithTag(tag).FirstOrDefault();
-        }
-
-        public static GameObject FindWithTag(string tag)
-        {
-            return FindGameObjectWithTag(tag);
         }
 
         public static GameObject[] FindGameObjectsWithTag(string tag)

@@ -33,11 +33,6 @@ namespace UnityEngine
             return found;
         }
 
-        internal static bool Has(MonoBehaviour target, string name)
-        {
-            return Find(target.GetType(), name) != null;
-        }
-
         internal static void Send(MonoBehaviour target, string name, params object[] args)
         {
             Call(target, name, args);

@@ -98,19 +98,6 @@ namespace UnityEngine
             return Euler(euler.x, euler.y, euler.z);
         }
 
-        // A turn of angle degrees about axis (clockwise looking along the axis, in left-handed space).
-        public static Quaternion AngleAxis(float angle, Vector3 axis)
-        {
-            Vector3 unit = axis.normalized;
-            if (unit.sqrMagnitude < Mathf.EqualitySqrEpsilon)
-            {
-                return identity;
-            }
-            double half = angle * (Math.PI / 360.0);
-            double s = Math.Sin(half);
-            return new Quaternion((float)(unit.x * s), (float)(unit.y * s), (float)(unit.z * s), (float)Math.Cos(half));
-        }
-
         public static Quaternion LookRotation(Vector3 forward)
         {
             return LookRotation(forward, Vector3.up);
