@@ -34,11 +34,6 @@ namespace UnityEngine
             get { return false; }
         }
 
-        public static bool isMobilePlatform
-        {
-            get { return false; }
-        }
-
         public static int targetFrameRate { get; set; } = -1;
 
         public static string persistentDataPath
@@ -56,11 +51,6 @@ namespace UnityEngine
         public static string streamingAssetsPath
         {
             get { return Path.Combine(AppContext.BaseDirectory, "StreamingAssets"); }
-        }
-
-        public static string dataPath
-        {
-            get { return AppContext.BaseDirectory; }
         }
 
         public static void Quit()
@@ -84,11 +74,6 @@ namespace UnityEngine
         public static bool fullScreen { get; set; }
 
         public static int sleepTimeout { get; set; } = SleepTimeout.SystemSetting;
-
-        public static float dpi
-        {
-            get { return 96f; }
-        }
     }
 
     public static class SystemInfo

@@ -10,39 +10,11 @@ namespace UnityEngine
         public virtual int width { get; set; } = 4;
 
         public virtual int height { get; set; } = 4;
-
-        public TextureWrapMode wrapMode { get; set; }
-
-        public FilterMode filterMode { get; set; }
-    }
-
-    public enum TextureWrapMode
-    {
-        Repeat,
-        Clamp,
-        Mirror
-    }
-
-    public enum FilterMode
-    {
-        Point,
-        Bilinear,
-        Trilinear
     }
 
     public sealed class Texture2D : Texture
     {
-        public Texture2D(int width, int height)
-        {
-            this.width = width;
-            this.height = height;
-        }
-
         internal Texture2D()
-        {
-        }
-
-        public void Apply()
         {
         }
     }
@@ -93,8 +65,6 @@ namespace UnityEngine
 
         public Shader shader { get; set; }
 
-        public int renderQueue { get; set; }
-
         public Color color
         {
             get { return GetColor("_Color"); }
@@ -108,8 +78,6 @@ namespace UnityEngine
         }
 
         public Vector2 mainTextureScale { get; set; } = Vector2.one;
-
-        public Vector2 mainTextureOffset { get; set; }
 
         public void SetColor(string propertyName, Color value)
         {
@@ -143,11 +111,6 @@ namespace UnityEngine
             object v;
             return m_Properties.TryGetValue(propertyName, out v) && v is float f ? f : 0f;
         }
-
-        public bool HasProperty(string propertyName)
-        {
-            return m_Properties.ContainsKey(propertyName);
-        }
     }
 
     public sealed class Mesh : Object
@@ -170,10 +133,6 @@ namespace UnityEngine
             foreach (Vector3 v in vertices)
                 b.Encapsulate(v);
             bounds = b;
-        }
-
-        public void RecalculateNormals()
-        {
         }
     }
 
@@ -204,25 +163,5 @@ namespace UnityEngine
         {
             get { return m_Bytes; }
         }
-    }
-
-    public sealed class PhysicMaterial : Object
-    {
-        public float bounciness { get; set; }
-
-        public float dynamicFriction { get; set; }
-
-        public float staticFriction { get; set; }
-    }
-
-    public sealed class PhysicsMaterial2D : Object
-    {
-        public float bounciness { get; set; }
-
-        public float friction { get; set; }
-    }
-
-    public class RuntimeAnimatorController : Object
-    {
     }
 }

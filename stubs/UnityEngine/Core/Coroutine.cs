@@ -25,10 +25,6 @@ namespace UnityEngine
     {
     }
 
-    public sealed class WaitForFixedUpdate : YieldInstruction
-    {
-    }
-
     public abstract class CustomYieldInstruction : IEnumerator
     {
         public abstract bool keepWaiting { get; }
@@ -63,31 +59,9 @@ namespace UnityEngine
         }
     }
 
-    public sealed class WaitWhile : CustomYieldInstruction
-    {
-        private readonly Func<bool> m_Predicate;
-
-        public WaitWhile(Func<bool> predicate)
-        {
-            m_Predicate = predicate;
-        }
-
-        public override bool keepWaiting
-        {
-            get { return m_Predicate(); }
-        }
-    }
-
     public class AsyncOperation : YieldInstruction
     {
         public bool isDone { get; internal set; }
-
-        public float progress
-        {
-            get { return isDone ? 1f : 0f; }
-        }
-
-        public bool allowSceneActivation { get; set; }
     }
 
     public sealed class ResourceRequest : AsyncOperation
@@ -124,7 +98,7 @@ namespace UnityEngine
 
         private bool StillWaiting()
         {
-            if (m_Waiting == null || m_Waiting is WaitForEndOfFrame || m_Waiting is WaitForFixedUpdate)
+            if (m_Waiting == null || m_Waiting is WaitForEndOfFrame)
                 return false;
             if (m_Waiting is WaitForSeconds)
                 return Time.time < m_WaitUntil;

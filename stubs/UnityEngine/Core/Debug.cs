@@ -5,11 +5,6 @@ namespace UnityEngine
 {
     public static class Debug
     {
-        public static bool isDebugBuild
-        {
-            get { return false; }
-        }
-
         private static void Write(string level, object message)
         {
             string text = message == null ? "Null" : message.ToString();
@@ -24,11 +19,6 @@ namespace UnityEngine
         public static void Log(object message, Object context)
         {
             Write("", message);
-        }
-
-        public static void LogFormat(string format, params object[] args)
-        {
-            Write("", string.Format(format, args));
         }
 
         public static void LogWarning(object message)
@@ -54,14 +44,6 @@ namespace UnityEngine
         public static void LogException(Exception exception)
         {
             Write("Exception: ", exception.GetType().Name + ": " + exception.Message + " " + exception.StackTrace);
-        }
-
-        public static void DrawLine(Vector3 start, Vector3 end, Color color)
-        {
-        }
-
-        public static void DrawRay(Vector3 start, Vector3 dir, Color color)
-        {
         }
     }
 }

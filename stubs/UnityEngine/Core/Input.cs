@@ -26,15 +26,6 @@ namespace UnityEngine
         Mouse2 = 325
     }
 
-    public enum TouchPhase
-    {
-        Began,
-        Moved,
-        Stationary,
-        Ended,
-        Canceled
-    }
-
     public struct Touch
     {
         public int fingerId { get; set; }
@@ -42,8 +33,6 @@ namespace UnityEngine
         public Vector2 position { get; set; }
 
         public Vector2 deltaPosition { get; set; }
-
-        public TouchPhase phase { get; set; }
     }
 
     public static class Input
@@ -66,8 +55,6 @@ namespace UnityEngine
         {
             get { return 0; }
         }
-
-        public static bool multiTouchEnabled { get; set; }
 
         public static Touch GetTouch(int index)
         {

@@ -19,8 +19,6 @@ namespace UnityEngine
             set { m_Name = value ?? ""; }
         }
 
-        public HideFlags hideFlags { get; set; }
-
         /// <summary>A copy of an asset (material, texture...) with its own identity.</summary>
         internal Object CloneAsset()
         {
@@ -92,13 +90,6 @@ namespace UnityEngine
             if (ReferenceEquals(obj, null))
                 return;
             Engine.QueueDestroy(obj, t);
-        }
-
-        public static void DestroyImmediate(Object obj)
-        {
-            if (ReferenceEquals(obj, null))
-                return;
-            Engine.DestroyNow(obj);
         }
 
         public static void DontDestroyOnLoad(Object target)
@@ -179,20 +170,6 @@ namespace UnityEngine
                 result.SetValue(found[i], i);
             return (Object[])result;
         }
-    }
-
-    [Flags]
-    public enum HideFlags
-    {
-        None = 0,
-        HideInHierarchy = 1,
-        HideInInspector = 2,
-        DontSaveInEditor = 4,
-        NotEditable = 8,
-        DontSaveInBuild = 16,
-        DontUnloadUnusedAsset = 32,
-        DontSave = 52,
-        HideAndDontSave = 61
     }
 
     internal struct Pose

@@ -18,13 +18,6 @@ namespace UnityEngine
         Impulse
     }
 
-    public enum RigidbodyType2D
-    {
-        Dynamic,
-        Kinematic,
-        Static
-    }
-
     public struct RaycastHit
     {
         public Vector3 point { get; set; }
@@ -49,10 +42,6 @@ namespace UnityEngine
     public class Collider : Component
     {
         public bool enabled { get; set; } = true;
-
-        public bool isTrigger { get; set; }
-
-        public PhysicMaterial material { get; set; }
 
         public virtual Bounds bounds
         {
@@ -129,16 +118,6 @@ namespace UnityEngine
         }
     }
 
-    public class SphereCollider : Collider
-    {
-        public float radius { get; set; } = 0.5f;
-    }
-
-    public class MeshCollider : Collider
-    {
-        public Mesh sharedMesh { get; set; }
-    }
-
     public class Rigidbody : Component
     {
         public Vector3 velocity { get; set; }
@@ -148,8 +127,6 @@ namespace UnityEngine
         public float mass { get; set; } = 1f;
 
         public float drag { get; set; }
-
-        public float angularDrag { get; set; } = 0.05f;
 
         public bool isKinematic { get; set; }
 
@@ -208,8 +185,6 @@ namespace UnityEngine
         public bool simulated { get; set; } = true;
 
         public bool isKinematic { get; set; }
-
-        public RigidbodyType2D bodyType { get; set; }
 
         public void AddForce(Vector2 force)
         {

@@ -12,8 +12,6 @@ namespace UnityEngine
 
         public bool enabled { get; set; } = true;
 
-        public int sortingOrder { get; set; }
-
         public Material sharedMaterial
         {
             get { return m_SharedMaterials.Length > 0 ? m_SharedMaterials[0] : null; }
@@ -95,10 +93,6 @@ namespace UnityEngine
         public Sprite sprite { get; set; }
 
         public Color color { get; set; } = Color.white;
-
-        public bool flipX { get; set; }
-
-        public bool flipY { get; set; }
     }
 
     public class MeshFilter : Component
@@ -125,8 +119,6 @@ namespace UnityEngine
         public Color color { get; set; } = Color.white;
 
         public int fontSize { get; set; }
-
-        public float characterSize { get; set; } = 1f;
     }
 
     public enum LightType
@@ -137,31 +129,17 @@ namespace UnityEngine
         Area
     }
 
-    public enum LightShadows
-    {
-        None,
-        Hard,
-        Soft
-    }
-
     public class Light : Behaviour
     {
         public LightType type { get; set; } = LightType.Point;
 
         public Color color { get; set; } = Color.white;
 
-        public float intensity { get; set; } = 1f;
-
         public float range { get; set; } = 10f;
-
-        public float spotAngle { get; set; } = 30f;
-
-        public LightShadows shadows { get; set; }
     }
 
     public class AudioListener : Behaviour
     {
-        public static float volume { get; set; } = 1f;
     }
 
     /// <summary>No sound: a source plays for its clip's length (or until stopped when it loops).</summary>
@@ -174,17 +152,9 @@ namespace UnityEngine
 
         public float volume { get; set; } = 1f;
 
-        public float pitch { get; set; } = 1f;
-
         public bool loop { get; set; }
 
-        public bool mute { get; set; }
-
-        public bool playOnAwake { get; set; } = true;
-
         public float spatialBlend { get; set; }
-
-        public int priority { get; set; } = 128;
 
         public float time
         {
@@ -211,14 +181,6 @@ namespace UnityEngine
             m_StartedAt = Time.time;
         }
 
-        public void PlayOneShot(AudioClip oneShot)
-        {
-        }
-
-        public void PlayOneShot(AudioClip oneShot, float volumeScale)
-        {
-        }
-
         public void Stop()
         {
             m_Playing = false;
@@ -227,11 +189,6 @@ namespace UnityEngine
         public void Pause()
         {
             m_Playing = false;
-        }
-
-        public void UnPause()
-        {
-            m_Playing = true;
         }
     }
 
@@ -260,8 +217,6 @@ namespace UnityEngine
 
         public float speed { get; set; } = 1f;
 
-        public RuntimeAnimatorController runtimeAnimatorController { get; set; }
-
         public void SetTrigger(string name)
         {
             m_Parameters[name] = true;
@@ -278,32 +233,9 @@ namespace UnityEngine
             m_Parameters[name] = value;
         }
 
-        public bool GetBool(string name)
-        {
-            object v;
-            return m_Parameters.TryGetValue(name, out v) && v is bool b && b;
-        }
-
         public void SetFloat(string name, float value)
         {
             m_Parameters[name] = value;
-        }
-
-        public float GetFloat(string name)
-        {
-            object v;
-            return m_Parameters.TryGetValue(name, out v) && v is float f ? f : 0f;
-        }
-
-        public void SetInteger(string name, int value)
-        {
-            m_Parameters[name] = value;
-        }
-
-        public int GetInteger(string name)
-        {
-            object v;
-            return m_Parameters.TryGetValue(name, out v) && v is int i ? i : 0;
         }
 
         public void Play(string stateName)

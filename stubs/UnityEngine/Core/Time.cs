@@ -15,22 +15,7 @@ namespace UnityEngine
 
         public static float unscaledTime { get; private set; }
 
-        public static float realtimeSinceStartup
-        {
-            get { return unscaledTime; }
-        }
-
-        public static float timeSinceLevelLoad
-        {
-            get { return time; }
-        }
-
         public static float fixedDeltaTime { get; set; } = 0.02f;
-
-        public static float smoothDeltaTime
-        {
-            get { return deltaTime; }
-        }
 
         public static int frameCount { get; private set; }
 
