@@ -1,4 +1,4 @@
-// Stand-in for TMPro.TMP_Text, TextMeshProUGUI and TextMeshPro (TextMesh Pro text components), written from the game's calls.
+// Stand-in for TMPro.TMP_Text and TextMeshProUGUI (TextMesh Pro text components), written from the game's calls.
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -57,10 +57,6 @@ namespace TMPro
     }
 
     public class TextMeshProUGUI : TMP_Text
-    {
-    }
-
-    public class TextMeshPro : TMP_Text
     {
     }
 }

@@ -17,16 +17,8 @@ namespace UnityEngine.Advertisements
 
     public static class Advertisement
     {
-        public static bool isInitialized { get; private set; }
-
         public static void Initialize(string gameId, bool testMode)
         {
-            isInitialized = true;
-        }
-
-        public static bool IsReady(string placementId)
-        {
-            return true;
         }
 
         public static void Show(string placementId, ShowOptions options)

@@ -32,9 +32,6 @@ namespace UnityEngine
         // The body of the reply; "" until done and after a failure.
         public string text { get; private set; } = "";
 
-        // Null on success, else what went wrong.
-        public string error { get; private set; }
-
         public bool isDone
         {
             get { return m_IsDone; }
@@ -85,15 +82,11 @@ namespace UnityEngine
                     {
                         text = body;
                     }
-                    else
-                    {
-                        error = (int)response.StatusCode + " " + response.ReasonPhrase;
-                    }
                 }
             }
-            catch (Exception e)
+            catch (Exception)
             {
-                error = e.Message;
+                // A failed request leaves the text empty, as the game expects.
             }
             finally
             {

@@ -137,7 +137,7 @@ namespace UnityEngine.StandIn
             Button button = ActiveComponent<Button>(path, output);
             if (button == null)
                 return;
-            if (!button.interactable)
+            if (!button.IsInteractable())
             {
                 output.WriteLine("button " + path + " is not interactable");
                 return;
