@@ -39,6 +39,25 @@ public class Roulette : Game
 
     static readonly int[] s_RedNumbers = { 1, 3, 5, 7, 9, 12, 14, 16, 18, 19, 21, 23, 25, 27, 30, 32, 34, 36 };
 
+    /// <summary>
+    /// The outside spots under "Table/Outside", each with the numbers it covers.
+    /// </summary>
+    public static readonly Dictionary<string, int[]> OutsideBets = new Dictionary<string, int[]>
+    {
+        { "Red", Covering(IsRed) },
+        { "Black", Covering(number => !IsRed(number)) },
+        { "Even", Covering(number => number % 2 == 0) },
+        { "Odd", Covering(number => number % 2 == 1) },
+        { "Low", Covering(number => number <= 18) },
+        { "High", Covering(number => number > 18) },
+        { "Dozen1", Covering(number => number <= 12) },
+        { "Dozen2", Covering(number => number > 12 && number <= 24) },
+        { "Dozen3", Covering(number => number > 24) },
+        { "Column1", Covering(number => number % 3 == 1) },
+        { "Column2", Covering(number => number % 3 == 2) },
+        { "Column3", Covering(number => number % 3 == 0) }
+    };
+
     static Roulette s_Instance;
 
     /// <summary>
@@ -206,26 +225,18 @@ public class Roulette : Game
         }
 
         Transform outside = m_GameCanvasObj.transform.Find("Table/Outside");
-        AddSetSlot(outside, "Red", IsRed);
-        AddSetSlot(outside, "Black", number => !IsRed(number));
-        AddSetSlot(outside, "Even", number => number % 2 == 0);
-        AddSetSlot(outside, "Odd", number => number % 2 == 1);
-        AddSetSlot(outside, "Low", number => number <= 18);
-        AddSetSlot(outside, "High", number => number > 18);
-        for (int i = 0; i < 3; i++)
+        foreach (KeyValuePair<string, int[]> bet in OutsideBets)
         {
-            AddSetSlot(outside, "Dozen" + (i + 1), number => (number - 1) / 12 == i);
-            AddSetSlot(outside, "Column" + (i + 1), number => (number - 1) % 3 == i);
+            AddSlot(new RouletteSlot(RouletteSlot.SlotType.SetNumbers, bet.Value), outside.Find(bet.Key));
         }
     }
 
     /// <summary>
-    /// A spot for the numbers 1 to 36 that pass the test.
+    /// The numbers 1 to 36 that pass the test.
     /// </summary>
-    void AddSetSlot(Transform outside, string name, Func<int, bool> covers)
+    static int[] Covering(Func<int, bool> covers)
     {
-        int[] set = Enumerable.Range(1, NUMBERS_COUNT - 1).Where(covers).ToArray();
-        AddSlot(new RouletteSlot(RouletteSlot.SlotType.SetNumbers, set), outside.Find(name));
+        return Enumerable.Range(1, NUMBERS_COUNT - 1).Where(covers).ToArray();
     }
 
     void AddSlot(RouletteSlot slot, Transform spot)
@@ -334,17 +345,13 @@ public class Roulette : Game
         int winnings = 0;
         foreach (RouletteSlot slot in m_Slots)
         {
-            int[] covered = CoveredNumbers(slot);
-            bool holdsNumber = covered.Contains(m_WinningNumber);
+            bool holdsNumber = CoveredNumbers(slot).Contains(m_WinningNumber);
             slot.Won = holdsNumber && slot.Bet > 0;
             if (holdsNumber)
             {
                 Highlight(slot);
             }
-            if (slot.Won)
-            {
-                winnings += slot.Bet * PAYOUT_NUMERATOR / covered.Length;
-            }
+            winnings += Winnings(slot, m_WinningNumber);
         }
 
         // The number clips are matched by name, since the enum is in text order.
@@ -406,6 +413,15 @@ public class Roulette : Game
         m_ResultTxt.text = string.Empty;
 
         AudioManager.Instance.PlayEffect(ResourcesManager.GameAudio.RoulettePlacebets);
+    }
+
+    /// <summary>
+    /// What the spot's bet returns when the ball lands on the number.
+    /// </summary>
+    public static int Winnings(RouletteSlot slot, int number)
+    {
+        int[] covered = CoveredNumbers(slot);
+        return covered.Contains(number) ? slot.Bet * PAYOUT_NUMERATOR / covered.Length : 0;
     }
 
     static int[] CoveredNumbers(RouletteSlot slot)

@@ -223,10 +223,9 @@ public class Slots : Game
             m_Cells[i].sprite = m_Symbols[m_Result[i]];
         }
 
-        bool won = s_Lines.Any(line => m_Result[line[0]] == m_Result[line[1]] && m_Result[line[1]] == m_Result[line[2]]);
-        if (won)
+        int winnings = Winnings(m_Result, CurrentBet);
+        if (winnings > 0)
         {
-            int winnings = CurrentBet * WIN_MULTIPLIER;
             GameSessionStats.CurrentEarnings += winnings;
             AccountManager.Instance.ChangeBalance(winnings);
             m_WinTxt.text = winnings.ToString();
@@ -241,6 +240,16 @@ public class Slots : Game
         SetButtonsInteractable(true);
         ShowBet();
         QuestManager.Instance.PlayGameListener(this);
+    }
+
+    /// <summary>
+    /// One win of WIN_MULTIPLIER times the bet when any line of the grid, read row by row, holds
+    /// three equal symbols.
+    /// </summary>
+    public static int Winnings(int[] symbols, int bet)
+    {
+        bool won = s_Lines.Any(line => symbols[line[0]] == symbols[line[1]] && symbols[line[1]] == symbols[line[2]]);
+        return won ? bet * WIN_MULTIPLIER : 0;
     }
 
     void ShowRandomSymbols()

@@ -54,13 +54,14 @@ namespace Casino.Tests.Jobs
         }
 
         [Fact]
-        public void BetOnRedAtTheRouletteTableAndSpin()
+        public void BetOnANumberAndOnRedWithTwoChipsThenSpinTheRouletteWheel()
         {
             string data = GameProcess.NewDataDir();
             File.WriteAllText(Path.Combine(data, "SaveFile.xml"),
                 "<Casino><Save><Item Name=\"RouletteTable_01_Green\" xPos=\"5\" zPos=\"5\" RotDir=\"0\" /><Grid Rows=\"15\" Columns=\"15\" Cell=\"1\" /></Save></Casino>");
-            File.Copy(Path.Combine(System.AppContext.BaseDirectory, "StreamingAssets", "AccountFile.xml"), Path.Combine(data, "AccountFile.xml"));
-            File.WriteAllText(Path.Combine(data, "AccountFile.xml"), File.ReadAllText(Path.Combine(data, "AccountFile.xml")).Replace("PlayerName=\"\"", "PlayerName=\"Tester\""));
+            string account = File.ReadAllText(Path.Combine(System.AppContext.BaseDirectory, "StreamingAssets", "AccountFile.xml"));
+            File.WriteAllText(Path.Combine(data, "AccountFile.xml"), account.Replace("PlayerName=\"\"", "PlayerName=\"Tester\"").Replace("Balance=\"10000\"", "Balance=\"60\""));
+            const string Table = "RouletteCanvas(Clone)/";
 
             GameRun run = GameProcess.Run(data,
                 "wait 12",
@@ -68,24 +69,30 @@ namespace Casino.Tests.Jobs
                 "wait 1",
                 "click " + Menu + "ContextMenu/Play",
                 "wait 1",
-                "click RouletteCanvas(Clone)/BetPanel/Bet2",
-                "click RouletteCanvas(Clone)/Table/Outside/Red",
-                "show RouletteCanvas(Clone)/BetPanel/CurrentBet",
-                "show " + Menu + "TopPanel/MoneyPanel",
-                "click RouletteCanvas(Clone)/SpinBtn",
+                "click " + Table + "BetPanel/Bet1",
+                "click " + Table + "Table/Numbers/Number17",
+                "click " + Table + "BetPanel/Bet4",
+                "click " + Table + "Table/Outside/Red",
+                "click " + Table + "Table/Outside/Dozen2",
+                "show " + Menu + "Notification Panel/Text",
+                "show " + Table + "BetPanel/CurrentBet",
+                "click " + Table + "SpinBtn",
                 "wait 6",
-                "show RouletteCanvas(Clone)/ResultTxt",
+                "show " + Table + "ResultTxt",
+                "show " + Table + "Table/Numbers",
                 "show " + Menu + "TopPanel/MoneyPanel",
                 "quit");
 
             Assert.DoesNotContain("Exception", run.Log);
-            int stake = Number(run.Output, "CurrentBet");
-            string[] balances = Regex.Matches(run.Output, "BalanceText \\[TextMeshProUGUI\\] \"([0-9,]+)\"").Select(m => m.Groups[1].Value.Replace(",", "")).ToArray();
+            Assert.Contains("\"Not enough balance!\"", run.Output);
+            Assert.Equal(55, Number(run.Output, "CurrentBet"));
             Match result = Regex.Match(run.Output, "ResultTxt \\[Text\\] \"(\\d+)( Red| Black)?\\\\n(You won (\\d+)|No win)\"");
             Assert.True(result.Success, run.Output);
-            bool red = result.Groups[2].Value == " Red";
-            Assert.Equal(red ? "You won " + 2 * stake : "No win", result.Groups[3].Value);
-            Assert.Equal(int.Parse(balances[0]) - stake + (red ? 2 * stake : 0), int.Parse(balances[1]));
+            int number = int.Parse(result.Groups[1].Value);
+            int won = (number == 17 ? 5 * 36 : 0) + (result.Groups[2].Value == " Red" ? 50 * 2 : 0);
+            Assert.Equal(won > 0 ? "You won " + won : "No win", result.Groups[3].Value);
+            Assert.Matches("Number" + number + " \\[Button Image\\]\\n\\s+Highlight", run.Output.Replace("\r", ""));
+            Assert.Equal(60 - 55 + won, Number(run.Output, "BalanceText"));
         }
     }
 }
