@@ -69,6 +69,9 @@ namespace Casino.Tests.Jobs
                 "wait 1",
                 "click " + Menu + "ContextMenu/Play",
                 "wait 1",
+                "click " + Menu + "TopPanel/InfoButton",
+                "show " + Menu + "GameInfoPanel/MainText",
+                "click " + Menu + "TopPanel/InfoButton",
                 "click " + Table + "BetPanel/Bet1",
                 "click " + Table + "Table/Numbers/Number17",
                 "click " + Table + "BetPanel/Bet4",
@@ -81,9 +84,13 @@ namespace Casino.Tests.Jobs
                 "show " + Table + "ResultTxt",
                 "show " + Table + "Table/Numbers",
                 "show " + Menu + "TopPanel/MoneyPanel",
+                "click " + Menu + "TopPanel/ExitButton",
+                "wait 1",
+                "show " + Table + "Table",
                 "quit");
 
             Assert.DoesNotContain("Exception", run.Log);
+            Assert.Contains("MainText [TextMeshProUGUI] \"Roulette \\n \\nChoose how much you want to bet", run.Output);
             Assert.Contains("\"Not enough balance!\"", run.Output);
             Assert.Equal(55, Number(run.Output, "CurrentBet"));
             Match result = Regex.Match(run.Output, "ResultTxt \\[Text\\] \"(\\d+)( Red| Black)?\\\\n(You won (\\d+)|No win)\"");
@@ -93,6 +100,7 @@ namespace Casino.Tests.Jobs
             Assert.Equal(won > 0 ? "You won " + won : "No win", result.Groups[3].Value);
             Assert.Matches("Number" + number + " \\[Button Image\\]\\n\\s+Highlight", run.Output.Replace("\r", ""));
             Assert.Equal(60 - 55 + won, Number(run.Output, "BalanceText"));
+            Assert.Contains("nothing active at " + Table + "Table", run.Output);
         }
     }
 }
