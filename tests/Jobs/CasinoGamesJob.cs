@@ -79,6 +79,7 @@ namespace Casino.Tests.Jobs
                 "click " + Table + "Table/Outside/Dozen2",
                 "show " + Menu + "Notification Panel/Text",
                 "show " + Table + "BetPanel/CurrentBet",
+                "show " + Menu + "TopPanel/MoneyPanel",
                 "click " + Table + "SpinBtn",
                 "wait 6",
                 "show " + Table + "ResultTxt",
@@ -99,7 +100,8 @@ namespace Casino.Tests.Jobs
             int won = (number == 17 ? 5 * 36 : 0) + (result.Groups[2].Value == " Red" ? 50 * 2 : 0);
             Assert.Equal(won > 0 ? "You won " + won : "No win", result.Groups[3].Value);
             Assert.Matches("Number" + number + " \\[Button Image\\]\\n\\s+Highlight", run.Output.Replace("\r", ""));
-            Assert.Equal(60 - 55 + won, Number(run.Output, "BalanceText"));
+            int[] balances = Regex.Matches(run.Output, "BalanceText \\[TextMeshProUGUI\\] \"([0-9,]+)\"").Select(m => int.Parse(m.Groups[1].Value.Replace(",", ""))).ToArray();
+            Assert.Equal(balances[0] - 55 + won, balances[1]);
             Assert.Contains("nothing active at " + Table + "Table", run.Output);
         }
     }
