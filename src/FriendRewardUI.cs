@@ -17,6 +17,7 @@ public class FriendRewardUI : CellView
         FriendName.text = data.FriendName;
         IndexText.text = data.IndexText;
         SpriteImg.sprite = data.ItemSprite;
+        SetMethod(GetComponent<Button>(), data.Action);
 
         // Both branches set every colour so a reused cell does not keep the gray of an earlier
         // taken reward. The colour tints the sprite, so gray darkens it.

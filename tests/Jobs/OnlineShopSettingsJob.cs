@@ -1,0 +1,63 @@
+using System;
+using System.Globalization;
+using System.IO;
+using UnityEngine.Purchasing;
+using Xunit;
+
+namespace Casino.Tests.Jobs
+{
+    public class OnlineShopSettingsJob
+    {
+        private const string Menu = "InGameCanvas/InGameMenu/";
+        private const string Friends = Menu + "AddFriendsMenu/";
+
+        private static string Account(GameRun run)
+        {
+            return File.ReadAllText(Path.Combine(run.DataDir, "AccountFile.xml"));
+        }
+
+        private static string Prefs(GameRun run)
+        {
+            return File.ReadAllText(Path.Combine(run.DataDir, "PlayerPrefs.txt"));
+        }
+
+        [Fact]
+        public void AddAFriendByCodeAndSeeTheRewardRowTaken()
+        {
+            GameRun first = GameProcess.Run(GameProcess.NewDataDir(), "wait 12", "quit");
+            string ownCode = System.Text.RegularExpressions.Regex.Match(Account(first), "FC=\"(\\w+)\"").Groups[1].Value;
+
+            GameRun run = GameProcess.Run(first.DataDir,
+                "wait 12",
+                "click " + Menu + "TopPanel/Friends",
+                "click " + Menu + "SocialPanel/AddFriend",
+                "type " + Friends + "InputField ABC",
+                "click " + Friends + "Add",
+                "show " + Menu + "Notification Panel",
+                "wait 3",
+                "type " + Friends + "InputField " + ownCode,
+                "click " + Friends + "Add",
+                "show " + Menu + "Notification Panel",
+                "wait 3",
+                "type " + Friends + "InputField FRIEND0001",
+                "click " + Friends + "Add",
+                "quit");
+            GameRun second = GameProcess.Run(first.DataDir,
+                "wait 12",
+                "click " + Menu + "TopPanel/Friends",
+                "click " + Menu + "SocialPanel/AddFriend",
+                "show " + Friends + "Scroll View/Container/Cell 0",
+                "click " + Friends + "Scroll View/Container/Cell 2",
+                "show " + Menu + "Notification Panel",
+                "quit");
+
+            Assert.DoesNotContain("Exception", run.Log + second.Log);
+            Assert.Contains("\"Friend's codes are 10 characters long.\"", run.Output);
+            Assert.Contains("\"You need to add a Friend's Code.\"", run.Output);
+            Assert.Contains("Friends=\"1\"", Account(run));
+            Assert.Contains("FriendNames=\"_FRIEND0001\"", Account(run));
+            Assert.Contains("FriendName [Text] \"FRIEND0001\"", second.Output);
+            Assert.Contains("\"You need 2 more friends for this reward!\"", second.Output);
+        }
+    }
+}
