@@ -280,13 +280,14 @@ public class AccountManager
 
     /// <summary>
     /// The server reply is stored as the income date before the save, so the next offline income is
-    /// measured from this moment.
+    /// measured from this moment. An empty reply (no server) keeps the last date.
     /// </summary>
     public IEnumerator GetIncomeDateAndSaveAccount()
     {
         WWW www = new WWW("http://www.game-server.example/Test/Towers/CheckTime.php");
         yield return www;
-        SaveManager.Instance.SetIncomeDate(www.text);
+        if (!string.IsNullOrEmpty(www.text))
+            SaveManager.Instance.SetIncomeDate(www.text);
         SaveManager.Instance.SaveAccount();
 
     }
@@ -299,7 +300,8 @@ public class AccountManager
     {
         WWW www = new WWW("http://www.game-server.example/Test/Towers/CheckTime.php");
         yield return www;
-        SaveManager.Instance.SetIncomeDate(www.text);
+        if (!string.IsNullOrEmpty(www.text))
+            SaveManager.Instance.SetIncomeDate(www.text);
         SaveManager.Instance.SaveAccount();
         SaveManager.Instance.SaveGrid();
         CheckOnline.Instance.DateListener.Invoke("");

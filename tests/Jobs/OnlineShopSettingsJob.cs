@@ -22,6 +22,26 @@ namespace Casino.Tests.Jobs
         }
 
         [Fact]
+        public void AReturnPaysOfflineIncomeAndStampsTheServerDates()
+        {
+            string data = GameProcess.NewDataDir();
+            string saves = Path.Combine(AppContext.BaseDirectory, "StreamingAssets");
+            File.Copy(Path.Combine(saves, "SaveFile.xml"), Path.Combine(data, "SaveFile.xml"));
+            string hourAgo = DateTime.Now.AddHours(-1).ToString("d/M/yyyy H:mm:ss", CultureInfo.InvariantCulture);
+            File.WriteAllText(Path.Combine(data, "AccountFile.xml"),
+                File.ReadAllText(Path.Combine(saves, "AccountFile.xml")).Replace("IncomeDate=\"\"", "IncomeDate=\"" + hourAgo + "\""));
+
+            GameRun run = GameProcess.Run(data, "wait 12", "show " + Menu + "Notification Panel", "show " + Menu + "TopPanel/MoneyPanel", "quit");
+
+            Assert.DoesNotContain("Exception", run.Log);
+            Assert.Contains("\"Total income earned since last visit: 200\"", run.Output);
+            Assert.Contains("BalanceText [TextMeshProUGUI] \"10,200\"", run.Output);
+            string today = DateTime.Now.ToString("d/M/yyyy ", CultureInfo.InvariantCulture);
+            Assert.Contains("LastDailyQuestDate=\"" + today, Account(run));
+            Assert.Contains("IncomeDate=\"" + today, Account(run));
+        }
+
+        [Fact]
         public void AddAFriendByCodeAndSeeTheRewardRowTaken()
         {
             GameRun first = GameProcess.Run(GameProcess.NewDataDir(), "wait 12", "quit");
