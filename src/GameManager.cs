@@ -83,6 +83,7 @@ public class GameManager : MonoBehaviour {
         AudioManager.Instance.TranscendMusicTo(ResourcesManager.GameAudio.MainTheme, 0.3f, true);
 
         VotingSystem.Instance.GetChoices();
+        CheckOnline.Instance.DateListener = DelayedQuit;
     }
 
     void Update () {

@@ -895,7 +895,7 @@ public class TopPanelUI : GameUIPanel
     private void SettingsExit()
     {
         AudioManager.Instance.PlayEffect(ResourcesManager.GameAudio.Casino_SFX_Click);
-        Application.Quit();
+        UnityEngine.Object.FindObjectOfType<GameManager>().StartCoroutine(AccountManager.Instance.SaveBeforeExit());
     }
 
     public void CasinoExit()

@@ -79,5 +79,19 @@ namespace Casino.Tests.Jobs
             Assert.Contains("FriendName [Text] \"FRIEND0001\"", second.Output);
             Assert.Contains("\"You need 2 more friends for this reward!\"", second.Output);
         }
+
+        [Fact]
+        public void ExitFromTheSettingsSavesThenQuits()
+        {
+            GameRun run = GameProcess.Run(GameProcess.NewDataDir(),
+                "wait 12",
+                "click " + Menu + "TopPanel/Settings",
+                "click " + Menu + "SettingsMenu/Exit",
+                "wait 1",
+                "show " + Menu + "TopPanel/MoneyPanel");
+
+            Assert.DoesNotContain("Exception", run.Log);
+            Assert.DoesNotContain("MoneyPanel", run.Output);
+        }
     }
 }
