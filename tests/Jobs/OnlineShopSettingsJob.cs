@@ -81,6 +81,66 @@ namespace Casino.Tests.Jobs
         }
 
         [Fact]
+        public void SettingsKeepTheVolumesAndTheCameraType()
+        {
+            GameRun run = GameProcess.Run(GameProcess.NewDataDir(),
+                "wait 12",
+                "click " + Menu + "TopPanel/Settings",
+                "slide " + Menu + "SettingsMenu/Music Slider/Slider 0.25",
+                "slide " + Menu + "SettingsMenu/SFX Slider/Slider 0.5",
+                "click " + Menu + "SettingsMenu/CameraMode",
+                "quit");
+
+            Assert.DoesNotContain("Exception", run.Log);
+            Assert.Contains("MUSIC_VOLUME\t0.25", Prefs(run));
+            Assert.Contains("SFX_VOLUME\t0.5", Prefs(run));
+            Assert.Contains("Camera_Setting\t1", Prefs(run));
+        }
+
+        [Fact]
+        public void ALanguageChosenInTheSettingsClosesTheLanguageMenu()
+        {
+            GameRun run = GameProcess.Run(GameProcess.NewDataDir(),
+                "wait 12",
+                "click LanguageCanvas(Clone)/LanguagePanel/Grid/England",
+                "click " + Menu + "TopPanel/Settings",
+                "click " + Menu + "SettingsMenu/Languages",
+                "show LanguageCanvas(Clone)/LanguagePanel/Grid/Germany",
+                "click LanguageCanvas(Clone)/LanguagePanel/Grid/Germany",
+                "wait 1",
+                "show LanguageCanvas(Clone)",
+                "show " + Menu + "TopPanel/FamePanel",
+                "quit");
+
+            Assert.DoesNotContain("Exception", run.Log);
+            Assert.Contains("Germany [Button Image]", run.Output);
+            Assert.Contains("nothing active at LanguageCanvas(Clone)", run.Output);
+            Assert.Contains("FameText [TextMeshProUGUI] \"Fame Rank 1\"", run.Output);
+        }
+
+        [Fact]
+        public void LoadFromTheSettingsBringsBackTheSavedCasino()
+        {
+            string data = GameProcess.NewDataDir();
+            File.WriteAllText(Path.Combine(data, "SaveFile.xml"),
+                "<Casino><Save><Item Name=\"RouletteTable_01_Green\" xPos=\"5\" zPos=\"5\" RotDir=\"0\" /><Grid Rows=\"15\" Columns=\"15\" Cell=\"1\" /></Save></Casino>");
+            File.WriteAllText(Path.Combine(data, "AccountFile.xml"),
+                File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "StreamingAssets", "AccountFile.xml")).Replace("10000", "4321"));
+
+            GameRun run = GameProcess.Run(data,
+                "wait 12",
+                "click " + Menu + "TopPanel/Settings",
+                "click " + Menu + "SettingsMenu/Load",
+                "wait 1",
+                "show " + Menu + "TopPanel/MoneyPanel",
+                "show PlaceableObjectContainer",
+                "quit");
+
+            Assert.Contains("BalanceText [TextMeshProUGUI] \"4,321\"", run.Output);
+            Assert.Contains("  Roulette Table [", run.Output);
+        }
+
+        [Fact]
         public void ExitFromTheSettingsSavesThenQuits()
         {
             GameRun run = GameProcess.Run(GameProcess.NewDataDir(),

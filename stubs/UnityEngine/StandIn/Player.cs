@@ -99,6 +99,9 @@ namespace UnityEngine.StandIn
                 case "type":
                     Type(rest, output);
                     break;
+                case "slide":
+                    Slide(rest, output);
+                    break;
                 case "key":
                     Input.Press((KeyCode)Enum.Parse(typeof(KeyCode), rest, true));
                     Step();
@@ -173,6 +176,15 @@ namespace UnityEngine.StandIn
                 }
             }
             output.WriteLine("no active InputField in: " + args);
+        }
+
+        /// <summary>"slide PATH VALUE": moves an active Slider to the value, as a drag would.</summary>
+        private static void Slide(string args, TextWriter output)
+        {
+            int space = args.LastIndexOf(' ');
+            Slider slider = space < 0 ? null : ActiveComponent<Slider>(args.Substring(0, space), output);
+            if (slider != null)
+                slider.value = float.Parse(args.Substring(space + 1), CultureInfo.InvariantCulture);
         }
 
         private static void Tap(string args, TextWriter output)
