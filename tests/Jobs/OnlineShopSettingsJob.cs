@@ -81,6 +81,71 @@ namespace Casino.Tests.Jobs
         }
 
         [Fact]
+        public void TheStoreDeclinesAChipPackAndTheBalanceStays()
+        {
+            GameRun run = GameProcess.Run(GameProcess.NewDataDir(),
+                "wait 12",
+                "click " + Menu + "ShopBtn",
+                "show " + Menu + "Shop Menu/InventoryContent/Chips3",
+                "click " + Menu + "Shop Menu/InventoryContent/Chips3",
+                "show " + Menu + "Notification Panel",
+                "show " + Menu + "TopPanel/MoneyPanel",
+                "quit");
+
+            Assert.DoesNotContain("Exception", run.Log);
+            Assert.Contains("Price [TextMeshProUGUI] \"Tier 3\"", run.Output);
+            Assert.Contains("\"PaymentDeclined\"", run.Output);
+            Assert.Contains("BalanceText [TextMeshProUGUI] \"10,000\"", run.Output);
+            Assert.Contains("Balance=\"10000\"", Account(run));
+        }
+
+        [Fact]
+        public void AnApprovedChipPackIsCreditedAndSaved()
+        {
+            string data = GameProcess.NewDataDir();
+            TextReader console = Console.In;
+            Environment.SetEnvironmentVariable("CASINO_DATA_DIR", data);
+            Console.SetIn(new StringReader("wait 12\n"));
+            try
+            {
+                Program.Main();
+                StandInStore.ApprovePurchases = true;
+                Purchaser.Instance.BuyConsumable(2);
+            }
+            finally
+            {
+                StandInStore.ApprovePurchases = false;
+                Console.SetIn(console);
+                Environment.SetEnvironmentVariable("CASINO_DATA_DIR", null);
+            }
+
+            Assert.Equal(70500f, AccountManager.Instance.Balance);
+            Assert.Contains("Balance=\"70500\"", File.ReadAllText(Path.Combine(data, "AccountFile.xml")));
+        }
+
+        [Fact]
+        public void WatchTheOfferedAdForABuffThenTheShopAdWaitsItsCooldown()
+        {
+            GameRun run = GameProcess.Run(GameProcess.NewDataDir(),
+                "wait 320",
+                "click " + Menu + "WatchAdPanel/OkBtn",
+                "click " + Menu + "BuffsBtn",
+                "show " + Menu + "BuffPanel/ActiveBuff",
+                "click " + Menu + "ShopBtn",
+                "click " + Menu + "Shop Menu/InventoryContent/WatchAds",
+                "wait 15",
+                "click " + Menu + "Shop Menu/InventoryContent/WatchAds",
+                "show " + Menu + "WatchAdPanel/MainText",
+                "quit");
+
+            Assert.DoesNotContain("Exception", run.Log);
+            Assert.Contains("Advertisement shown: rewardedVideo", run.Log);
+            Assert.DoesNotContain("Name [Text] \"\"", run.Output);
+            Assert.Contains("WatchAds is not interactable", run.Output);
+            Assert.Contains("\"Would you like to watch an ad for a reward?\"", run.Output);
+        }
+
+        [Fact]
         public void SettingsKeepTheVolumesAndTheCameraType()
         {
             GameRun run = GameProcess.Run(GameProcess.NewDataDir(),
