@@ -117,6 +117,7 @@ namespace Casino.Tests.Jobs
                 StandInStore.ApprovePurchases = false;
                 Console.SetIn(console);
                 Environment.SetEnvironmentVariable("CASINO_DATA_DIR", null);
+                Environment.SetEnvironmentVariable("CASINO_SERVER", null);
             }
 
             Assert.Equal(70500f, AccountManager.Instance.Balance);
