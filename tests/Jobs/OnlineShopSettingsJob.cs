@@ -141,7 +141,7 @@ namespace Casino.Tests.Jobs
 
             Assert.DoesNotContain("Exception", run.Log);
             Assert.Contains("Advertisement shown: rewardedVideo", run.Log);
-            Assert.DoesNotContain("Name [Text] \"\"", run.Output);
+            Assert.Matches("Name \\[Text\\] \"[^\"]+\"", run.Output);
             Assert.Contains("WatchAds is not interactable", run.Output);
             Assert.Contains("\"Would you like to watch an ad for a reward?\"", run.Output);
         }
