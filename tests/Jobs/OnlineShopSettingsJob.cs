@@ -1,0 +1,223 @@
+using System;
+using System.Globalization;
+using System.IO;
+using UnityEngine.Purchasing;
+using Xunit;
+
+namespace Casino.Tests.Jobs
+{
+    public class OnlineShopSettingsJob
+    {
+        private const string Menu = "InGameCanvas/InGameMenu/";
+        private const string Friends = Menu + "AddFriendsMenu/";
+
+        private static string Account(GameRun run)
+        {
+            return File.ReadAllText(Path.Combine(run.DataDir, "AccountFile.xml"));
+        }
+
+        private static string Prefs(GameRun run)
+        {
+            return File.ReadAllText(Path.Combine(run.DataDir, "PlayerPrefs.txt"));
+        }
+
+        [Fact]
+        public void AReturnPaysOfflineIncomeAndStampsTheServerDates()
+        {
+            string data = GameProcess.NewDataDir();
+            string saves = Path.Combine(AppContext.BaseDirectory, "StreamingAssets");
+            File.Copy(Path.Combine(saves, "SaveFile.xml"), Path.Combine(data, "SaveFile.xml"));
+            string hourAgo = DateTime.Now.AddHours(-1).ToString("d/M/yyyy H:mm:ss", CultureInfo.InvariantCulture);
+            File.WriteAllText(Path.Combine(data, "AccountFile.xml"),
+                File.ReadAllText(Path.Combine(saves, "AccountFile.xml")).Replace("IncomeDate=\"\"", "IncomeDate=\"" + hourAgo + "\""));
+
+            GameRun run = GameProcess.Run(data, "wait 12", "show " + Menu + "Notification Panel", "show " + Menu + "TopPanel/MoneyPanel", "quit");
+
+            Assert.DoesNotContain("Exception", run.Log);
+            Assert.Contains("\"Total income earned since last visit: 200\"", run.Output);
+            Assert.Contains("BalanceText [TextMeshProUGUI] \"10,200\"", run.Output);
+            string today = DateTime.Now.ToString("d/M/yyyy ", CultureInfo.InvariantCulture);
+            Assert.Contains("LastDailyQuestDate=\"" + today, Account(run));
+            Assert.Contains("IncomeDate=\"" + today, Account(run));
+        }
+
+        [Fact]
+        public void AddAFriendByCodeAndSeeTheRewardRowTaken()
+        {
+            GameRun first = GameProcess.Run(GameProcess.NewDataDir(), "wait 12", "quit");
+            string ownCode = System.Text.RegularExpressions.Regex.Match(Account(first), "FC=\"(\\w+)\"").Groups[1].Value;
+
+            GameRun run = GameProcess.Run(first.DataDir,
+                "wait 12",
+                "click " + Menu + "TopPanel/Friends",
+                "click " + Menu + "SocialPanel/AddFriend",
+                "type " + Friends + "InputField ABC",
+                "click " + Friends + "Add",
+                "show " + Menu + "Notification Panel",
+                "wait 3",
+                "type " + Friends + "InputField " + ownCode,
+                "click " + Friends + "Add",
+                "show " + Menu + "Notification Panel",
+                "wait 3",
+                "type " + Friends + "InputField FRIEND0001",
+                "click " + Friends + "Add",
+                "quit");
+            GameRun second = GameProcess.Run(first.DataDir,
+                "wait 12",
+                "click " + Menu + "TopPanel/Friends",
+                "click " + Menu + "SocialPanel/AddFriend",
+                "show " + Friends + "Scroll View/Container/Cell 0",
+                "click " + Friends + "Scroll View/Container/Cell 2",
+                "show " + Menu + "Notification Panel",
+                "quit");
+
+            Assert.DoesNotContain("Exception", run.Log + second.Log);
+            Assert.Contains("\"Friend's codes are 10 characters long.\"", run.Output);
+            Assert.Contains("\"You need to add a Friend's Code.\"", run.Output);
+            Assert.Contains("Friends=\"1\"", Account(run));
+            Assert.Contains("FriendNames=\"_FRIEND0001\"", Account(run));
+            Assert.Contains("FriendName [Text] \"FRIEND0001\"", second.Output);
+            Assert.Contains("\"You need 2 more friends for this reward!\"", second.Output);
+        }
+
+        [Fact]
+        public void TheStoreDeclinesAChipPackAndTheBalanceStays()
+        {
+            GameRun run = GameProcess.Run(GameProcess.NewDataDir(),
+                "wait 12",
+                "click " + Menu + "ShopBtn",
+                "show " + Menu + "Shop Menu/InventoryContent/Chips3",
+                "click " + Menu + "Shop Menu/InventoryContent/Chips3",
+                "show " + Menu + "Notification Panel",
+                "show " + Menu + "TopPanel/MoneyPanel",
+                "quit");
+
+            Assert.DoesNotContain("Exception", run.Log);
+            Assert.Contains("Price [TextMeshProUGUI] \"Tier 3\"", run.Output);
+            Assert.Contains("\"PaymentDeclined\"", run.Output);
+            Assert.Contains("BalanceText [TextMeshProUGUI] \"10,000\"", run.Output);
+            Assert.Contains("Balance=\"10000\"", Account(run));
+        }
+
+        [Fact]
+        public void AnApprovedChipPackIsCreditedAndSaved()
+        {
+            string data = GameProcess.NewDataDir();
+            TextReader console = Console.In;
+            Environment.SetEnvironmentVariable("CASINO_DATA_DIR", data);
+            Console.SetIn(new StringReader("wait 12\n"));
+            try
+            {
+                Program.Main();
+                StandInStore.ApprovePurchases = true;
+                Purchaser.Instance.BuyConsumable(2);
+            }
+            finally
+            {
+                StandInStore.ApprovePurchases = false;
+                Console.SetIn(console);
+                Environment.SetEnvironmentVariable("CASINO_DATA_DIR", null);
+                Environment.SetEnvironmentVariable("CASINO_SERVER", null);
+            }
+
+            Assert.Equal(70500f, AccountManager.Instance.Balance);
+            Assert.Contains("Balance=\"70500\"", File.ReadAllText(Path.Combine(data, "AccountFile.xml")));
+        }
+
+        [Fact]
+        public void WatchTheOfferedAdForABuffThenTheShopAdWaitsItsCooldown()
+        {
+            GameRun run = GameProcess.Run(GameProcess.NewDataDir(),
+                "wait 320",
+                "click " + Menu + "WatchAdPanel/OkBtn",
+                "click " + Menu + "BuffsBtn",
+                "show " + Menu + "BuffPanel/ActiveBuff",
+                "click " + Menu + "ShopBtn",
+                "click " + Menu + "Shop Menu/InventoryContent/WatchAds",
+                "wait 15",
+                "click " + Menu + "Shop Menu/InventoryContent/WatchAds",
+                "show " + Menu + "WatchAdPanel/MainText",
+                "quit");
+
+            Assert.DoesNotContain("Exception", run.Log);
+            Assert.Contains("Advertisement shown: rewardedVideo", run.Log);
+            Assert.Matches("Name \\[Text\\] \"[^\"]+\"", run.Output);
+            Assert.Contains("WatchAds is not interactable", run.Output);
+            Assert.Contains("\"Would you like to watch an ad for a reward?\"", run.Output);
+        }
+
+        [Fact]
+        public void SettingsKeepTheVolumesAndTheCameraType()
+        {
+            GameRun run = GameProcess.Run(GameProcess.NewDataDir(),
+                "wait 12",
+                "click " + Menu + "TopPanel/Settings",
+                "slide " + Menu + "SettingsMenu/Music Slider/Slider 0.25",
+                "slide " + Menu + "SettingsMenu/SFX Slider/Slider 0.5",
+                "click " + Menu + "SettingsMenu/CameraMode",
+                "quit");
+
+            Assert.DoesNotContain("Exception", run.Log);
+            Assert.Contains("MUSIC_VOLUME\t0.25", Prefs(run));
+            Assert.Contains("SFX_VOLUME\t0.5", Prefs(run));
+            Assert.Contains("Camera_Setting\t1", Prefs(run));
+        }
+
+        [Fact]
+        public void ALanguageChosenInTheSettingsClosesTheLanguageMenu()
+        {
+            GameRun run = GameProcess.Run(GameProcess.NewDataDir(),
+                "wait 12",
+                "click LanguageCanvas(Clone)/LanguagePanel/Grid/England",
+                "click " + Menu + "TopPanel/Settings",
+                "click " + Menu + "SettingsMenu/Languages",
+                "show LanguageCanvas(Clone)/LanguagePanel/Grid/Germany",
+                "click LanguageCanvas(Clone)/LanguagePanel/Grid/Germany",
+                "wait 1",
+                "show LanguageCanvas(Clone)",
+                "show " + Menu + "TopPanel/FamePanel",
+                "quit");
+
+            Assert.DoesNotContain("Exception", run.Log);
+            Assert.Contains("Germany [Button Image]", run.Output);
+            Assert.Contains("nothing active at LanguageCanvas(Clone)", run.Output);
+            Assert.Contains("FameText [TextMeshProUGUI] \"Fame Rank 1\"", run.Output);
+        }
+
+        [Fact]
+        public void LoadFromTheSettingsBringsBackTheSavedCasino()
+        {
+            string data = GameProcess.NewDataDir();
+            File.WriteAllText(Path.Combine(data, "SaveFile.xml"),
+                "<Casino><Save><Item Name=\"RouletteTable_01_Green\" xPos=\"5\" zPos=\"5\" RotDir=\"0\" /><Grid Rows=\"15\" Columns=\"15\" Cell=\"1\" /></Save></Casino>");
+            File.WriteAllText(Path.Combine(data, "AccountFile.xml"),
+                File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "StreamingAssets", "AccountFile.xml")).Replace("10000", "4321"));
+
+            GameRun run = GameProcess.Run(data,
+                "wait 12",
+                "click " + Menu + "TopPanel/Settings",
+                "click " + Menu + "SettingsMenu/Load",
+                "wait 1",
+                "show " + Menu + "TopPanel/MoneyPanel",
+                "show PlaceableObjectContainer",
+                "quit");
+
+            Assert.Contains("BalanceText [TextMeshProUGUI] \"4,321\"", run.Output);
+            Assert.Contains("  Roulette Table [", run.Output);
+        }
+
+        [Fact]
+        public void ExitFromTheSettingsSavesThenQuits()
+        {
+            GameRun run = GameProcess.Run(GameProcess.NewDataDir(),
+                "wait 12",
+                "click " + Menu + "TopPanel/Settings",
+                "click " + Menu + "SettingsMenu/Exit",
+                "wait 1",
+                "show " + Menu + "TopPanel/MoneyPanel");
+
+            Assert.DoesNotContain("Exception", run.Log);
+            Assert.DoesNotContain("MoneyPanel", run.Output);
+        }
+    }
+}
