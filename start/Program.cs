@@ -12,6 +12,15 @@ public static class Program
 {
     public static int Main()
     {
+        GameServer.Server server = Open();
+        Player.RunConsole(Console.In, Console.Out);
+        server.Stop();
+        return 0;
+    }
+
+    /// <summary>Starts the game-server stand-in and creates the scene's root objects; the game runs from the next frame.</summary>
+    public static GameServer.Server Open()
+    {
         GameServer.Server server = new GameServer.Server(FreeLoopbackPort());
         server.Start();
         Environment.SetEnvironmentVariable("CASINO_SERVER", server.BaseUrl);
@@ -26,10 +35,7 @@ public static class Program
         mainCamera.AddComponent<Camera>();
         mainCamera.AddComponent<AudioListener>();
         mainCamera.AddComponent<GameManager>();
-
-        Player.RunConsole(Console.In, Console.Out);
-        server.Stop();
-        return 0;
+        return server;
     }
 
     private static int FreeLoopbackPort()

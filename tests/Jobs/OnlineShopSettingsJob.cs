@@ -2,6 +2,7 @@ using System;
 using System.Globalization;
 using System.IO;
 using UnityEngine.Purchasing;
+using UnityEngine.StandIn;
 using Xunit;
 
 namespace Casino.Tests.Jobs
@@ -103,19 +104,18 @@ namespace Casino.Tests.Jobs
         public void AnApprovedChipPackIsCreditedAndSaved()
         {
             string data = GameProcess.NewDataDir();
-            TextReader console = Console.In;
             Environment.SetEnvironmentVariable("CASINO_DATA_DIR", data);
-            Console.SetIn(new StringReader("wait 12\n"));
+            GameServer.Server server = Program.Open();
             try
             {
-                Program.Main();
+                Player.Run(12);
                 StandInStore.ApprovePurchases = true;
                 Purchaser.Instance.BuyConsumable(2);
             }
             finally
             {
                 StandInStore.ApprovePurchases = false;
-                Console.SetIn(console);
+                server.Stop();
                 Environment.SetEnvironmentVariable("CASINO_DATA_DIR", null);
                 Environment.SetEnvironmentVariable("CASINO_SERVER", null);
             }
