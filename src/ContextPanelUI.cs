@@ -134,6 +134,7 @@ public class ContextPanelUI : GameUIPanel
         }
 			
 		m_ContextTicketsObj.SetActive(showTickets);
+		m_ContextStore.gameObject.SetActive(!showTickets);
 	}
 	
 	public void HideContextMenu()

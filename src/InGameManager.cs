@@ -537,6 +537,7 @@ public partial class InGameManager
         AccountManager.Instance.OwnedItems.Remove(m_ItemToPlace.ItemData);
         m_ItemToPlace = null;
         m_ItemToPlace = new PlaceableItem(upgradedItem, currOnGridPosition, currRotationDirection, MainGrid, false);
+        AccountManager.Instance.AddItemToInventory(upgradedItem);
         AccountManager.Instance.ChangeBalance(-newCost);
         m_Selected = false;
         ContextPanelUI.Instance.HideContextMenu();
@@ -1414,8 +1415,8 @@ public partial class InGameManager
         //if want to deselect current placing item 
         if (m_Selected)
         {
-            m_ItemToPlace.UpdateOccupiedSpace(m_OriginalOnGridPos, MainGrid, false);
             m_ItemToPlace.Rotate(m_OriginalDirection);
+            m_ItemToPlace.UpdateOccupiedSpace(m_OriginalOnGridPos, MainGrid, false);
             m_ItemToPlace.Place(m_OriginalOnGridPos, MainGrid, false, m_Selected);
             m_ItemToPlace = null;
             m_Buying = true;

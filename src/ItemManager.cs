@@ -59,6 +59,9 @@ public class ItemManager
 
     private const string ITEMS_PATH = "Data/Items";
     private const string MAINTENANCE_TYPE = "Casino Maintenance";
+    private const string WALL_PATTERNS_TYPE = "Wall Patterns";
+    private const string FLOOR_PATTERNS_TYPE = "Floor Patterns";
+    private const float PATTERN_PRICE = 1000;
     private const string ROOM_ITEM = "Room_01";
 
     private static ItemManager s_Instance;
@@ -93,8 +96,42 @@ public class ItemManager
             new MaintenanceItems(MAINTENANCE_TYPE, "Casino Size L2", 50000, ResourcesManager.GameTexture.GridUpgrade, true, () => SaveManager.Instance.UpgradeGrid(30)),
             new MaintenanceItems(MAINTENANCE_TYPE, "Casino Size L3", 150000, ResourcesManager.GameTexture.GridUpgrade, true, () => SaveManager.Instance.UpgradeGrid(45)),
             new MaintenanceItems(MAINTENANCE_TYPE, "Casino Size L4", 500000, ResourcesManager.GameTexture.GridUpgrade, true, () => SaveManager.Instance.UpgradeGrid(60)),
-            new MaintenanceItems(MAINTENANCE_TYPE, "New Room", 25000, ResourcesManager.GameTexture.FloorRooms_01, false, () => InGameManager.Instance.StartRoomMode(ItemDictionary[ROOM_ITEM]))
+            new MaintenanceItems(MAINTENANCE_TYPE, "New Room", 25000, ResourcesManager.GameTexture.FloorRooms_01, false, () => InGameManager.Instance.StartRoomMode(ItemDictionary[ROOM_ITEM])),
+            new MaintenanceItems(MAINTENANCE_TYPE, "Wall Height", 0, ResourcesManager.GameTexture.wall_Thick, false, () => WallManager.Instance.NextResizeWallStep())
         };
+
+        // One purchase per wall and floor pattern texture.
+        List<MaintenanceItems> items = new List<MaintenanceItems>(MaintenanceItemsArray);
+        foreach (ResourcesManager.GameTexture texture in System.Enum.GetValues(typeof(ResourcesManager.GameTexture)))
+        {
+            if (texture.ToString().StartsWith("WallPatterns_"))
+            {
+                items.Add(new MaintenanceItems(WALL_PATTERNS_TYPE, texture.ToString(), PATTERN_PRICE, texture, false, () => SetWallPattern(texture)));
+            }
+            else if (texture.ToString().StartsWith("FloorRooms_"))
+            {
+                items.Add(new MaintenanceItems(FLOOR_PATTERNS_TYPE, texture.ToString(), PATTERN_PRICE, texture, false, () => SetFloorPattern(texture)));
+            }
+        }
+        MaintenanceItemsArray = items.ToArray();
+    }
+
+    /// <summary>
+    /// Puts the pattern on every wall; the save keeps its path.
+    /// </summary>
+    private static void SetWallPattern(ResourcesManager.GameTexture texture)
+    {
+        WallManager.Instance.UpdateWallTexture(texture);
+        SaveManager.Instance.CurrentWallTexture = ResourcesManager.Instance.GetTexturePath(texture);
+    }
+
+    /// <summary>
+    /// Puts the pattern on the floor of every room; the save keeps its path.
+    /// </summary>
+    private static void SetFloorPattern(ResourcesManager.GameTexture texture)
+    {
+        InGameManager.Instance.MainGrid.FloorMaterial.mainTexture = ResourcesManager.Instance.GetTexture(texture);
+        SaveManager.Instance.CurrentFloorTexture = ResourcesManager.Instance.GetTexturePath(texture);
     }
 
     public static ItemManager Instance

@@ -704,6 +704,8 @@ public class SaveManager
 		}
 		m_LoadedItems.Clear();
 		PlacedItemsList.Clear();
+		InGameManager.Instance.GameItems.Clear();
+		InGameManager.Instance.ComfortItems.Clear();
 		// Remove Wall Items
 		WallManager.Instance.WallList.Clear();
 		

@@ -66,9 +66,7 @@ public class Wall : PlaceableItem
         // Clears this wall from its neighbours' slots before it is destroyed.
         UpdateNeighbouringWalls(true);
 
-        AccountManager.Instance.SellItem(ItemData);
-
-        base.Remove(grid, false);
+        base.Remove(grid, selling);
     }
 
     public override void Move(Grid grid)
