@@ -176,9 +176,10 @@ namespace Casino.Tests.Jobs
         [Fact]
         public void UpgradeASlotMachineForThePriceDifferenceAndBuyAScratchTicketAtALuckyBet()
         {
+            // The plant stands on the slot machine's access cell, which the selection shows blocked.
             string fountains = string.Concat(Enumerable.Range(0, 5).Select(i => "<Item Name=\"Fountain_01\" xPos=\"" + (1 + 3 * i) + "\" zPos=\"10\" RotDir=\"0\" />"));
-            GameRun run = GameProcess.Run(Seed(fountains + "<Item Name=\"Game_Box_01\" xPos=\"3\" zPos=\"3\" RotDir=\"0\" /><Item Name=\"Lucky_Bet_01\" xPos=\"8\" zPos=\"3\" RotDir=\"0\" />",
-                    "Fountain_01,Fountain_01,Fountain_01,Fountain_01,Fountain_01,Game_Box_01,Lucky_Bet_01", 100000, 130, 5),
+            GameRun run = GameProcess.Run(Seed(fountains + "<Item Name=\"Game_Box_01\" xPos=\"3\" zPos=\"3\" RotDir=\"0\" /><Item Name=\"Lucky_Bet_01\" xPos=\"8\" zPos=\"3\" RotDir=\"0\" />" +
+                    "<Item Name=\"Plant_02\" xPos=\"3\" zPos=\"4\" RotDir=\"0\" />", "Fountain_01,Fountain_01,Fountain_01,Fountain_01,Fountain_01,Game_Box_01,Lucky_Bet_01,Plant_02", 100000, 130, 5),
                 "wait 12",
                 "tap Slot Machine",
                 "wait 1",
@@ -204,7 +205,7 @@ namespace Casino.Tests.Jobs
             Assert.Contains("BalanceText [TextMeshProUGUI] \"95,500\"", run.Output);
             Assert.Contains("Slot Machine 2 [", run.Output);
             Assert.Contains("<Item Name=\"Game_Box_02\"", Saved(run, "SaveFile.xml"));
-            Assert.Contains("Lucky_Bet_01,Game_Box_02\"", Saved(run, "AccountFile.xml"));
+            Assert.Contains("Lucky_Bet_01,Plant_02,Game_Box_02\"", Saved(run, "AccountFile.xml"));
         }
 
         [Fact]
