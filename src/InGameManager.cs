@@ -616,6 +616,7 @@ public partial class InGameManager
                 }
                 MainGrid.AddRoom(minX, minZ, maxX, maxZ);
                 GameObject.Destroy(m_ItemToPlace.GameObj);
+                WallManager.Instance.Show(true);
             }
             else
             {

@@ -242,7 +242,7 @@ namespace Casino.Tests.Jobs
         [Fact]
         public void PlaceANewRoomBesideTheFirstAndFindItWalledOnTheNextStart()
         {
-            string data = Seed("", "", 30000);
+            string data = Seed("<Item Name=\"wall_Thick\" xPos=\"3\" zPos=\"3\" RotDir=\"0\" />", "wall_Thick", 30000);
             GameRun run = GameProcess.Run(data, new[] {
                     "wait 12",
                     "click " + Menu + "ArrangeBtn",
@@ -251,9 +251,10 @@ namespace Casino.Tests.Jobs
                     "click " + Choices + "Cell 1",
                     "wait 1" }
                 .Concat(Enumerable.Repeat("click " + Arrange + "LeftBtn", 7))
-                .Concat(new[] { "click " + Arrange + "AcceptBtn", "wait 1", "show " + Menu + "TopPanel/MoneyPanel", "quit" }).ToArray());
+                .Concat(new[] { "click " + Arrange + "AcceptBtn", "wait 1", "show " + Menu + "TopPanel/MoneyPanel", "show PlaceableObjectContainer", "quit" }).ToArray());
 
             Assert.DoesNotContain("Exception", run.Log);
+            Assert.Contains("Wall [", run.Output);
             Assert.Contains("BalanceText [TextMeshProUGUI] \"5,000\"", run.Output);
             Assert.Contains("{\"StartX\":234,\"StartY\":5,\"EndX\":248,\"EndY\":19,\"Width\":15,\"Height\":15,\"Size\":225}", Saved(run, "RoomsFile.json"));
 
