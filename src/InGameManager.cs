@@ -537,6 +537,7 @@ public partial class InGameManager
         AccountManager.Instance.OwnedItems.Remove(m_ItemToPlace.ItemData);
         m_ItemToPlace = null;
         m_ItemToPlace = new PlaceableItem(upgradedItem, currOnGridPosition, currRotationDirection, MainGrid, false);
+        AccountManager.Instance.AddItemToInventory(upgradedItem);
         AccountManager.Instance.ChangeBalance(-newCost);
         m_Selected = false;
         ContextPanelUI.Instance.HideContextMenu();
@@ -615,6 +616,7 @@ public partial class InGameManager
                 }
                 MainGrid.AddRoom(minX, minZ, maxX, maxZ);
                 GameObject.Destroy(m_ItemToPlace.GameObj);
+                WallManager.Instance.Show(true);
             }
             else
             {
@@ -1414,8 +1416,8 @@ public partial class InGameManager
         //if want to deselect current placing item 
         if (m_Selected)
         {
-            m_ItemToPlace.UpdateOccupiedSpace(m_OriginalOnGridPos, MainGrid, false);
             m_ItemToPlace.Rotate(m_OriginalDirection);
+            m_ItemToPlace.UpdateOccupiedSpace(m_OriginalOnGridPos, MainGrid, false);
             m_ItemToPlace.Place(m_OriginalOnGridPos, MainGrid, false, m_Selected);
             m_ItemToPlace = null;
             m_Buying = true;
