@@ -253,10 +253,7 @@ public class Blackjack : CardGame
         {
             if (m_PrevBetArray[i] != 0)
             {
-                // PlayerBet itself calls AddCoin using the selected seat, and the following
-                // AddCoin redraws this seat's pile.
                 PlayerBet(m_PlayersList[i], m_PrevBetArray[i]);
-                AddCoin(m_PrevBetArray[i], m_PlayerSeats[i]);
             }
         }
 
@@ -299,9 +296,7 @@ public class Blackjack : CardGame
         // stacking new coins on old ones.
         ClearPlayerCoins(seat);
 
-        // Bet total comes from the selected seat, not from the seat passed in, so both must refer
-        // to the same seat.
-        int currentBet = amount + m_PlayersList[m_SelectedSeatIndex].CurrentBet;
+        int currentBet = amount + m_PlayersList[System.Array.IndexOf(m_PlayerSeats, seat)].CurrentBet;
         // Pile shows at most the tier Max, the same clamp PlayerBet applies to CurrentBet.
         currentBet = currentBet > Details.Max ? Details.Max : currentBet;
 
@@ -501,13 +496,14 @@ public class Blackjack : CardGame
         m_HitBtn.interactable = isPlayerTurn;
         m_StandBtn.interactable = isPlayerTurn;
 
-        // Dealer hand still at two cards means the hidden card is unrevealed: flip it, rescore,
-        // and let the dealer play.
-        if (currentPlayer.IsDealer && currentPlayer.PlayerHand.Count == 2)
+        // The dealer's hidden card is turned once: rescore, and let the dealer play unless he holds
+        // a natural.
+        if (currentPlayer.IsDealer && !currentPlayer.PlayerHand[1].IsRevealed)
         {
             currentPlayer.PlayerHand[1].ShowCard();
             currentPlayer.UpdateScore();
-            currentPlayer.CurrentStatus = BlackjackPlayer.PlayerStatus.PLAYING;
+            if (currentPlayer.CurrentStatus != BlackjackPlayer.PlayerStatus.NATURAL)
+                currentPlayer.CurrentStatus = BlackjackPlayer.PlayerStatus.PLAYING;
         }
 
         if (currentPlayer.CurrentStatus == BlackjackPlayer.PlayerStatus.PLAYING)
@@ -840,8 +836,7 @@ public class Blackjack : CardGame
 
         currentPlayer.CurrentStatus = BlackjackPlayer.PlayerStatus.PLAYING;
         currentPlayer.UpdateBet();
-         // Draws the pile with the selected chip and seat, not the bet or player passed in.
-         AddCoin(m_SelectedCoinAmount, m_PlayerSeats[m_SelectedSeatIndex]);
+         AddCoin(0, m_PlayerSeats[m_PlayersList.IndexOf(currentPlayer)]);
        
         
     }

@@ -1,0 +1,88 @@
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Casino.Tests.Jobs
+{
+    public class CardGamesJob
+    {
+        private const string Menu = "InGameCanvas/InGameMenu/";
+        private const string Money = "show " + Menu + "TopPanel/MoneyPanel";
+        // A customer gambling at a top-tier table pays 110 every 10 s of play, so a balance change
+        // is the player's own payout plus a multiple of that.
+        private const int CustomerPay = 110;
+
+        private static string Seeded(string item)
+        {
+            string data = GameProcess.NewDataDir();
+            File.WriteAllText(Path.Combine(data, "SaveFile.xml"),
+                "<Casino><Save><Item Name=\"" + item + "\" xPos=\"5\" zPos=\"5\" RotDir=\"0\" /><Grid Rows=\"15\" Columns=\"15\" Cell=\"1\" /></Save></Casino>");
+            File.WriteAllText(Path.Combine(data, "AccountFile.xml"), File.ReadAllText(Path.Combine(System.AppContext.BaseDirectory,
+                "StreamingAssets", "AccountFile.xml")).Replace("PlayerName=\"\"", "PlayerName=\"Tester\""));
+            return data;
+        }
+
+        private static int[] Balances(string output)
+        {
+            return Regex.Matches(output, "BalanceText \\[TextMeshProUGUI\\] \"([0-9,]+)\"").Select(m => int.Parse(m.Groups[1].Value.Replace(",", ""))).ToArray();
+        }
+
+        private static void AssertPaid(int expected, int before, int after)
+        {
+            Assert.True(after - before >= expected && (after - before - expected) % CustomerPay == 0, before + " -> " + after + ", expected " + expected);
+        }
+
+        /// <summary>The best total a seat's score text shows ("7 or 17" is 17).</summary>
+        private static int Best(string score)
+        {
+            return int.Parse(score.Split(' ').Last());
+        }
+
+        [Fact]
+        public void BetAChipOnASeatStandAndTheDealerSettlesIt()
+        {
+            const string Table = "BlackjackCanvas(Clone)/";
+            GameRun run = GameProcess.Run(Seeded("Blackjack_03"),
+                "wait 12",
+                "tap Blackjack Table 3",
+                "wait 1",
+                "click " + Menu + "ContextMenu/Play",
+                "wait 1",
+                Money,
+                "click " + Table + "Bet Panel/Bet0",
+                "click " + Table + "Lines0",
+                "click " + Table + "Bet Panel/PlaceBetBtn",
+                "wait 10",
+                "click " + Table + "StandBtn",
+                "wait 14",
+                "show " + Table + "Dealer",
+                "show " + Table + "Lines0",
+                "wait 12",
+                "show " + Table + "Dealer",
+                "show " + Table + "Lines0",
+                "wait 14",
+                Money,
+                "click LeaderboardPanel/OpenBtn",
+                "wait 1",
+                "show " + Menu + "Notification Panel",
+                "click " + Menu + "TopPanel/ExitButton",
+                "wait 1",
+                "show BlackjackCanvas(Clone)",
+                "quit");
+
+            Assert.DoesNotContain("Exception", run.Log);
+            // The first view in which the dealer has finished and the round is not yet cleared.
+            Match seen = Regex.Match(run.Output, "Score \\[Text\\] \"([0-9 or]+)\"\\s+BetTxt \\[Text\\] \"\"\\s+StatusTxt \\[Text\\] \"\\[AI\\] (STANDING|BUST|NATURAL)\"" +
+                "[^\"]*Score \\[Text\\] \"([0-9 or]+)\"\\s+BetTxt \\[Text\\] \"200\"\\s+StatusTxt \\[Text\\] \"\\[P\\] (STANDING|NATURAL)\"");
+            Assert.True(seen.Success, run.Output);
+            string dealer = seen.Groups[2].Value, seat = seen.Groups[4].Value;
+            int dealerBest = Best(seen.Groups[1].Value), seatBest = Best(seen.Groups[3].Value);
+            int expected = seat == "NATURAL" ? 300 : dealer == "NATURAL" ? -200 : dealer == "BUST" ? 200 : 200 * System.Math.Sign(seatBest - dealerBest);
+            int[] balances = Balances(run.Output);
+            AssertPaid(expected, balances[0], balances[1]);
+            Assert.Contains("Leaderboards \\n Under Construction", run.Output);
+            Assert.Contains("nothing active at BlackjackCanvas(Clone)", run.Output);
+        }
+    }
+}
