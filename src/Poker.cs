@@ -247,6 +247,7 @@ public class Poker : CardGame
         m_IsDealing = true;
 
         UpdateBetUi();
+        UpdatePlayerBalance();
     }
 
     private void GameStateUpdate()
@@ -395,9 +396,9 @@ public class Poker : CardGame
     public void ButtonUpdate()
     {
         // The buttons are disabled while an opponent is taking its turn or an opponent's decision
-        // delay is running.
+        // delay is running, and at the showdown.
         if (m_CurrentPlayerId != 0 && !m_IsDealing && CurrentGameState != PokerGameState.Showdown
-            || m_IsDeciding)
+            || m_IsDeciding || CurrentGameState == PokerGameState.Showdown)
         {
             m_CallButton.interactable = false;
             m_FoldButton.interactable = false;
@@ -604,13 +605,15 @@ public class Poker : CardGame
         }
 
         int winnerIndex = IndexOfWinner(Players);
+        // A hand won by folds before the flop has no valued hand to name.
+        string hand = Players[winnerIndex].Hand == null ? "!" : "with a " + Players[winnerIndex].Hand.TypeString() + " hand!!!";
         if (winnerIndex != 0)
         {
-            NotificationManager.Instance.CreateAndEnqueueNotification(Notification.NotificationType.Failure, Players[winnerIndex].Name + " won " + Pot() + "with a " + Players[winnerIndex].Hand.TypeString() + " hand!!!", 2);
+            NotificationManager.Instance.CreateAndEnqueueNotification(Notification.NotificationType.Failure, Players[winnerIndex].Name + " won " + Pot() + hand, 2);
         }
         else
         {
-            NotificationManager.Instance.CreateAndEnqueueNotification(Notification.NotificationType.Success, " You won " + Pot() + "with a " + Players[winnerIndex].Hand.TypeString() + " hand!!!", 2);
+            NotificationManager.Instance.CreateAndEnqueueNotification(Notification.NotificationType.Success, " You won " + Pot() + hand, 2);
             // The whole Pot total is credited to the account, including the human player's own
             // bets.
             AccountManager.Instance.ChangeBalance(Pot());
@@ -637,6 +640,8 @@ public class Poker : CardGame
             Players[i].PreFlopCards[0].MoveCardTo(m_CardStartPosOgj);
             Players[i].PreFlopCards[1].MoveCardTo(m_CardStartPosOgj);
         }
+        m_OpenCards.Clear();
+        m_Discards.Clear();
 
         StartRound();
     }
@@ -1575,16 +1580,17 @@ public class Poker : CardGame
                 float value;
 
                 float call = Instance.CurrentBet - CurrentBet;
+                float price = call;
                 if (call <= 0)
                 {
                     int multiplier = (Instance.CurrentGameState == PokerGameState.Turn || Instance.CurrentGameState == PokerGameState.River) ? 2 : 1;
-                    call = Instance.BigBlind * multiplier;
+                    price = Instance.BigBlind * multiplier;
                 }
 
                 // Pot odds are the call cost as a share of the pot after calling. When nothing is
                 // owed, a raise size stands in for the cost. For example, a call of 20 into a pot
                 // of 80 gives 20 / 100 = 0.2.
-                float odds = call / (call + Instance.Pot() * 1f);
+                float odds = price / (price + Instance.Pot() * 1f);
                 // Strength divided by pot odds gives a ratio where values above 1 mean the hand
                 // wins more often than the price demands. For example, a strength of 0.3 against
                 // odds of 0.2 gives 1.5, which falls in the strongest band.

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
@@ -83,6 +84,31 @@ namespace Casino.Tests.Jobs
             AssertPaid(expected, balances[0], balances[1]);
             Assert.Contains("Leaderboards \\n Under Construction", run.Output);
             Assert.Contains("nothing active at BlackjackCanvas(Clone)", run.Output);
+        }
+
+        [Fact]
+        public void CallEachBetToTheShowdownWhereThePotGoesToTheBestHandThenDealTheNextHand()
+        {
+            const string Table = "PokerCanvas(Clone)/";
+            List<string> commands = new List<string> { "wait 12", Money, "tap Poker Table 3", "wait 1", "click " + Menu + "ContextMenu/Play" };
+            // The player checks or calls whenever it is his turn; the computer players take 4 s a choice.
+            for (int second = 0; second < 200; second++)
+                commands.AddRange(new[] { "click " + Table + "CallButton", "wait 1", "show " + Table + "ContinueButton", "show " + Menu + "Notification Panel/Text", Money });
+            commands.AddRange(new[] { "show " + Table + "Player0", "show " + Table + "TotalText", "click " + Table + "ContinueButton", "wait 6", "show " + Table + "Player0",
+                "click " + Menu + "TopPanel/ExitButton", "wait 1", "show PokerCanvas(Clone)", "quit" });
+            GameRun run = GameProcess.Run(Seeded("Poker_03"), commands.ToArray());
+
+            Assert.DoesNotContain("Exception", run.Log);
+            int showdown = run.Output.IndexOf("ContinueButton [Button Image]");
+            Assert.True(showdown > 0, "no showdown");
+            Match won = Regex.Match(run.Output, "\"( You|[A-Za-z ]+) won (\\d+)[^\"]*!\"");
+            int pot = int.Parse(Regex.Match(run.Output, "TotalText \\[Text\\] \"Total: (\\d+)\"").Groups[1].Value);
+            int stake = int.Parse(Regex.Match(run.Output, "  Bet \\[Text\\] \"(\\d+)\"").Groups[1].Value);
+            Assert.Equal(pot, int.Parse(won.Groups[2].Value));
+            AssertPaid((won.Groups[1].Value == " You" ? pot : 0) - stake, Balances(run.Output)[0], Balances(run.Output.Substring(showdown))[0]);
+            // The next hand deals the player two new cards and posts new blinds.
+            Assert.Matches("Player0\\s+CardPos0\\s+\\w+ \\[Image\\]\\s+CardPos1\\s+\\w+ \\[Image\\]", run.Output.Substring(run.Output.LastIndexOf("Total: ")));
+            Assert.Contains("nothing active at PokerCanvas(Clone)", run.Output);
         }
     }
 }
