@@ -734,17 +734,21 @@ public class Blackjack : CardGame
         currentPlayer.SecondaryScore = 0;
 
         bool containAce = false;
+        int aces = 0;
         for (int i = 0; i < currentPlayer.PlayerHand.Count; i++)
         {
             if (currentPlayer.PlayerHand[i].CardRank == 1)
             {
                 containAce = true;
+                aces++;
             }
             currentPlayer.PrimaryScore += GetCardValue(currentPlayer.PlayerHand[i]);
         }
-        // Only one ace is ever moved down by 10, e.g. A+A+9 gives 31 and 21, but A+A+A+9 gives 42
-        // and 32.
+        // One ace is moved down by 10, and each further ace while the low count is over 21: A+A+9
+        // gives 31 and 21, A+A+K gives 32 and 12.
         currentPlayer.SecondaryScore = containAce ? currentPlayer.PrimaryScore - 10 : 0;
+        for (int i = 1; i < aces && currentPlayer.SecondaryScore > BLACKJACK_CAP; i++)
+            currentPlayer.SecondaryScore -= 10;
     }
 
     private int GetPlayerBestScore(BlackjackPlayer currentPlayer)

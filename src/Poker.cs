@@ -1149,7 +1149,7 @@ public class Poker : CardGame
 
         public int ValueStraightFlush()
         {
-            return STRAIGHT_FLUSH + ValueHighCard();
+            return STRAIGHT_FLUSH + ValueStraight() - STRAIGHT;
         }
 
         public int ValueFlush()
@@ -1159,7 +1159,9 @@ public class Poker : CardGame
 
         public int ValueStraight()
         {
-            return STRAIGHT + ValueHighCard();
+            SortByRank();
+            // The wheel (A-2-3-4-5) is the lowest straight: its ace counts one.
+            return STRAIGHT + (Cards[0].CardRank == 2 && Cards[4].CardRank == 1 ? 0 : ValueHighCard());
         }
 
         public int ValueFourOfaKind()
