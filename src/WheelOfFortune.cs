@@ -86,6 +86,8 @@ public class WheelOfFortune : Game
         m_SlowingDown = false;
         m_IsAnimating = false;
         m_PrevResultIndex = 0;
+        // A spin left unfinished when the machine was closed does not go on over the new wheel.
+        m_CurrentState = GameState.Idle;
 
         GameStats = StatisticsManager.Instance.GetGameStatistics("WheelOfFortune");
 
@@ -199,6 +201,11 @@ public class WheelOfFortune : Game
         // spin in progress.
         if (m_CurrentState != GameState.Idle)
             return;
+        if (AccountManager.Instance.Balance < m_GameDetails[Level].Min)
+        {
+            NotificationManager.Instance.CreateAndEnqueueNotification(Notification.NotificationType.Failure, "Not enough chips to make this bet!", 2.0f);
+            return;
+        }
 
         // Offset the random draw by the previous result and wrap once. Both parts are below
         // Wheel.Count, so a single subtraction always brings the sum back in range. For example,

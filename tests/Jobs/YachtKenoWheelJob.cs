@@ -1,0 +1,64 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Casino.Tests.Jobs
+{
+    public class YachtKenoWheelJob
+    {
+        private const string Menu = "InGameCanvas/InGameMenu/";
+        private const string Balance = "show " + Menu + "TopPanel/MoneyPanel";
+
+        /// <summary>A data folder holding a casino with the one machine placed, as the game saves it.</summary>
+        private static string CasinoWith(string item)
+        {
+            string data = GameProcess.NewDataDir();
+            File.WriteAllText(Path.Combine(data, "SaveFile.xml"),
+                "<Casino><Save><Item Name=\"" + item + "\" xPos=\"5\" zPos=\"5\" RotDir=\"0\" /><Grid Rows=\"15\" Columns=\"15\" Cell=\"1\" /></Save></Casino>");
+            File.WriteAllText(Path.Combine(data, "AccountFile.xml"), File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "StreamingAssets", "AccountFile.xml")).Replace("PlayerName=\"\"", "PlayerName=\"Tester\""));
+            return data;
+        }
+
+        private static List<string> Play(string machine)
+        {
+            return new List<string> { "wait 12", "tap " + machine, "wait 1", "click " + Menu + "ContextMenu/Play", "wait 1", Balance };
+        }
+
+        /// <summary>
+        /// The session the game records on leaving (stakes spent, winnings above them), and the balance:
+        /// it moved by the result and by whole turns of 10 chips that customers pay at the machines.
+        /// </summary>
+        private static void AssertSettled(GameRun run, int spent, int won)
+        {
+            Assert.DoesNotContain("Exception", run.Log);
+            Match session = Regex.Match(run.Log, "Game Session Total Spent=(\\d+) Total Earned=(\\d+)");
+            Assert.Equal(spent + " " + Math.Max(0, won - spent), session.Groups[1].Value + " " + session.Groups[2].Value);
+            int[] balances = Regex.Matches(run.Output, "BalanceText \\[TextMeshProUGUI\\] \"([0-9,]+)\"").Select(m => int.Parse(m.Groups[1].Value.Replace(",", ""))).ToArray();
+            int customers = balances[balances.Length - 1] - balances[0] - (won - spent);
+            Assert.True(customers >= 0 && customers % 10 == 0, string.Join(" ", balances));
+        }
+
+        [Fact]
+        public void SpinTheWheelOfFortuneForTheLevelsStake()
+        {
+            List<string> commands = Play("Wheel of Fortune");
+            commands.AddRange(new[] { "show WheelCanvas(Clone)/StatsPanel", "click WheelCanvas(Clone)/SpinBtn", "wait 14" });
+            for (int i = 0; i < 20; i++)
+                commands.AddRange(new[] { "wait 1", "show " + Menu + "Notification Panel/Text" });
+            commands.AddRange(new[] { Balance, "click " + Menu + "TopPanel/ExitButton", "wait 1", "quit" });
+            GameRun run = GameProcess.Run(CasinoWith("WoF_01"), commands.ToArray());
+
+            int[] payouts = Regex.Matches(run.Output, "Payout\\d \\[Text\\] \"(\\d+)\"").Select(m => int.Parse(m.Groups[1].Value)).ToArray();
+            Assert.Equal(new[] { 1, 2, 5, 10, 20, 40, 100 }, payouts);
+            Match notice = Regex.Match(run.Output, "\"The payout is (\\d+) you have (won|lost) ");
+            Assert.True(notice.Success, run.Output);
+            int payout = int.Parse(notice.Groups[1].Value);
+            Assert.Contains(payout, payouts);
+            Assert.Equal(payout >= 10 ? "won" : "lost", notice.Groups[2].Value);
+            AssertSettled(run, 10, payout);
+        }
+    }
+}
