@@ -46,7 +46,7 @@ public class Keno : Game
     Button m_ResetBetButton;
     Text m_SelectedTxt;
     GameObject m_MaxSelectedObj;
-    Text m_WinTxt;
+    TMPro.TextMeshProUGUI m_WinTxt;
     Text m_LotteryTxt;
 
     GameObject m_NumberHolderRef;
@@ -217,7 +217,7 @@ public class Keno : Game
         m_SelectedTxt = m_GameCanvasObj.transform.Find("SelectedScreen/Text").GetComponent<Text>();
         m_MaxSelectedObj = m_GameCanvasObj.transform.Find("SelectedScreen/Max").gameObject;
 
-        m_WinTxt = m_GameCanvasObj.transform.Find("WinScreen/Text").GetComponent<Text>();
+        m_WinTxt = m_GameCanvasObj.transform.Find("WinScreen/Text").GetComponent<TMPro.TextMeshProUGUI>();
 
         m_LotteryTxt = m_GameCanvasObj.transform.Find("LotteryScreen/Text").GetComponent<Text>();
 
@@ -285,16 +285,15 @@ public class Keno : Game
 
         // Setup bet panel
         m_BetPanel.Setup(m_GameDetails[Level].Levels, actions, m_GameDetails[Level].Min, m_GameDetails[Level].Max, false);
-        // SetBet adds to m_Bet, so this call raises the running total by Min on top of whatever
-        // m_Bet already holds.
-        SetBet(m_GameDetails[Level].Min, m_BetPanel.GetButtons[0]);
+        // InitialiseGameplay sets the stake to Min.
+        BetPanel.SetTotalBet(m_GameDetails[Level].Min);
     }
 
     void InitialiseGameplay()
     {
-        // Runs after InitialiseUI, so it overwrites the total raised by the SetBet call there with
-        // Min alone.
         m_Bet = Details.Min;
+        // A draw left unfinished when the table was closed does not go on.
+        m_CurrentState = GameState.Idle;
 
         m_SelectedNumbers = new List<int>();
         m_GeneratedNumbers = new List<int>();
@@ -392,6 +391,11 @@ public class Keno : Game
 
     void StartRng()
     {
+        if (AccountManager.Instance.Balance < m_Bet)
+        {
+            NotificationManager.Instance.CreateAndEnqueueNotification(Notification.NotificationType.Failure, "Not enough chips to make this bet!", 2.0f);
+            return;
+        }
         m_RngCounter = 0;
         m_RngTimer = 0f;
         // Must be cleared before drawing, because GenerateRandomNumber rejects anything already in
@@ -455,12 +459,22 @@ public class Keno : Game
         AudioManager.Instance.PlayEffect(ResourcesManager.GameAudio.Keno_ButtonPress);
     }
 
+    /// <summary>
+    /// Locks the picks, the stake and the clear buttons during the draw; ClearBet then applies the
+    /// chips' maximum again.
+    /// </summary>
     void SetTogglesInteractable(bool on)
     {
         for (int i = 0; i < m_NumberToggles.Length; i++)
         {
             m_NumberToggles[i].interactable = on;
         }
+        for (int i = 0; i < m_BetPanel.GetButtons.Length; i++)
+        {
+            m_BetPanel.GetButtons[i].interactable = on;
+        }
+        m_ResetButton.interactable = on;
+        m_ResetBetButton.interactable = on;
     }
 
     void SetBet(int amount, Button clicked)

@@ -27,9 +27,7 @@ public class KenoPayoutTable
     /// <returns>Factor to bet multiplier</returns>
     public int GetPayout(int hits)
     {
-        // A hits value of exactly Count passes this test but is not a key, so the dictionary
-        // lookup throws; only values 0..Count-1 are looked up safely.
-        if (hits <= PayoutDic.Count)
+        if (hits < PayoutDic.Count)
             return PayoutDic[hits];
         return 0;
     }

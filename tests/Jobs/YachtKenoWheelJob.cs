@@ -42,6 +42,40 @@ namespace Casino.Tests.Jobs
         }
 
         [Fact]
+        public void PickTenKenoNumbersAndDrawTwenty()
+        {
+            const string K = "KenoCanvas(Clone)/";
+            List<string> commands = Play("Keno Table");
+            for (int i = 0; i <= 10; i++)
+                commands.Add("toggle " + K + "Panel/KenoNumberHolder(Clone)#" + i + " on");
+            commands.AddRange(new[] { "show " + K + "SelectedScreen", "click " + K + "ResetBtn", "show " + K + "SelectedScreen" });
+            for (int i = 0; i < 10; i++)
+                commands.Add("toggle " + K + "Panel/KenoNumberHolder(Clone)#" + i + " on");
+            commands.AddRange(new[] { "show " + K + "WinScreen", "click " + K + "BetArea/Bet Panel/Bet1", "click " + K + "BetArea/ResetBetBtn",
+                "click " + K + "BetArea/Bet Panel/Bet1", "show " + K + "BetArea/Bet Panel/CurrentBet", "click " + K + "StartBtn", "click " + K + "ResetBtn",
+                "wait 20.5", "show " + K + "Panel", "show " + K + "WinScreen", "wait 5", "show " + K.TrimEnd('/'), Balance, "click " + Menu + "TopPanel/ExitButton", "wait 1", "quit" });
+            GameRun run = GameProcess.Run(CasinoWith("Keno_Table_01"), commands.ToArray());
+
+            Assert.Contains("SelectedScreen\n  Text [Text] \"10\"\n  Max\nSelectedScreen\n  Text [Text] \"0\"\n", run.Output);
+            Assert.Contains("button " + K + "ResetBtn is not interactable", run.Output);
+            int[] table = Regex.Matches(run.Output, "Catch (\\d+): (\\d+)").Select(m => int.Parse(m.Groups[2].Value)).ToArray();
+            Assert.Equal(new[] { 0, 0, 0, 0, 0, 1, 10, 100, 1000, 5000, 1000000 }, table);
+            Assert.Contains("CurrentBet [Text] \"6\"", run.Output);
+            MatchCollection numbers = Regex.Matches(run.Output, "KenoNumberHolder\\(Clone\\) \\[Toggle Image\\]\n    Text \\[Text\\] \"(\\d+)\"(\n    Highlight)?");
+            Assert.Equal(80, numbers.Count);
+            Assert.Equal(20, numbers.Count(m => m.Groups[2].Success));
+            int hits = numbers.Count(m => m.Groups[2].Success && int.Parse(m.Groups[1].Value) <= 10);
+            Match win = Regex.Match(run.Output, "WinScreen\n  Text \\[TextMeshProUGUI TextReplacer\\] \"(\\d+)\"");
+            Assert.Equal(table[hits] * 6, int.Parse(win.Groups[1].Value));
+            string reset = run.Output.Substring(run.Output.LastIndexOf("KenoCanvas(Clone) [Canvas]", StringComparison.Ordinal));
+            Assert.DoesNotContain("Highlight", reset);
+            Assert.Contains("SelectedScreen\n    Text [Text] \"0\"", reset);
+            Assert.Contains("WinScreen\n    Text [TextMeshProUGUI TextReplacer] \"0\"", reset);
+            Assert.Contains("CurrentBet [Text] \"1\"", reset);
+            AssertSettled(run, 6, table[hits] * 6);
+        }
+
+        [Fact]
         public void SpinTheWheelOfFortuneForTheLevelsStake()
         {
             List<string> commands = Play("Wheel of Fortune");

@@ -14,6 +14,7 @@ namespace Casino.Tests.Rules
             Assert.Equal(0, table.GetPayout(0));
             Assert.Equal(3, table.GetPayout(2));
             Assert.Equal(10, table.GetPayout(3));
+            Assert.Equal(0, table.GetPayout(4));
             Assert.Equal(0, table.GetPayout(5));
             Assert.Equal(4, table.GetCount());
         }

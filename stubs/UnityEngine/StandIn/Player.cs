@@ -38,7 +38,10 @@ namespace UnityEngine.StandIn
             Engine.Quit();
         }
 
-        /// <summary>An active object by its hierarchy path from a root ("InGameCanvas/InGameMenu/ShopBtn"), or by a path's tail.</summary>
+        /// <summary>
+        /// An active object by its hierarchy path from a root ("InGameCanvas/InGameMenu/ShopBtn"), or by a path's tail.
+        /// "Name#N" is the N-th (from 0) active child of that name, where siblings share it.
+        /// </summary>
         public static GameObject FindPath(string path)
         {
             string[] parts = path.Split('/');
@@ -46,11 +49,20 @@ namespace UnityEngine.StandIn
             {
                 Transform t = root.transform;
                 for (int i = 1; i < parts.Length && t != null; i++)
-                    t = t.m_Children.FirstOrDefault(c => c.gameObject.activeSelf && c.name == parts[i]);
+                    t = Child(t, parts[i]);
                 if (t != null)
                     return t.gameObject;
             }
             return Engine.SceneObjects().FirstOrDefault(g => g.activeInHierarchy && ("/" + PathOf(g.transform)).EndsWith("/" + path, StringComparison.Ordinal));
+        }
+
+        private static Transform Child(Transform t, string part)
+        {
+            int hash = part.LastIndexOf('#');
+            int n;
+            if (hash < 0 || !int.TryParse(part.Substring(hash + 1), out n))
+                return t.m_Children.FirstOrDefault(c => c.gameObject.activeSelf && c.name == part);
+            return t.m_Children.Where(c => c.gameObject.activeSelf && c.name == part.Substring(0, hash)).ElementAtOrDefault(n);
         }
 
         private static string PathOf(Transform t)
