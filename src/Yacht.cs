@@ -108,6 +108,7 @@ public class Yacht : DiceGame
     private Button m_ResetButton;
 
     private Quaternion m_CameraInitialRotation;
+    private CameraManager.CameraType m_CameraInitialType;
 
     private BetPanel m_BetPanel;
     private int m_BetUpdate;
@@ -148,8 +149,6 @@ public class Yacht : DiceGame
     public Game.GameDetails Details => m_GameDetails[Level];
 
     private float m_TimeWaiting;
-
-    private bool m_StartGame;
 
     /// <summary>
     /// True while the current seat may still roll. For example, after the second roll m_Rerolls is
@@ -203,6 +202,7 @@ public class Yacht : DiceGame
         m_YachtPrefab = (GameObject)Instantiate(Resources.Load("Prefabs/GameUI/YachtPrefab 1"));
         m_YachtPrefab.transform.position = new Vector3(100, 100, 100);
         m_CameraPos = m_YachtPrefab.transform.Find("CameraPos").GetComponent<Transform>();
+        m_CameraInitialType = CameraManager.Instance.CamType;
         InGameManager.Instance.SetPerspectiveCamera();
 
         m_DicePos = m_YachtPrefab.transform.Find("DicePos").gameObject;
@@ -279,6 +279,7 @@ public class Yacht : DiceGame
         m_LastSelectedOpponent = 0;
 
         m_Bets = new int[4];
+        m_BetUpdate = 0;
         m_BetPanel = m_CanvasObj.transform.Find("Bet Panel").GetComponent<BetPanel>();
 
         m_ExitPopUp = m_CanvasObj.transform.Find("ExitPopup").gameObject;
@@ -327,6 +328,9 @@ public class Yacht : DiceGame
 
         Camera.main.transform.localPosition = Vector3.zero;
         Camera.main.transform.rotation = m_CameraInitialRotation;
+        CameraManager.Instance.CamType = m_CameraInitialType;
+        // A throw left in flight is not watched once the table is gone.
+        m_IsWatchDice = m_IsRollStarted = false;
     }
 
     public override void Update()
@@ -409,7 +413,11 @@ public class Yacht : DiceGame
             {
                 if (m_DiceToThrow[i].RigidBody.velocity.magnitude <= 0.0005f)
                 {
-                    count++;
+                    // A die resting tilted, on another die, shows no face: it is thrown again.
+                    if (DiceRecognitionUpdate(m_DiceToThrow[i]) == 0)
+                        DiceThrow(m_DiceToThrow[i], Vector3.up);
+                    else
+                        count++;
                 }
             }
 
@@ -447,13 +455,18 @@ public class Yacht : DiceGame
     }
 
     /// <summary>
-    /// Only the human seat can roll from the button. The stake is committed after the throw has
-    /// started, so that Roll's first-roll Bet call still sees the pending increase.
+    /// Only the human seat can roll from the button. The pending increase of the stake is charged
+    /// and committed with the throw, when the balance covers it.
     /// </summary>
     public void RerollButton()
     {
         if (m_CurrentPlayer == PlayerOptions.Player0)
         {
+            if (AccountManager.Instance.Balance < m_BetUpdate)
+            {
+                NotificationManager.Instance.CreateAndEnqueueNotification(Notification.NotificationType.Failure, "Not enough chips to make this bet!", 2.0f);
+                return;
+            }
             DestroyDice();
             Roll();
             ConfirmBet();
@@ -466,17 +479,11 @@ public class Yacht : DiceGame
     }
 
     /// <summary>
-    /// The first roll of a game charges the pending stake once, through m_StartGame. A throw that
-    /// is still in motion blocks another one, so a turn cannot be charged twice or have its faces
+    /// A throw that is still in motion blocks another one, so a turn cannot have its faces
     /// overwritten mid-flight.
     /// </summary>
     public void Roll()
     {
-        if (!m_StartGame)
-        {
-            m_StartGame = true;
-            Bet(m_BetUpdate);
-        }
         if (m_IsWatchDice || m_IsRollStarted)
         {
             return;
@@ -890,10 +897,11 @@ public class Yacht : DiceGame
 
     /// <summary>
     /// The same increase is added to all four seats, so every seat plays for the same stake.
-    /// m_Bets[0] is the player's stake, which EndGame uses.
+    /// m_Bets[0] is the player's stake, which EndGame uses; only the player's increase is charged.
     /// </summary>
     private void ConfirmBet()
     {
+        Bet(m_BetUpdate);
         for(int i = 0; i < m_Bets.Length; i++)
         {
             m_Bets[i] += m_BetUpdate;
@@ -953,11 +961,10 @@ public class Yacht : DiceGame
 
     /// <summary>
     /// Clears bets and all four score sheets, including the UI, so a new game can begin. The first
-    /// roll afterwards charges the stake again because m_StartGame is false.
+    /// roll afterwards charges the stake again.
     /// </summary>
     public void ResetGame()
     {
-        m_StartGame = false;
         for(int i = 0; i < m_Bets.Length; i++)
         {
             m_Bets[i] = 0;

@@ -42,6 +42,43 @@ namespace Casino.Tests.Jobs
         }
 
         [Fact]
+        public void PlayAGameOfYachtWithARaiseAgainstThreeSeats()
+        {
+            const string C = "YachtCanvas(Clone)/";
+            string[] faces = { "", "0 0 -90", "90 0 0", "0 0 0", "180 0 0", "-90 0 0", "0 0 90" };
+            int[][] throws = { new[] { 1, 1, 1, 1, 1 }, new[] { 2, 2, 2, 2, 2 }, new[] { 3, 3, 3, 3, 3 }, new[] { 4, 4, 4, 4, 4 }, new[] { 5, 5, 5, 5, 5 }, new[] { 6, 6, 6, 6, 6 },
+                new[] { 6, 6, 6, 5, 5 }, new[] { 6, 6, 6, 6, 1 }, new[] { 1, 2, 3, 4, 5 }, new[] { 2, 3, 4, 5, 6 }, new[] { 6, 6, 6, 6, 5 }, new[] { 4, 4, 4, 4, 4 } };
+            Func<int[], IEnumerable<string>> rest = dice => dice.Select((face, i) => "rest DicePos/die" + i + " " + faces[face]);
+            List<string> commands = Play("Yacht Table");
+            commands.Add("click " + C + "Bet Panel/Bet1");
+            for (int rule = 0; rule < 12; rule++)
+            {
+                if (rule == 1)
+                    commands.Add("click " + C + "Bet Panel/Bet0");
+                commands.Add("click " + C + "ScoreBackround/RollBackround/RollButton");
+                List<string> settle = rest(throws[rule]).ToList();
+                if (rule == 0)
+                    settle.Insert(4, "rest DicePos/die4 35 0 45");
+                commands.AddRange(settle);
+                if (rule == 0)
+                    commands.Add("show " + C + "Scores");
+                commands.Add("click " + C + "Scores/Score" + rule);
+                for (int seat = 1; seat < 4; seat++)
+                    commands.AddRange(new[] { "wait 0.6" }.Concat(rest(new[] { 1, 1, 2, 2, 3 })));
+            }
+            commands.AddRange(new[] { "wait 0.5", "show YachtCanvas(Clone)", Balance, "click " + C + "ExitPopup/ExitButton", "wait 1", "quit" });
+            GameRun run = GameProcess.Run(CasinoWith("YahtzeeTable_01"), commands.ToArray());
+
+            string[] scores = Regex.Matches(run.Output, "Score \\[Text\\] \"(\\d+)\"").Select(m => m.Groups[1].Value).ToArray();
+            Assert.Equal("5 0 0 0 0 0 0 0 0 0 5 50", string.Join(" ", scores.Take(12)));
+            Assert.Equal("5 10 15 20 25 30 28 24 30 30 29 50", string.Join(" ", scores.Skip(12).Take(12)));
+            Assert.Contains("Sum [Text] \"296\"", run.Output);
+            Assert.Contains("Opponent2 [Button Image]\n    Text [Text] \"18\"", run.Output);
+            Assert.Contains("ExitText [Text] \"  You Won!!! \\n +18\"", run.Output);
+            AssertSettled(run, 6, 18);
+        }
+
+        [Fact]
         public void PickTenKenoNumbersAndDrawTwenty()
         {
             const string K = "KenoCanvas(Clone)/";

@@ -141,6 +141,8 @@ namespace UnityEngine
         {
             if (mode == ForceMode.Impulse)
                 velocity += force / mass;
+            else if (mode == ForceMode.Force)
+                velocity += force * Time.fixedDeltaTime / mass;
             else if (mode == ForceMode.VelocityChange)
                 velocity += force;
         }
