@@ -1,0 +1,135 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Casino.Tests.Jobs
+{
+    public class YachtKenoWheelJob
+    {
+        private const string Menu = "InGameCanvas/InGameMenu/";
+        private const string Balance = "show " + Menu + "TopPanel/MoneyPanel";
+
+        /// <summary>A data folder holding a casino with the one machine placed, as the game saves it.</summary>
+        private static string CasinoWith(string item)
+        {
+            string data = GameProcess.NewDataDir();
+            File.WriteAllText(Path.Combine(data, "SaveFile.xml"),
+                "<Casino><Save><Item Name=\"" + item + "\" xPos=\"5\" zPos=\"5\" RotDir=\"0\" /><Grid Rows=\"15\" Columns=\"15\" Cell=\"1\" /></Save></Casino>");
+            File.WriteAllText(Path.Combine(data, "AccountFile.xml"), File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "StreamingAssets", "AccountFile.xml")).Replace("PlayerName=\"\"", "PlayerName=\"Tester\""));
+            return data;
+        }
+
+        private static List<string> Play(string machine)
+        {
+            return new List<string> { "wait 12", "tap " + machine, "wait 1", "click " + Menu + "ContextMenu/Play", "wait 1", Balance };
+        }
+
+        /// <summary>
+        /// The session the game records on leaving (stakes spent, winnings above them), and the balance:
+        /// it moved by the result and by whole turns of 10 chips that customers pay at the machines.
+        /// </summary>
+        private static void AssertSettled(GameRun run, int spent, int won)
+        {
+            Assert.DoesNotContain("Exception", run.Log);
+            Match session = Regex.Match(run.Log, "Game Session Total Spent=(\\d+) Total Earned=(\\d+)");
+            Assert.Equal(spent + " " + Math.Max(0, won - spent), session.Groups[1].Value + " " + session.Groups[2].Value);
+            int[] balances = Regex.Matches(run.Output, "BalanceText \\[TextMeshProUGUI\\] \"([0-9,]+)\"").Select(m => int.Parse(m.Groups[1].Value.Replace(",", ""))).ToArray();
+            int customers = balances[balances.Length - 1] - balances[0] - (won - spent);
+            Assert.True(customers >= 0 && customers % 10 == 0, string.Join(" ", balances));
+        }
+
+        [Fact]
+        public void PlayAGameOfYachtWithARaiseAgainstThreeSeats()
+        {
+            const string C = "YachtCanvas(Clone)/";
+            string[] faces = { "", "0 0 -90", "90 0 0", "0 0 0", "180 0 0", "-90 0 0", "0 0 90" };
+            int[][] throws = { new[] { 1, 1, 1, 1, 1 }, new[] { 2, 2, 2, 2, 2 }, new[] { 3, 3, 3, 3, 3 }, new[] { 4, 4, 4, 4, 4 }, new[] { 5, 5, 5, 5, 5 }, new[] { 6, 6, 6, 6, 6 },
+                new[] { 6, 6, 6, 5, 5 }, new[] { 6, 6, 6, 6, 1 }, new[] { 1, 2, 3, 4, 5 }, new[] { 2, 3, 4, 5, 6 }, new[] { 6, 6, 6, 6, 5 }, new[] { 4, 4, 4, 4, 4 } };
+            Func<int[], IEnumerable<string>> rest = dice => dice.Select((face, i) => "rest DicePos/die" + i + " " + faces[face]);
+            List<string> commands = Play("Yacht Table");
+            commands.Add("click " + C + "Bet Panel/Bet1");
+            for (int rule = 0; rule < 12; rule++)
+            {
+                if (rule == 1)
+                    commands.Add("click " + C + "Bet Panel/Bet0");
+                commands.Add("click " + C + "ScoreBackround/RollBackround/RollButton");
+                List<string> settle = rest(throws[rule]).ToList();
+                if (rule == 0)
+                    settle.Insert(4, "rest DicePos/die4 35 0 45");
+                commands.AddRange(settle);
+                if (rule == 0)
+                    commands.Add("show " + C + "Scores");
+                commands.Add("click " + C + "Scores/Score" + rule);
+                for (int seat = 1; seat < 4; seat++)
+                    commands.AddRange(new[] { "wait 0.6" }.Concat(rest(new[] { 1, 1, 2, 2, 3 })));
+            }
+            commands.AddRange(new[] { "wait 0.5", "show YachtCanvas(Clone)", Balance, "click " + C + "ExitPopup/ExitButton", "wait 1", "quit" });
+            GameRun run = GameProcess.Run(CasinoWith("YahtzeeTable_01"), commands.ToArray());
+
+            string[] scores = Regex.Matches(run.Output, "Score \\[Text\\] \"(\\d+)\"").Select(m => m.Groups[1].Value).ToArray();
+            Assert.Equal("5 0 0 0 0 0 0 0 0 0 5 50", string.Join(" ", scores.Take(12)));
+            Assert.Equal("5 10 15 20 25 30 28 24 30 30 29 50", string.Join(" ", scores.Skip(12).Take(12)));
+            Assert.Contains("Sum [Text] \"296\"", run.Output);
+            Assert.Contains("Opponent2 [Button Image]\n    Text [Text] \"18\"", run.Output);
+            Assert.Contains("ExitText [Text] \"  You Won!!! \\n +18\"", run.Output);
+            AssertSettled(run, 6, 18);
+        }
+
+        [Fact]
+        public void PickTenKenoNumbersAndDrawTwenty()
+        {
+            const string K = "KenoCanvas(Clone)/";
+            List<string> commands = Play("Keno Table");
+            for (int i = 0; i <= 10; i++)
+                commands.Add("toggle " + K + "Panel/KenoNumberHolder(Clone)#" + i + " on");
+            commands.AddRange(new[] { "show " + K + "SelectedScreen", "click " + K + "ResetBtn", "show " + K + "SelectedScreen" });
+            for (int i = 0; i < 10; i++)
+                commands.Add("toggle " + K + "Panel/KenoNumberHolder(Clone)#" + i + " on");
+            commands.AddRange(new[] { "show " + K + "WinScreen", "click " + K + "BetArea/Bet Panel/Bet1", "click " + K + "BetArea/ResetBetBtn",
+                "click " + K + "BetArea/Bet Panel/Bet1", "show " + K + "BetArea/Bet Panel/CurrentBet", "click " + K + "StartBtn", "click " + K + "ResetBtn",
+                "wait 20.5", "show " + K + "Panel", "show " + K + "WinScreen", "wait 5", "show " + K.TrimEnd('/'), Balance, "click " + Menu + "TopPanel/ExitButton", "wait 1", "quit" });
+            GameRun run = GameProcess.Run(CasinoWith("Keno_Table_01"), commands.ToArray());
+
+            Assert.Contains("SelectedScreen\n  Text [Text] \"10\"\n  Max\nSelectedScreen\n  Text [Text] \"0\"\n", run.Output);
+            Assert.Contains("button " + K + "ResetBtn is not interactable", run.Output);
+            int[] table = Regex.Matches(run.Output, "Catch (\\d+): (\\d+)").Select(m => int.Parse(m.Groups[2].Value)).ToArray();
+            Assert.Equal(new[] { 0, 0, 0, 0, 0, 1, 10, 100, 1000, 5000, 1000000 }, table);
+            Assert.Contains("CurrentBet [Text] \"6\"", run.Output);
+            MatchCollection numbers = Regex.Matches(run.Output, "KenoNumberHolder\\(Clone\\) \\[Toggle Image\\]\n    Text \\[Text\\] \"(\\d+)\"(\n    Highlight)?");
+            Assert.Equal(80, numbers.Count);
+            Assert.Equal(20, numbers.Count(m => m.Groups[2].Success));
+            int hits = numbers.Count(m => m.Groups[2].Success && int.Parse(m.Groups[1].Value) <= 10);
+            Match win = Regex.Match(run.Output, "WinScreen\n  Text \\[TextMeshProUGUI TextReplacer\\] \"(\\d+)\"");
+            Assert.Equal(table[hits] * 6, int.Parse(win.Groups[1].Value));
+            string reset = run.Output.Substring(run.Output.LastIndexOf("KenoCanvas(Clone) [Canvas]", StringComparison.Ordinal));
+            Assert.DoesNotContain("Highlight", reset);
+            Assert.Contains("SelectedScreen\n    Text [Text] \"0\"", reset);
+            Assert.Contains("WinScreen\n    Text [TextMeshProUGUI TextReplacer] \"0\"", reset);
+            Assert.Contains("CurrentBet [Text] \"1\"", reset);
+            AssertSettled(run, 6, table[hits] * 6);
+        }
+
+        [Fact]
+        public void SpinTheWheelOfFortuneForTheLevelsStake()
+        {
+            List<string> commands = Play("Wheel of Fortune");
+            commands.AddRange(new[] { "show WheelCanvas(Clone)/StatsPanel", "click WheelCanvas(Clone)/SpinBtn", "wait 14" });
+            for (int i = 0; i < 20; i++)
+                commands.AddRange(new[] { "wait 1", "show " + Menu + "Notification Panel/Text" });
+            commands.AddRange(new[] { Balance, "click " + Menu + "TopPanel/ExitButton", "wait 1", "quit" });
+            GameRun run = GameProcess.Run(CasinoWith("WoF_01"), commands.ToArray());
+
+            int[] payouts = Regex.Matches(run.Output, "Payout\\d \\[Text\\] \"(\\d+)\"").Select(m => int.Parse(m.Groups[1].Value)).ToArray();
+            Assert.Equal(new[] { 1, 2, 5, 10, 20, 40, 100 }, payouts);
+            Match notice = Regex.Match(run.Output, "\"The payout is (\\d+) you have (won|lost) ");
+            Assert.True(notice.Success, run.Output);
+            int payout = int.Parse(notice.Groups[1].Value);
+            Assert.Contains(payout, payouts);
+            Assert.Equal(payout >= 10 ? "won" : "lost", notice.Groups[2].Value);
+            AssertSettled(run, 10, payout);
+        }
+    }
+}
