@@ -59,6 +59,7 @@ public class Bingo : Game
         base.Start();
 
         GameManager.CurrentCasinoGame = GameManager.CasinoGame.Bingo;
+        GameStats = StatisticsManager.Instance.GetGameStatistics("Bingo");
 
         m_GameCanvas = Object.Instantiate(Resources.Load<GameObject>("Prefabs/Games/Bingo Prefabs/UICanvas"));
         m_GameController = m_GameCanvas.GetComponentInChildren<GameController>();
@@ -70,9 +71,9 @@ public class Bingo : Game
 
     private void OnAllCardsFinishToPlay(object sender, BrilliantBingo.Code.Infrastructure.Events.Args.AllCardsFinishToPlayEventArgs e)
     {
-        // The balance changes by the win card count alone, while the log and XP use scaled values.
-        // For example, 2 cards at level 0 log 400 and gain XP for 300.
-        AccountManager.Instance.ChangeBalance(e.WinCardsCount);
+        // Each winning card pays twice its price. For example, 2 cards at level 0 pay 400 and gain XP
+        // for 300.
+        AccountManager.Instance.ChangeBalance(e.WinCardsCount * Details.Min * 2);
         Debug.Log("Game is over. Count of win cards: " + (e.WinCardsCount * Details.Min * 2));
         InGameManager.Instance.GainGamblerXP(AccountManager.Instance.CalculateGamblerXPGain((int)(e.WinCardsCount * Details.Min * 1.5f)));
 

@@ -27,7 +27,7 @@ public class BingoCard
                 int num;
                 do
                 {
-                    num = cellFree ? -1 : UnityEngine.Random.Range(i * m_ColumnRange, (i + 1) * m_ColumnRange - 1) + 1;
+                    num = cellFree ? -1 : UnityEngine.Random.Range(i * m_ColumnRange, (i + 1) * m_ColumnRange) + 1;
                 } while (currList.Contains(num));
 
                 currList.Add(num);

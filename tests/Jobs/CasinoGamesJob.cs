@@ -56,13 +56,7 @@ namespace Casino.Tests.Jobs
         [Fact]
         public void BetOnRedAtTheRouletteTableAndSpin()
         {
-            string data = GameProcess.NewDataDir();
-            File.WriteAllText(Path.Combine(data, "SaveFile.xml"),
-                "<Casino><Save><Item Name=\"RouletteTable_01_Green\" xPos=\"5\" zPos=\"5\" RotDir=\"0\" /><Grid Rows=\"15\" Columns=\"15\" Cell=\"1\" /></Save></Casino>");
-            File.Copy(Path.Combine(System.AppContext.BaseDirectory, "StreamingAssets", "AccountFile.xml"), Path.Combine(data, "AccountFile.xml"));
-            File.WriteAllText(Path.Combine(data, "AccountFile.xml"), File.ReadAllText(Path.Combine(data, "AccountFile.xml")).Replace("PlayerName=\"\"", "PlayerName=\"Tester\""));
-
-            GameRun run = GameProcess.Run(data,
+            GameRun run = GameProcess.Run(GameProcess.SeededDataDir("RouletteTable_01_Green"),
                 "wait 12",
                 "tap Roulette Table",
                 "wait 1",

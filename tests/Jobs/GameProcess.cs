@@ -22,12 +22,27 @@ namespace Casino.Tests.Jobs
             return dir;
         }
 
-        public static GameRun Run(string dataDir, params string[] commands)
+        /// <summary>A data folder whose saved casino holds the one machine (its prefab path) and a named player.</summary>
+        public static string SeededDataDir(string machine)
+        {
+            string data = NewDataDir();
+            File.WriteAllText(Path.Combine(data, "SaveFile.xml"),
+                "<Casino><Save><Item Name=\"" + machine + "\" xPos=\"5\" zPos=\"5\" RotDir=\"0\" /><Grid Rows=\"15\" Columns=\"15\" Cell=\"1\" /></Save></Casino>");
+            File.WriteAllText(Path.Combine(data, "AccountFile.xml"), File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "StreamingAssets", "AccountFile.xml")).Replace("PlayerName=\"\"", "PlayerName=\"Tester\""));
+            return data;
+        }
+
+        /// <summary>The built start program.</summary>
+        public static string StartDll()
         {
             string testOutput = AppContext.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar);
-            string startDll = Path.GetFullPath(Path.Combine(testOutput, "..", "..", "..", "..", "start", "bin",
+            return Path.GetFullPath(Path.Combine(testOutput, "..", "..", "..", "..", "start", "bin",
                 Path.GetFileName(Path.GetDirectoryName(testOutput)), Path.GetFileName(testOutput), "Start.dll"));
-            ProcessStartInfo info = new ProcessStartInfo("dotnet", "\"" + startDll + "\"")
+        }
+
+        public static GameRun Run(string dataDir, params string[] commands)
+        {
+            ProcessStartInfo info = new ProcessStartInfo("dotnet", "\"" + StartDll() + "\"")
             {
                 RedirectStandardInput = true,
                 RedirectStandardOutput = true,

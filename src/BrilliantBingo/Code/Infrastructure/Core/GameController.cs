@@ -6,8 +6,9 @@ using UnityEngine.UI;
 namespace BrilliantBingo.Code.Infrastructure.Core
 {
     /// <summary>
-    /// Runs the bingo canvas: buying tickets deals the cards and starts the draw; the drawn ball and
-    /// the cards, daubed cells in brackets, are shown as the game goes.
+    /// Runs the bingo canvas: buying tickets (each at the table's card price) deals the cards and
+    /// starts the draw; the drawn ball and the cards, daubed cells in brackets, are shown as the game
+    /// goes.
     /// </summary>
     public class GameController : MonoBehaviour
     {
@@ -37,6 +38,13 @@ namespace BrilliantBingo.Code.Infrastructure.Core
             {
                 return;
             }
+            int price = TicketsCount * Bingo.Instance.Details.Min;
+            if (AccountManager.Instance.Balance < price)
+            {
+                NotificationManager.Instance.CreateAndEnqueueNotification(Notification.NotificationType.Failure, "Not enough balance", 2);
+                return;
+            }
+            Bingo.Instance.Bet(price);
             CoreGameObjectsLocator.Default.CardsCollection.Deal(TicketsCount);
             source.Play();
         }

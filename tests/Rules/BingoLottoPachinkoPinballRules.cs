@@ -1,0 +1,54 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using BrilliantBingo.Code.Infrastructure.Events.Args;
+using Casino.Tests.Jobs;
+using UnityEngine;
+using UnityEngine.StandIn;
+using Xunit;
+using Job = Casino.Tests.Jobs.BingoLottoPachinkoPinballJob;
+
+namespace Casino.Tests.Rules
+{
+    public class BingoLottoPachinkoPinballRules
+    {
+        [Fact]
+        public void EachBingoCardColumnDrawsFromItsWholeFifteenNumbers()
+        {
+            bool[] topDealt = new bool[5];
+            for (int deal = 0; deal < 300; deal++)
+            {
+                BingoCard card = new BingoCard();
+                for (int column = 0; column < 5; column++)
+                {
+                    int onCard = 0;
+                    for (int number = column * 15 + 1; number <= column * 15 + 15; number++)
+                        if (card.DaubNumber(number))
+                            onCard++;
+                    Assert.Equal(column == 2 ? 4 : 5, onCard);
+                    topDealt[column] |= card.DaubNumber(column * 15 + 15);
+                }
+            }
+            Assert.All(topDealt, Assert.True);
+        }
+
+        [Fact]
+        public void BingoPaysTwiceTheCardPriceForEachWinningCard()
+        {
+            GameInProcess.Isolated(GetType(), nameof(PayBingoWins));
+        }
+
+        public static void PayBingoWins()
+        {
+            Job.Play("Bingo_game_01", "Bingo Machine", (Action)(() =>
+            {
+                MethodInfo finished = typeof(Bingo).GetMethod("OnAllCardsFinishToPlay", BindingFlags.Instance | BindingFlags.NonPublic);
+                float before = Job.Balance;
+                finished.Invoke(Bingo.Instance, new object[] { null, new AllCardsFinishToPlayEventArgs(0) });
+                Assert.Equal(before, Job.Balance);
+                finished.Invoke(Bingo.Instance, new object[] { null, new AllCardsFinishToPlayEventArgs(3) });
+                Assert.Equal(before + 600, Job.Balance);
+            }));
+        }
+    }
+}
