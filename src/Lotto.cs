@@ -173,6 +173,11 @@ public class Lotto : Game
 
     void PlaceBet()
     {
+        if (AccountManager.Instance.Balance < CurrentBet)
+        {
+            NotificationManager.Instance.CreateAndEnqueueNotification(Notification.NotificationType.Failure, "Not enough balance", 2);
+            return;
+        }
         // Record bet amount
         Bet(CurrentBet);
         // Remembered for Rebet; it stays zero until the first bet is placed.

@@ -534,7 +534,7 @@ public class TopPanelUI : GameUIPanel
                     break;
 
                 case GameManager.CasinoGame.Lotto:
-                    gameInfo = LanguageLoader.Instance.GetString("Wheel Of Fortune \n \nRoll to win!", true);
+                    gameInfo = LanguageLoader.Instance.GetString("Lotto \n \nPlace your bet and choose three of the twenty balls. Three balls are drawn: one of yours among them returns your bet, two pay 10 times and all three 200 times your bet.", true);
                     break;
             }
             m_InfoText.text = gameInfo;

@@ -85,5 +85,57 @@ namespace Casino.Tests.Jobs
             Assert.InRange(wins, 0, 4);
             Assert.Equal(opened - 400 + wins * 200, ended);
         }
+
+        [Fact]
+        public void BetOnLottoChooseThreeBallsAndDrawThem()
+        {
+            GameInProcess.Isolated(GetType(), nameof(PlayLotto));
+        }
+
+        public const string LottoBet = "Lotto(Clone)/UI/BetUI/";
+        public const string LottoChoice = "Lotto(Clone)/PickBallWindowContainer/Container/SelectBalls(Clone)/";
+
+        /// <summary>The steps of a round at stake 10: choose balls 3, 7 and 12 and draw the given three.</summary>
+        public static object[] LottoRound(Action<float, float> settled, params int[] drawn)
+        {
+            float before = 0;
+            return new object[]
+            {
+                "click " + LottoBet + "BetPanel/Bet2", "click " + LottoBet + "PlaceBetBtn", "wait 1",
+                "click " + LottoChoice + "Ball3", "click " + LottoChoice + "Ball7", "click " + LottoChoice + "Ball12",
+                "click " + LottoChoice + "Close", "wait 1",
+                (Action)(() =>
+                {
+                    Transform balls = Player.FindPath("Lotto(Clone)/UI/BallContainer").transform;
+                    Assert.Equal(20, balls.childCount);
+                    before = Balance;
+                    foreach (int number in drawn)
+                        Collide(balls.GetChild(number - 1).gameObject, "Lotto(Clone)/UI/BallPickedCollider");
+                    settled(before, Balance);
+                }),
+                "show Lotto(Clone)/UI/LottoResultWindow(Clone)/Result",
+                "tap LottoResultWindow(Clone)/Close", "wait 1"
+            };
+        }
+
+        public static void PlayLotto()
+        {
+            float opened = 0, before = 0, after = 0;
+            GameRun run = Play("Lotto_01", "Lotto Machine", Steps(new object[]
+            {
+                (Action)(() => opened = Balance),
+                "click " + LottoBet + "BetPanel/Bet1", "click " + LottoBet + "ClearBetBtn",
+            }, LottoRound((b, a) => { before = b; after = a; }, 7, 1, 3), new object[]
+            {
+                "show " + LottoBet + "BetPanel/CurrentBet",
+                "click " + LottoBet + "BetPanel/Rebet",
+                "show " + LottoBet + "BetPanel/CurrentBet"
+            }));
+
+            Assert.Equal(opened - 10, before);
+            Assert.Equal(before + 100, after);
+            Assert.Contains("Result [TextMesh] \"Your balls: 3 7 12\\nDrawn: 7 1 3\\nMatches: 2\\nYou won: 100\"", run.Output);
+            Assert.Contains("CurrentBet [Text] \"0\"\nCurrentBet [Text] \"10\"", run.Output.Replace("\r", ""));
+        }
     }
 }

@@ -50,5 +50,23 @@ namespace Casino.Tests.Rules
                 Assert.Equal(before + 600, Job.Balance);
             }));
         }
+
+        [Fact]
+        public void LottoPaysTheStakeTimesOneTenOrTwoHundredForOneTwoOrThreeOfTheChosenBallsDrawn()
+        {
+            GameInProcess.Isolated(GetType(), nameof(PayLottoMatches));
+        }
+
+        public static void PayLottoMatches()
+        {
+            List<float> paid = new List<float>();
+            Action<float, float> settled = (before, after) => paid.Add(after - before);
+            Job.Play("Lotto_01", "Lotto Machine", Job.Steps(
+                Job.LottoRound(settled, 1, 2, 4),
+                Job.LottoRound(settled, 5, 12, 6),
+                Job.LottoRound(settled, 12, 3, 7)));
+
+            Assert.Equal(new float[] { 0, 10, 2000 }, paid);
+        }
     }
 }
