@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
@@ -64,9 +65,16 @@ public class Pachinko_ResultWIndow : MonoBehaviour
 
     public void CloseResultWindow()
     {
-        // Only plays the disappear animation. The window is destroyed in OnFinish, not here.
+        // Plays the disappear animation; the window is destroyed in OnFinish once it has played out.
         Animator anim = gameObject.GetComponent<Animator>();
         anim.Play("AlertDisappear");
+        StartCoroutine(FinishAfterDisappear(anim));
+    }
+
+    IEnumerator FinishAfterDisappear(Animator anim)
+    {
+        yield return new WaitUntil(() => anim.GetCurrentAnimatorStateInfo(0).normalizedTime >= 1f);
+        OnFinish();
     }
 
     /// <summary>
@@ -261,9 +269,8 @@ public class Pachinko_ResultWIndow : MonoBehaviour
             }
         }
 
-        // N0 rounds to a whole number with culture grouping, while the int cast below drops the
-        // fraction. A total ending in .5 can display one higher than the returned amount.
-        total.text = "+" + totalWinnings.ToString("N0", System.Globalization.CultureInfo.CurrentCulture);
+        // Shows the whole chips that are paid: the fraction is dropped, as in the amount returned.
+        total.text = "+" + ((int)totalWinnings).ToString("N0", System.Globalization.CultureInfo.CurrentCulture);
         // Box 1 always shows x0, whatever landed there.
         box1.text = "x" + 0.ToString("N0", System.Globalization.CultureInfo.CurrentCulture);
         // The cast drops box 2's half units, so 75.5 shows as x75.

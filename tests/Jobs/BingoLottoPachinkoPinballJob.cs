@@ -137,5 +137,44 @@ namespace Casino.Tests.Jobs
             Assert.Contains("Result [TextMesh] \"Your balls: 3 7 12\\nDrawn: 7 1 3\\nMatches: 2\\nYou won: 100\"", run.Output);
             Assert.Contains("CurrentBet [Text] \"0\"\nCurrentBet [Text] \"10\"", run.Output.Replace("\r", ""));
         }
+
+        [Fact]
+        public void StakePachinkoBallsAndLandThemInTheBoxes()
+        {
+            GameInProcess.Isolated(GetType(), nameof(PlayPachinko));
+        }
+
+        public const string PachinkoUI = "Pachinko(Clone)/UI/";
+
+        public static void PlayPachinko()
+        {
+            float opened = 0, before = 0, after = 0;
+            GameRun run = Play("Pachinko_01_Blue", "Pachinko Machine",
+                (Action)(() => opened = Balance),
+                "click " + PachinkoUI + "Start",
+                "click " + PachinkoUI + "Bet Panel/Bet4", "click " + PachinkoUI + "BetClear",
+                "click " + PachinkoUI + "Bet Panel/Bet4", "click " + PachinkoUI + "Bet Panel/Bet4",
+                "click " + PachinkoUI + "Start", "wait 12",
+                (Action)(() =>
+                {
+                    GameObject[] balls = GameObject.FindGameObjectsWithTag("PinBall");
+                    Assert.True(balls.Length >= 30);
+                    Assert.Equal(100, balls.Sum(b => b.GetComponent<Pachinko_Ball>().BallValue));
+                    before = Balance;
+                    foreach (GameObject ball in balls)
+                        Collide(ball, PachinkoUI + "PinballGround/Gold");
+                    after = Balance;
+                }),
+                "show Pachinko(Clone)/ResultWindowContainer/Container/PachinkoResultWindow(Clone)/Total",
+                "click Pachinko(Clone)/ResultWindowContainer/Container/PachinkoResultWindow(Clone)/Close", "wait 1",
+                "show Pachinko(Clone)/ResultWindowContainer/Container",
+                "click " + PachinkoUI + "Rebet",
+                "show " + PachinkoUI + "Bet Panel/BettingBackround/CurrentBetHolder/CurrentBet");
+
+            Assert.Equal(opened - 100, before);
+            Assert.Equal(before + 300, after);
+            Assert.Contains("Total [Text] \"+300\"", run.Output);
+            Assert.Contains("Container\nCurrentBet [Text] \"100\"", run.Output.Replace("\r", ""));
+        }
     }
 }

@@ -68,5 +68,22 @@ namespace Casino.Tests.Rules
 
             Assert.Equal(new float[] { 0, 10, 2000 }, paid);
         }
+
+        [Fact]
+        public void PachinkoPaysEachBallByItsBoxAndDropsTheHalfChip()
+        {
+            GameObject window = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Prefabs/GameUI/Pachinko/PachinkoResultWindow"));
+            Pachinko_ResultWIndow result = window.GetComponent<Pachinko_ResultWIndow>();
+
+            int paid = result.result(new List<int[]>
+            {
+                new[] { 100, 1 }, new[] { 1, 2 }, new[] { 50, 2 }, new[] { 100, 3 }, new[] { 100, 4 }, new[] { 50, 5 }, new[] { 50, 0 }
+            });
+
+            Assert.Equal(0 + 25 + 100 + 300 + 500, paid);
+            Assert.Equal("+925", result.total.text);
+            Assert.Equal("x25", result.box2.text);
+            Assert.Equal("x500", result.box5.text);
+        }
     }
 }
