@@ -149,6 +149,11 @@ public class Pinball : Game
 
     private void PlaceBet()
     {
+        if (AccountManager.Instance.Balance < m_Bet)
+        {
+            NotificationManager.Instance.CreateAndEnqueueNotification(Notification.NotificationType.Failure, "Not enough balance", 2);
+            return;
+        }
         Bet((int) m_Bet);
         m_BetPanel.gameObject.SetActive(false);
         m_PlacedBet = true;

@@ -176,5 +176,41 @@ namespace Casino.Tests.Jobs
             Assert.Contains("Total [Text] \"+300\"", run.Output);
             Assert.Contains("Container\nCurrentBet [Text] \"100\"", run.Output.Replace("\r", ""));
         }
+
+        [Fact]
+        public void BetOnThePinballTableAndScoreTheBall()
+        {
+            GameInProcess.Isolated(GetType(), nameof(PlayPinball));
+        }
+
+        public const string PinballCanvas = "PinballGame(Clone)/Canvas/";
+
+        public static void PlayPinball()
+        {
+            float opened = 0, before = 0;
+            Manager_Game table = null;
+            GameRun run = Play("Pinball_01", "Pinball Machine",
+                (Action)(() => opened = Balance),
+                "click " + PinballCanvas + "BetPanel/Bet4", "click " + PinballCanvas + "ClearBetBtn",
+                "click " + PinballCanvas + "BetPanel/Bet4", "click " + PinballCanvas + "PlaceBetBtn", "wait 1",
+                (Action)(() =>
+                {
+                    Assert.Equal(opened - 50, Balance);
+                    table = UnityEngine.Object.FindObjectOfType<Manager_Game>();
+                    table.Add_To_Score(25000);
+                    before = Balance;
+                    table.Ball_Lost();
+                }),
+                "wait 0.1",
+                (Action)(() =>
+                {
+                    Assert.Equal(before + 150, Balance);
+                    Assert.False(table.Check_For_Game_Over());
+                    Assert.Equal(0, table.Get_Current_Score());
+                }),
+                "show " + PinballCanvas + "BetPanel");
+
+            Assert.Contains("BetPanel [BetPanel Image]", run.Output);
+        }
     }
 }

@@ -85,5 +85,38 @@ namespace Casino.Tests.Rules
             Assert.Equal("x25", result.box2.text);
             Assert.Equal("x500", result.box5.text);
         }
+
+        [Fact]
+        public void PinballPaysNothingBelowTwentyThousandPointsTwiceTheBetBelowTwentyFiveThousandAndThreeTimesFromThere()
+        {
+            GameInProcess.Isolated(GetType(), nameof(PayPinballScores));
+        }
+
+        public static void PayPinballScores()
+        {
+            List<object> steps = new List<object>();
+            List<float> paid = new List<float>();
+            foreach (int score in new[] { 19999, 20000, 24999, 25000 })
+            {
+                float before = 0;
+                steps.AddRange(new object[]
+                {
+                    "click " + Job.PinballCanvas + "ClearBetBtn", "click " + Job.PinballCanvas + "BetPanel/Bet4",
+                    "click " + Job.PinballCanvas + "PlaceBetBtn", "wait 1",
+                    (Action)(() =>
+                    {
+                        Manager_Game table = UnityEngine.Object.FindObjectOfType<Manager_Game>();
+                        table.Add_To_Score(score);
+                        before = Job.Balance;
+                        table.Ball_Lost();
+                    }),
+                    "wait 0.1",
+                    (Action)(() => paid.Add(Job.Balance - before))
+                });
+            }
+            Job.Play("Pinball_01", "Pinball Machine", steps.ToArray());
+
+            Assert.Equal(new float[] { 0, 100, 100, 150 }, paid);
+        }
     }
 }
