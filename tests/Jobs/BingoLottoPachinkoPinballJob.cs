@@ -101,7 +101,7 @@ namespace Casino.Tests.Jobs
             float before = 0;
             return new object[]
             {
-                "click " + LottoBet + "BetPanel/Bet2", "click " + LottoBet + "PlaceBetBtn", "wait 1",
+                "click " + LottoBet + "BetPanel/Bet2", "click " + LottoBet + "BetPanel/PlaceBetBtn", "wait 1",
                 "click " + LottoChoice + "Ball3", "click " + LottoChoice + "Ball7", "click " + LottoChoice + "Ball12",
                 "click " + LottoChoice + "Close", "wait 1",
                 (Action)(() =>
@@ -124,7 +124,7 @@ namespace Casino.Tests.Jobs
             GameRun run = Play("Lotto_01", "Lotto Machine", Steps(new object[]
             {
                 (Action)(() => opened = Balance),
-                "click " + LottoBet + "BetPanel/Bet1", "click " + LottoBet + "ClearBetBtn",
+                "click " + LottoBet + "BetPanel/Bet1", "click " + LottoBet + "BetPanel/ClearBetBtn",
             }, LottoRound((b, a) => { before = b; after = a; }, 7, 1, 3), new object[]
             {
                 "show " + LottoBet + "BetPanel/CurrentBet",
@@ -191,8 +191,8 @@ namespace Casino.Tests.Jobs
             Manager_Game table = null;
             GameRun run = Play("Pinball_01", "Pinball Machine",
                 (Action)(() => opened = Balance),
-                "click " + PinballCanvas + "BetPanel/Bet4", "click " + PinballCanvas + "ClearBetBtn",
-                "click " + PinballCanvas + "BetPanel/Bet4", "click " + PinballCanvas + "PlaceBetBtn", "wait 1",
+                "click " + PinballCanvas + "BetPanel/Bet4", "click " + PinballCanvas + "BetPanel/ClearBetBtn",
+                "click " + PinballCanvas + "BetPanel/Bet4", "click " + PinballCanvas + "BetPanel/PlaceBetBtn", "wait 1",
                 (Action)(() =>
                 {
                     Assert.Equal(opened - 50, Balance);

@@ -101,8 +101,8 @@ namespace Casino.Tests.Rules
                 float before = 0;
                 steps.AddRange(new object[]
                 {
-                    "click " + Job.PinballCanvas + "ClearBetBtn", "click " + Job.PinballCanvas + "BetPanel/Bet4",
-                    "click " + Job.PinballCanvas + "PlaceBetBtn", "wait 1",
+                    "click " + Job.PinballCanvas + "BetPanel/ClearBetBtn", "click " + Job.PinballCanvas + "BetPanel/Bet4",
+                    "click " + Job.PinballCanvas + "BetPanel/PlaceBetBtn", "wait 1",
                     (Action)(() =>
                     {
                         Manager_Game table = UnityEngine.Object.FindObjectOfType<Manager_Game>();
