@@ -50,10 +50,10 @@ namespace Casino.Tests.Jobs
             return parts.SelectMany(p => p).ToArray();
         }
 
-        /// <summary>Opens the game of the one machine of a seeded casino, takes the steps, leaves and quits.</summary>
-        public static GameRun Play(string machinePrefab, string machine, params object[] steps)
+        /// <summary>Opens the game of the one machine of the casino saved there, takes the steps, leaves and quits.</summary>
+        public static GameRun Play(string dataDir, string machine, params object[] steps)
         {
-            GameRun run = GameInProcess.Run(GameProcess.SeededDataDir(machinePrefab),
+            GameRun run = GameInProcess.Run(dataDir,
                 Steps(Open(machine), steps, new object[] { "click " + Menu + "TopPanel/ExitButton", "wait 1", "quit" }));
             Assert.DoesNotContain("Exception", run.Log);
             return run;
@@ -69,7 +69,7 @@ namespace Casino.Tests.Jobs
         {
             float opened = 0, ended = 0;
             int wins = -1;
-            GameRun run = Play("Bingo_game_01", "Bingo Machine",
+            GameRun run = Play(GameProcess.SeededDataDir("Bingo_game_01"), "Bingo Machine",
                 (Action)(() =>
                 {
                     opened = Balance;
@@ -121,7 +121,7 @@ namespace Casino.Tests.Jobs
         public static void PlayLotto()
         {
             float opened = 0, before = 0, after = 0;
-            GameRun run = Play("Lotto_01", "Lotto Machine", Steps(new object[]
+            GameRun run = Play(GameProcess.SeededDataDir("Lotto_01"), "Lotto Machine", Steps(new object[]
             {
                 (Action)(() => opened = Balance),
                 "click " + LottoBet + "BetPanel/Bet1", "click " + LottoBet + "BetPanel/ClearBetBtn",
@@ -149,7 +149,7 @@ namespace Casino.Tests.Jobs
         public static void PlayPachinko()
         {
             float opened = 0, before = 0, after = 0;
-            GameRun run = Play("Pachinko_01_Blue", "Pachinko Machine",
+            GameRun run = Play(GameProcess.SeededDataDir("Pachinko_01_Blue"), "Pachinko Machine",
                 (Action)(() => opened = Balance),
                 "click " + PachinkoUI + "Start",
                 "click " + PachinkoUI + "Bet Panel/Bet4", "click " + PachinkoUI + "BetClear",
@@ -189,7 +189,7 @@ namespace Casino.Tests.Jobs
         {
             float opened = 0, before = 0;
             Manager_Game table = null;
-            GameRun run = Play("Pinball_01", "Pinball Machine",
+            GameRun run = Play(GameProcess.SeededDataDir("Pinball_01"), "Pinball Machine",
                 (Action)(() => opened = Balance),
                 "click " + PinballCanvas + "BetPanel/Bet4", "click " + PinballCanvas + "BetPanel/ClearBetBtn",
                 "click " + PinballCanvas + "BetPanel/Bet4", "click " + PinballCanvas + "BetPanel/PlaceBetBtn", "wait 1",

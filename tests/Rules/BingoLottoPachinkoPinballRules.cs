@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Reflection;
+using BrilliantBingo.Code.Infrastructure.Core;
 using BrilliantBingo.Code.Infrastructure.Events.Args;
 using Casino.Tests.Jobs;
 using UnityEngine;
@@ -40,7 +42,7 @@ namespace Casino.Tests.Rules
 
         public static void PayBingoWins()
         {
-            Job.Play("Bingo_game_01", "Bingo Machine", (Action)(() =>
+            Job.Play(GameProcess.SeededDataDir("Bingo_game_01"), "Bingo Machine", (Action)(() =>
             {
                 MethodInfo finished = typeof(Bingo).GetMethod("OnAllCardsFinishToPlay", BindingFlags.Instance | BindingFlags.NonPublic);
                 float before = Job.Balance;
@@ -61,7 +63,7 @@ namespace Casino.Tests.Rules
         {
             List<float> paid = new List<float>();
             Action<float, float> settled = (before, after) => paid.Add(after - before);
-            Job.Play("Lotto_01", "Lotto Machine", Job.Steps(
+            Job.Play(GameProcess.SeededDataDir("Lotto_01"), "Lotto Machine", Job.Steps(
                 Job.LottoRound(settled, 1, 2, 4),
                 Job.LottoRound(settled, 5, 12, 6),
                 Job.LottoRound(settled, 12, 3, 7)));
@@ -114,9 +116,63 @@ namespace Casino.Tests.Rules
                     (Action)(() => paid.Add(Job.Balance - before))
                 });
             }
-            Job.Play("Pinball_01", "Pinball Machine", steps.ToArray());
+            Job.Play(GameProcess.SeededDataDir("Pinball_01"), "Pinball Machine", steps.ToArray());
 
             Assert.Equal(new float[] { 0, 100, 100, 150 }, paid);
+        }
+
+        [Fact]
+        public void BingoLottoAndPinballRefuseAStakeTheBalanceCannotCover()
+        {
+            GameInProcess.Isolated(GetType(), nameof(RefuseBingoTickets));
+            GameInProcess.Isolated(GetType(), nameof(RefuseLottoStake));
+            GameInProcess.Isolated(GetType(), nameof(RefusePinballStake));
+        }
+
+        /// <summary>A casino of the one machine whose player has 5 chips.</summary>
+        public static string PoorCasino(string machine)
+        {
+            string data = GameProcess.SeededDataDir(machine);
+            string account = Path.Combine(data, "AccountFile.xml");
+            File.WriteAllText(account, File.ReadAllText(account).Replace("Balance=\"10000\"", "Balance=\"5\""));
+            return data;
+        }
+
+        private static float s_Opened;
+
+        public static void RefuseBingoTickets()
+        {
+            Job.Play(PoorCasino("Bingo_game_01"), "Bingo Machine",
+                (Action)(() => s_Opened = Job.Balance),
+                "click UICanvas(Clone)/BuyTickets", "wait 2",
+                (Action)(() =>
+                {
+                    Assert.Equal(s_Opened, Job.Balance);
+                    Assert.False(CoreGameObjectsLocator.Default.BingoBallsSource.IsPlaying);
+                }));
+        }
+
+        public static void RefuseLottoStake()
+        {
+            RefuseStake("Lotto_01", "Lotto Machine", Job.LottoBet + "BetPanel/", () => Player.FindPath(Job.LottoChoice + "Close") != null);
+        }
+
+        public static void RefusePinballStake()
+        {
+            RefuseStake("Pinball_01", "Pinball Machine", Job.PinballCanvas + "BetPanel/", () => Player.FindPath(Job.PinballCanvas + "BetPanel") == null);
+        }
+
+        /// <summary>Two top chips and the bet button in a poor casino: nothing is taken and no round starts.</summary>
+        private static void RefuseStake(string machinePrefab, string machine, string betPanel, Func<bool> roundStarted)
+        {
+            Job.Play(PoorCasino(machinePrefab), machine,
+                (Action)(() => s_Opened = Job.Balance),
+                "click " + betPanel + "Bet4", "click " + betPanel + "Bet4", "click " + betPanel + "PlaceBetBtn", "wait 1",
+                (Action)(() =>
+                {
+                    Assert.Equal(s_Opened, Job.Balance);
+                    Assert.False(roundStarted());
+                }));
         }
     }
 }
