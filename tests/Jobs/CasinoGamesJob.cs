@@ -56,11 +56,9 @@ namespace Casino.Tests.Jobs
         [Fact]
         public void BetOnANumberAndOnRedWithTwoChipsThenSpinTheRouletteWheel()
         {
-            string data = GameProcess.NewDataDir();
-            File.WriteAllText(Path.Combine(data, "SaveFile.xml"),
-                "<Casino><Save><Item Name=\"RouletteTable_01_Green\" xPos=\"5\" zPos=\"5\" RotDir=\"0\" /><Grid Rows=\"15\" Columns=\"15\" Cell=\"1\" /></Save></Casino>");
-            string account = File.ReadAllText(Path.Combine(System.AppContext.BaseDirectory, "StreamingAssets", "AccountFile.xml"));
-            File.WriteAllText(Path.Combine(data, "AccountFile.xml"), account.Replace("PlayerName=\"\"", "PlayerName=\"Tester\"").Replace("Balance=\"10000\"", "Balance=\"60\""));
+            string data = GameProcess.SeededDataDir("RouletteTable_01_Green");
+            string account = Path.Combine(data, "AccountFile.xml");
+            File.WriteAllText(account, File.ReadAllText(account).Replace("Balance=\"10000\"", "Balance=\"60\""));
             const string Table = "RouletteCanvas(Clone)/";
 
             GameRun run = GameProcess.Run(data,
