@@ -4,4 +4,5 @@
 public class AlertMessageData : VellerelScrollerData
 {
     public string MessageText;
+    public bool Seen;
 }

@@ -22,5 +22,6 @@ public class AlertMessageUI : CellView
         SetMethod(GetComponent<Button>(), () => AlertPanelUI.Instance.SetMessageAsSeen(go));
 
         Data = (AlertMessageData)itemDetails;
+        AlertPanelUI.Instance.ShowMessageState(go, ((AlertMessageData)itemDetails).Seen);
     }
 }

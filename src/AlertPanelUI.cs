@@ -105,7 +105,7 @@ public class AlertPanelUI : GameUIPanel
     }
     public void SetCompleteQuestText(string text)
     {
-        m_CompleteObj.transform.GetComponentInChildren<TextMeshProUGUI>().text = text;
+        m_CompleteObj.transform.GetComponentInChildren<TextMeshProUGUI>(true).text = text;
     }
     private void SetFillBar(float percentage)
     {
@@ -139,11 +139,18 @@ public class AlertPanelUI : GameUIPanel
     public void DeleteMessage(GameObject message)
     {
         // if message was not marked as read and will be deleted, decrement notification count            
-        if (message.GetComponent<Image>().sprite != m_DisabledButtonSprite)   
+        if (!((AlertMessageData)message.GetComponent<AlertMessageUI>().Data).Seen)   
 		{ SetMessageAsSeen(message); }
 
         messagesScroller.RemoveItem(message.GetComponent<AlertMessageUI>().Data);
         UnityEngine.Object.Destroy(message.gameObject);
+        messagesScroller.Reload();
+    }
+    /// <summary>
+    /// Rows added while the panel was hidden are shown when it opens.
+    /// </summary>
+    public void ReloadMessages()
+    {
         messagesScroller.Reload();
     }
     public void ClearAllMessages()
@@ -156,15 +163,20 @@ public class AlertPanelUI : GameUIPanel
         // reset notification
         TopPanelUI.Instance.SetAlertNotificationCount(0);
     }
+    public void ShowMessageState(GameObject message, bool seen)
+    {
+        message.GetComponent<Image>().sprite = seen ? m_DisabledButtonSprite : m_NativeButtonSprite;
+        message.GetComponent<Button>().interactable = !seen;
+    }
     public void SetMessageAsSeen(GameObject message)
     {
-        Image im = message.GetComponent<Image>();
-        im.sprite = m_DisabledButtonSprite;
+        // Cells are reused for other rows, so the read state is kept with the row's data.
+        ((AlertMessageData)message.GetComponent<AlertMessageUI>().Data).Seen = true;
+        // The button is disabled so a read message cannot be marked read twice and lower the count
+        // again.
+        ShowMessageState(message, true);
 
         // decrement notification  
         TopPanelUI.Instance.IncrementAlertNotificationCount(-1);
-        // The button is disabled so a read message cannot be marked read twice and lower the count
-        // again.
-        message.GetComponent<Button>().interactable = false;
     }
 }

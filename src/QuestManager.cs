@@ -77,6 +77,8 @@ public class QuestManager
     private const string m_DailyQuestTargetMoneyPref = "DailyQuestTargetMoney";
     private const string m_DailyQuestProgressPref = "DailyQuestProgress";
     private const string DAILY_QUEST_DATE = "DAILY_QUEST_DATE_COMPLETED";
+    // The form that AccountManager.CompareCreationTimes reads.
+    private const string DATE_FORMAT = "d/M/yyyy H:mm:ss";
 
     /// <summary>
     /// Daily quests only start once the tutorial has ended.
@@ -88,7 +90,9 @@ public class QuestManager
 
         // The upper bound is exclusive, so this picks template 0, 1 or 2. It must match the cases
         // in CreateNewDailyQuest.
-        int randomID = UnityEngine.Random.Range(0, 3);//Increase value per new quest template
+        int randomID = UnityEngine.Random.Range(0, 3);
+        // A completion date belongs to an earlier quest; the new one may be reloaded today.
+        PlayerPrefs.DeleteKey(DAILY_QUEST_DATE);//Increase value per new quest template
         // The money target is three times the income cap at the current gambler level.
         float target = AccountManager.Instance.GetIncomeCap(AccountManager.Instance.GamblerLV) * 3f;
         CreateNewDailyQuest(randomID, target);
@@ -205,12 +209,12 @@ public class QuestManager
     }
     public Quest CreateNewPlayGamesQuest(Quest.QuestDifficulty difficulty, int target)
     {
-        // One win task per game type, each needing the same target count.
-        WinTask t0 = new WinTask(target, GameTask.GameType.Slots);
-        WinTask t1 = new WinTask(target, GameTask.GameType.Roullete);
-        WinTask t2 = new WinTask(target, GameTask.GameType.Yacht);
-        WinTask t3 = new WinTask(target, GameTask.GameType.WheelofFortune);
-        WinTask t4 = new WinTask(target, GameTask.GameType.Keno);
+        // One play task per game type, each needing the same target count.
+        PlayTask t0 = new PlayTask(target, GameTask.GameType.Slots);
+        PlayTask t1 = new PlayTask(target, GameTask.GameType.Roullete);
+        PlayTask t2 = new PlayTask(target, GameTask.GameType.Yacht);
+        PlayTask t3 = new PlayTask(target, GameTask.GameType.WheelofFortune);
+        PlayTask t4 = new PlayTask(target, GameTask.GameType.Keno);
 
         Quest q = new Quest("Gambling Problems!", "Play as many games (win or lose, have some fun) as you can in a single day!", difficulty, t0, t1, t2, t3, t4);
         return q;
@@ -277,7 +281,7 @@ public class QuestManager
         if (PlayerPrefs.HasKey(DAILY_QUEST_DATE))
         {
             string completedDate = PlayerPrefs.GetString(DAILY_QUEST_DATE);
-            double difference = AccountManager.Instance.CompareCreationTimes(System.DateTime.Now.ToString(), completedDate, false);
+            double difference = AccountManager.Instance.CompareCreationTimes(System.DateTime.Now.ToString(DATE_FORMAT, System.Globalization.CultureInfo.InvariantCulture), completedDate, false);
             if (difference <= 0d)
                 return;
         }
@@ -293,7 +297,11 @@ public class QuestManager
 
         for (int i = 0; i < ActiveQuestList[0].Tasks.Length; ++i)
         {
-            ActiveQuestList[0].Tasks[i].CompletionPercentage = PlayerPrefs.GetFloat(m_DailyQuestProgressPref + i.ToString());
+            CasinoTask task = ActiveQuestList[0].Tasks[i];
+            task.CompletionPercentage = PlayerPrefs.GetFloat(m_DailyQuestProgressPref + i.ToString());
+            // The tasks count on from their progress, so it is restored with the percentage.
+            if (task is MoneyTask) ((MoneyTask)task).Progress = task.CompletionPercentage * ((MoneyTask)task).Target;
+            if (task is GameTask) ((GameTask)task).Progress = Mathf.Round(task.CompletionPercentage * ((GameTask)task).Target);
             progress += ActiveQuestList[0].Tasks[i].CompletionPercentage;
         }
 
@@ -353,8 +361,7 @@ public class QuestManager
 
         NotificationManager.Instance.CreateAndEnqueueNotification(Notification.NotificationType.Success, "Congratulations you have completed the daily quest!", 2);
 
-        // The completion time is stored as local DateTime text. LoadDailyQuest compares it against
-        // the current time.
-        PlayerPrefs.SetString(DAILY_QUEST_DATE, System.DateTime.Now.ToString());
+        // LoadDailyQuest compares the completion time against the current time.
+        PlayerPrefs.SetString(DAILY_QUEST_DATE, System.DateTime.Now.ToString(DATE_FORMAT, System.Globalization.CultureInfo.InvariantCulture));
     }
 }

@@ -367,6 +367,7 @@ public class TopPanelUI : GameUIPanel
         {
             AlertPanelUI.Instance.AlertPanelObj.SetActive(!AlertPanelUI.Instance.AlertPanelObj.activeSelf);
             CloseAllOtherMenus(AlertPanelUI.Instance.AlertPanelObj);
+            AlertPanelUI.Instance.ReloadMessages();
 
             AlertBtn.GetComponent<Image>().sprite = ResourcesManager.Instance.GetSprite(ResourcesManager.GameTexture.Square_Small_Pressed);
             UiAnimationsManager.Instance.AddGrowFromCornerUi(AlertPanelUI.Instance.AlertPanelObj.GetComponent<RectTransform>(), true, true, 5f);
