@@ -29,6 +29,7 @@ public class LotteryManager {
         // constructor has run once.
         s_Instance = this;
         InitialiseUI(menuTransform);
+        LoadScratchCards();
     }
 
     public static LotteryManager Instance
@@ -109,6 +110,7 @@ public class LotteryManager {
         m_ScratchCountTxt.text = "x" + ScratchCardInventory.Count.ToString();
 
         TopPanelUI.Instance.SetTicketNumber(ScratchCardInventory.Count);
+        SaveScratchCards();
     }
 
     /// <summary>
@@ -121,6 +123,33 @@ public class LotteryManager {
         ScratchCardInventory.Push(newScratchCard);
         m_ScratchCountTxt.text = "x" + ScratchCardInventory.Count.ToString();
 
+        TopPanelUI.Instance.SetTicketNumber(ScratchCardInventory.Count);
+        SaveScratchCards();
+    }
+
+    private const string SCRATCH_CARDS = "SCRATCH_CARDS";
+
+    /// <summary>
+    /// The cards are kept in the settings, bottom of the stack first, one "price rarity
+    /// rewardRarities;" each, such as "2000 Common Common,Uncommon,Rare,Epic,Legendary;".
+    /// </summary>
+    private void SaveScratchCards()
+    {
+        string cards = string.Empty;
+        foreach (ScratchCard card in ScratchCardInventory)
+            cards = card.Price + " " + card.Rarity + " " + string.Join(",", card.RewardRarity) + ";" + cards;
+        PlayerPrefs.SetString(SCRATCH_CARDS, cards);
+    }
+
+    private void LoadScratchCards()
+    {
+        foreach (string card in PlayerPrefs.GetString(SCRATCH_CARDS).Split(new[] { ';' }, System.StringSplitOptions.RemoveEmptyEntries))
+        {
+            string[] parts = card.Split(' ');
+            RewardManager.Rarity[] rewardRarities = System.Array.ConvertAll(parts[2].Split(','), r => (RewardManager.Rarity)System.Enum.Parse(typeof(RewardManager.Rarity), r));
+            ScratchCardInventory.Push(new ScratchCard(int.Parse(parts[0]), (RewardManager.Rarity)System.Enum.Parse(typeof(RewardManager.Rarity), parts[1]), rewardRarities));
+        }
+        m_ScratchCountTxt.text = "x" + ScratchCardInventory.Count.ToString();
         TopPanelUI.Instance.SetTicketNumber(ScratchCardInventory.Count);
     }
 
@@ -154,6 +183,7 @@ public class LotteryManager {
         m_ScratchCountTxt.text = "x" + ScratchCardInventory.Count.ToString();
 
         TopPanelUI.Instance.SetTicketNumber(ScratchCardInventory.Count);
+        SaveScratchCards();
 
         // Once the last card is used, the top panel ticket toggle is flipped.
         if (ScratchCardInventory.Count <= 0)

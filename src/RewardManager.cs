@@ -205,7 +205,7 @@ public class RewardManager
                 break;
             }
         }
-        while (EvaluateRarity((int)item.Price) != rarity && item.Type == ItemManager.ItemType.Pending.ToString());
+        while (EvaluateRarity((int)item.Price) != rarity || item.Type == ItemManager.ItemType.Pending.ToString());
 
         return item;
     }
@@ -357,7 +357,7 @@ public class RewardManager
 
         btn.transform.Find("GiftBox").gameObject.SetActive(false);
         btn.transform.Find("RewardIcon").GetComponent<Image>().sprite = reward.Sprite;
-        btn.transform.Find("RewardIcon").GetComponentInChildren<TMPro.TextMeshProUGUI>().text = reward.RewardText;
+        btn.transform.Find("RewardIcon").GetComponentInChildren<TMPro.TextMeshProUGUI>(true).text = reward.RewardText;
 
         m_GUIMenu.StartCoroutine(AnimateRewardButton(btn));
 
