@@ -33,7 +33,7 @@ public class BuffPanelUI : GameUIPanel
 
     /// <summary>
     /// The panel is switched on while its children are looked up and off again afterwards, so it
-    /// starts hidden. m_SlotBuffButtons and m_EmptySlotsObjs are not filled here.
+    /// starts hidden. Each stored slot is a button "Slot<i>" with its cover "EmptySlot<i>".
     /// </summary>
     public override void InitialisePanel(Transform transform)
     {
@@ -48,6 +48,16 @@ public class BuffPanelUI : GameUIPanel
         m_ReplaceBlockerObj = BuffPanelObj.transform.Find("ReplaceBlocker").gameObject;
         m_ReplaceBlockerObj.SetActive(false);
         SetMethod(m_ReplaceBlockerObj.transform.Find("CancelBtn").GetComponent<Button>(), CancelBuffSlotReplacement);
+
+        m_SlotBuffButtons = new Button[BuffManager.MAX_STORE_NUM];
+        m_EmptySlotsObjs = new GameObject[BuffManager.MAX_STORE_NUM];
+        for (int i = 0; i < BuffManager.MAX_STORE_NUM; i++)
+        {
+            int slotIndex = i;
+            m_SlotBuffButtons[i] = BuffPanelObj.transform.Find("Slot" + i).GetComponent<Button>();
+            SetMethod(m_SlotBuffButtons[i], () => ActivateBuff(slotIndex));
+            m_EmptySlotsObjs[i] = BuffPanelObj.transform.Find("EmptySlot" + i).gameObject;
+        }
 
         BuffPanelObj.SetActive(false);
 

@@ -91,6 +91,7 @@ public class GameManager : MonoBehaviour {
         UiAnimationsManager.Instance.Update();
         TokenManager.Instance.Update();
         WallManager.Instance.Update();
+        BuffManager.Instance.UpdateActiveBuffs();
 
         // Only the building state runs the in-game manager, adverts and Escape handling; the main
         // menu adds nothing beyond the shared updates above.

@@ -110,11 +110,11 @@ public class NotificationManager
                 m_NotificationText.color = Color.Lerp(m_OriginalCol, Color.clear, m_NotificationFadeTimer);
                 m_Background.color = Color.Lerp(m_BackgroundColor, Color.clear, m_NotificationFadeTimer);
 
-                // Reset to 0 so the next fade starts from the beginning; the panel hides even if a
+                // Reset to 0 so the next fade starts from the beginning; the panel stays while a
                 // celebration is using it.
                 if (m_NotificationFadeTimer == 1)
                 {
-                    m_Panel.SetActive(false);
+                    m_Panel.SetActive(m_CurrentCelebrationState != State.Idle);
                     m_CurrentNotificationState = State.Idle;
                     m_NotificationFadeTimer = 0;
                 }
@@ -168,7 +168,7 @@ public class NotificationManager
 
                 if (m_CelebrationFadeTimer == 1)
                 {
-                    m_Panel.SetActive(false);
+                    m_Panel.SetActive(m_CurrentNotificationState != State.Idle);
                     m_CurrentCelebrationState = State.Idle;
                     m_LastCelebrationType = CelebrationType.None;
                     m_CelebrationFadeTimer = 0;
