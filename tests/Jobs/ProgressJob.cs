@@ -1,0 +1,154 @@
+using System;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Casino.Tests.Jobs
+{
+    public class ProgressJob
+    {
+        private const string Menu = "InGameCanvas/InGameMenu/";
+
+        // A returning player (tutorial done) who owns one ITEM placed on the grid; questDate is the
+        // server day of the current daily quest, empty for none.
+        private static string ReturningPlayer(string item, string questDate, string prefs = "")
+        {
+            string data = GameProcess.NewDataDir();
+            File.WriteAllText(Path.Combine(data, "PlayerPrefs.txt"), "i\tNEW_PLAYER\t1\n" + prefs);
+            File.WriteAllText(Path.Combine(data, "SaveFile.xml"),
+                "<Casino><Save><Item Name=\"" + item + "\" xPos=\"5\" zPos=\"5\" RotDir=\"0\" /><Grid Rows=\"15\" Columns=\"15\" Cell=\"1\" /></Save></Casino>");
+            File.WriteAllText(Path.Combine(data, "AccountFile.xml"),
+                "<Casino><Save><Account PlayerName=\"Tester\" Balance=\"10000\" XP=\"0\" Level=\"1\" OwnedItems=\"" + item +
+                "\" LastDailyQuestDate=\"" + questDate + "\" IncomeDate=\"\" /></Save></Casino>");
+            return data;
+        }
+
+        private static string Shown(string output, string name)
+        {
+            Match m = Regex.Match(output, "\\s" + Regex.Escape(name) + " \\[[^\\]]*\\] \"([^\"]*)\"");
+            Assert.True(m.Success, name + " not shown:\n" + output);
+            return m.Groups[1].Value;
+        }
+
+        [Fact]
+        public void TheDailyQuestReloadsItsProgressAndCompletesOnChipsEarnedWithAScratchCard()
+        {
+            string today = DateTime.Now.ToString("d/M/yyyy H:mm:ss", CultureInfo.InvariantCulture);
+            string data = ReturningPlayer("Game_Box_01", today, "i\tDailyQuestIndex\t0\nf\tDailyQuestTargetMoney\t500\nf\tDailyQuestProgress0\t0.5\n");
+
+            GameRun run = GameProcess.Run(data,
+                "wait 12",
+                "click " + Menu + "TopPanel/Alerts",
+                "wait 1",
+                "show " + Menu + "AlertPanel/DailyQuests",
+                "click " + Menu + "TopPanel/Alerts",
+                "tap Slot Machine",
+                "wait 1",
+                "click " + Menu + "ContextMenu/Delete",
+                "click " + Menu + "ConfirmationPanel/OkBtn",
+                "wait 1",
+                "show " + Menu + "Notification Panel",
+                "show " + Menu + "TopPanel/Ticket",
+                "click " + Menu + "TopPanel/Alerts",
+                "wait 1",
+                "show " + Menu + "AlertPanel/DailyQuests",
+                "quit");
+
+            Assert.DoesNotContain("Exception", run.Log);
+            Assert.Equal("50%", Shown(run.Output, "CompletionPercentage"));
+            Assert.Equal("Congratulations you have completed the daily quest!", Shown(run.Output, "Text"));
+            Assert.Equal("1", Shown(run.Output, "Count"));
+            Assert.Contains("CompletionPercentage [TextMeshProUGUI] \"100%\"", run.Output);
+            Assert.Matches("Complete \\[Button Image\\]\\s+Text \\[TextMeshProUGUI\\] \"Daily Quest Completed!\"", run.Output);
+            string prefs = File.ReadAllText(Path.Combine(data, "PlayerPrefs.txt"));
+            Assert.Contains("DAILY_QUEST_DATE_COMPLETED", prefs);
+            Assert.Matches("SCRATCH_CARDS\t0 (Common|Uncommon) Common;", prefs);
+        }
+
+        [Fact]
+        public void AScratchCardBoughtAtALuckyBetIsKeptAndScratchedForItsReward()
+        {
+            string data = ReturningPlayer("Lucky_Bet_01", "");
+
+            GameRun bought = GameProcess.Run(data,
+                "wait 12",
+                "tap Lucky Bet",
+                "wait 1",
+                "click " + Menu + "ContextMenu/Tickets/Ticket1",
+                "wait 1",
+                "quit");
+            GameRun run = GameProcess.Run(data,
+                "wait 12",
+                "show " + Menu + "TopPanel",
+                "click " + Menu + "TopPanel/Ticket",
+                "wait 1",
+                "click " + Menu + "TicketMenu/SideMenu/ScratchTickets",
+                "click " + Menu + "TicketMenu/ScratchCard/ScratchBtn",
+                "wait 1",
+                "click " + Menu + "RewardPanel/RewardBtn0",
+                "wait 1",
+                "show " + Menu + "RewardPanel",
+                "click " + Menu + "RewardPanel/CloseBtn",
+                "show " + Menu + "RewardPanel",
+                "show " + Menu + "TopPanel",
+                "quit");
+
+            Assert.DoesNotContain("Exception", bought.Log + run.Log);
+            Assert.Equal("1", Shown(run.Output, "Count"));
+            Assert.Equal("8,000", Shown(run.Output, "BalanceText"));
+            string reward = Shown(run.Output, "Text");
+            string after = run.Output.Substring(run.Output.LastIndexOf("TopPanel"));
+            int chips = Regex.IsMatch(reward, "^[0-9]+$") ? int.Parse(reward) : 0;
+            Assert.Equal((8000 + chips).ToString("N0", CultureInfo.InvariantCulture), Shown(after, "BalanceText"));
+            if (reward.EndsWith("Card"))
+                Assert.NotEqual("0", Shown(after, "Count"));
+            Assert.Contains("nothing active at " + Menu + "RewardPanel", run.Output);
+        }
+
+        [Fact]
+        public void AnAdvertBuffIsActiveForItsTimeThenItsSlotEmpties()
+        {
+            GameRun run = GameProcess.Run(ReturningPlayer("Chair_01", ""),
+                "wait 12",
+                "wait 300",
+                "click " + Menu + "WatchAdPanel/OkBtn",
+                "click " + Menu + "BuffsBtn",
+                "wait 1",
+                "show " + Menu + "BuffPanel",
+                "wait 300",
+                "show " + Menu + "BuffPanel",
+                "quit");
+
+            Assert.DoesNotContain("Exception", run.Log);
+            Assert.Contains(Shown(run.Output, "Name"), new[] { "Lucky Charm", "Cosy Home", "Party Time" });
+            string[] panels = run.Output.Split("BuffPanel [Image]");
+            Assert.DoesNotContain("EmptyActiveSlot", panels[1]);
+            Assert.Contains("EmptyActiveSlot", panels[2]);
+        }
+
+        [Fact]
+        public void TheNewDailyQuestMessageIsReadThenDeletedFromTheInbox()
+        {
+            string cell = Menu + "AlertPanel/Messages/MessagesPanel/Container/Cell 0";
+            GameRun run = GameProcess.Run(ReturningPlayer("Chair_01", ""),
+                "wait 12",
+                "show " + Menu + "TopPanel/Alerts",
+                "click " + Menu + "TopPanel/Alerts",
+                "wait 1",
+                "show " + cell,
+                "click " + cell,
+                "show " + Menu + "TopPanel/Alerts",
+                "click " + cell + "/Delete",
+                "show " + Menu + "AlertPanel/Messages",
+                "show " + Menu + "TopPanel/Alerts",
+                "quit");
+
+            Assert.DoesNotContain("Exception", run.Log);
+            Assert.Equal("New Daily Quest Available!", Shown(run.Output, "Message"));
+            Assert.Equal(new[] { "1", "0", "0" }, Regex.Matches(run.Output, "Number \\[TextMeshProUGUI\\] \"(\\d+)\"").Select(m => m.Groups[1].Value).ToArray());
+            Assert.DoesNotContain("Cell 0", run.Output.Substring(run.Output.LastIndexOf("Messages")));
+        }
+    }
+}
