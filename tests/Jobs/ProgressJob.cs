@@ -150,5 +150,38 @@ namespace Casino.Tests.Jobs
             Assert.Equal(new[] { "1", "0", "0" }, Regex.Matches(run.Output, "Number \\[TextMeshProUGUI\\] \"(\\d+)\"").Select(m => m.Groups[1].Value).ToArray());
             Assert.DoesNotContain("Cell 0", run.Output.Substring(run.Output.LastIndexOf("Messages")));
         }
+
+        [Fact]
+        public void TheTutorialMovesFromTheCustomersQuestToTheGamblingQuestAtFameRankFour()
+        {
+            string data = GameProcess.NewDataDir();
+            string machines = string.Concat(Enumerable.Range(2, 11).Select(x => "<Item Name=\"Game_Box_01\" xPos=\"" + x + "\" zPos=\"12\" RotDir=\"0\" />"));
+            File.WriteAllText(Path.Combine(data, "SaveFile.xml"), "<Casino><Save>" + machines + "<Grid Rows=\"15\" Columns=\"15\" Cell=\"1\" /></Save></Casino>");
+            File.WriteAllText(Path.Combine(data, "AccountFile.xml"), "<Casino><Save><Account PlayerName=\"Tester\" Balance=\"10000\" XP=\"0\" Level=\"1\" OwnedItems=\"" +
+                string.Join(",", Enumerable.Repeat("Game_Box_01", 11)) + "\" LastDailyQuestDate=\"\" IncomeDate=\"\" /></Save></Casino>");
+            string shop = Menu + "ArrangeModeMenu/InventoryPanel/Scroll View/Container/";
+
+            GameRun run = GameProcess.Run(data,
+                "wait 12",
+                "click " + Menu + "TopPanel/Alerts",
+                "wait 1",
+                "show " + Menu + "AlertPanel/DailyQuests/QuestName",
+                "click " + Menu + "TopPanel/Alerts",
+                "click " + Menu + "ArrangeBtn",
+                "click " + shop + "Cell 0",
+                "click " + shop + "Cell 0",
+                "wait 1",
+                "click " + Menu + "ArrangeControlsMenu/AcceptBtn",
+                "wait 1",
+                "show " + Menu + "TopPanel/FamePanel",
+                "click " + Menu + "TopPanel/Alerts",
+                "wait 1",
+                "show " + Menu + "AlertPanel/DailyQuests/QuestName",
+                "quit");
+
+            Assert.DoesNotContain("Exception", run.Log);
+            Assert.Equal(new[] { "Have three customers", "Reach Gambling Level two" }, Regex.Matches(run.Output, "QuestName \\[TextMeshProUGUI\\] \"([^\"]*)\"").Select(m => m.Groups[1].Value).ToArray());
+            Assert.Equal("Fame Rank 4", Shown(run.Output, "FameText"));
+        }
     }
 }
