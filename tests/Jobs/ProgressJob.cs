@@ -3,6 +3,8 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Bson;
 using Xunit;
 
 namespace Casino.Tests.Jobs
@@ -27,9 +29,9 @@ namespace Casino.Tests.Jobs
 
         private static string Shown(string output, string name)
         {
-            Match m = Regex.Match(output, "\\s" + Regex.Escape(name) + " \\[[^\\]]*\\] \"([^\"]*)\"");
+            Match m = Regex.Match(output, "(^|\\s)" + Regex.Escape(name) + " \\[[^\\]]*\\] \"([^\"]*)\"");
             Assert.True(m.Success, name + " not shown:\n" + output);
-            return m.Groups[1].Value;
+            return m.Groups[2].Value;
         }
 
         [Fact]
@@ -182,6 +184,28 @@ namespace Casino.Tests.Jobs
             Assert.DoesNotContain("Exception", run.Log);
             Assert.Equal(new[] { "Have three customers", "Reach Gambling Level two" }, Regex.Matches(run.Output, "QuestName \\[TextMeshProUGUI\\] \"([^\"]*)\"").Select(m => m.Groups[1].Value).ToArray());
             Assert.Equal("Fame Rank 4", Shown(run.Output, "FameText"));
+        }
+
+        [Fact]
+        public void EachGamesTotalBetIsSavedInItsStatisticsAndAddedToOnTheNextStart()
+        {
+            string data = ReturningPlayer("Game_Box_01", "");
+            string[] spin = { "wait 12", "tap Slot Machine", "wait 1", "click " + Menu + "ContextMenu/Play", "wait 1",
+                "click SlotsCanvas(Clone)/BetUpBtn", "show SlotsCanvas(Clone)/BetTxt", "click SlotsCanvas(Clone)/SpinBtn", "wait 3", "quit" };
+
+            int stakes = 0;
+            foreach (GameRun run in new[] { GameProcess.Run(data, spin), GameProcess.Run(data, spin) })
+            {
+                Assert.DoesNotContain("Exception", run.Log);
+                stakes += int.Parse(Shown(run.Output, "BetTxt"));
+            }
+
+            using (BsonDataReader reader = new BsonDataReader(File.OpenRead(Path.Combine(data, "GameStatistics.gf"))) { ReadRootValueAsArray = true })
+            {
+                var statistics = new JsonSerializer().Deserialize<System.Collections.Generic.List<GameStatistics>>(reader);
+                Assert.Equal(stakes, statistics.Single(s => s.GameString == "Slots").TotalBet);
+                Assert.Equal(0, statistics.Single(s => s.GameString == "Keno").TotalBet);
+            }
         }
     }
 }
