@@ -1,3 +1,7 @@
+using TMPro;
+using UnityEngine;
+using UnityEngine.StandIn;
+using UnityEngine.UI;
 using Xunit;
 
 namespace Casino.Tests.Rules
@@ -36,6 +40,39 @@ namespace Casino.Tests.Rules
             Assert.Equal("Shopkeeper I", TitlesManager.Instance.GetFameTitle(7));
             Assert.Equal(TitlesManager.Instance.GetGamblerTitle(60), TitlesManager.Instance.GetGamblerTitle(75));
             Assert.NotEqual(TitlesManager.Instance.GetGamblerTitle(59), TitlesManager.Instance.GetGamblerTitle(60));
+        }
+
+        [Fact]
+        public void ACelebrationEndingFirstLeavesTheLongerNoticeOnScreen()
+        {
+            GameObject panel = new GameObject("Notification Panel", typeof(Image));
+            new GameObject("Text", typeof(TextMeshProUGUI)).transform.SetParent(panel.transform);
+            GameObject celebrations = new GameObject("CelebrationPanel");
+            celebrations.transform.SetParent(panel.transform);
+            foreach (string name in new[] { "FameLevel", "GamblerLevel", "Win" })
+            {
+                GameObject image = new GameObject(name, typeof(Image));
+                image.transform.SetParent(celebrations.transform);
+                new GameObject("Text", typeof(TextMeshProUGUI)).transform.SetParent(image.transform);
+            }
+            NotificationManager notices = NotificationManager.Instance;
+            notices.Start(panel);
+
+            notices.CreateAndEnqueueNotification(Notification.NotificationType.Success, "You won!", 5f);
+            notices.PushCelebration(NotificationManager.CelebrationType.WinGame);
+            for (int frame = 0; frame < 150; frame++)
+            {
+                Player.Step();
+                notices.Update();
+            }
+            Assert.True(panel.activeSelf);
+
+            for (int frame = 0; frame < 60; frame++)
+            {
+                Player.Step();
+                notices.Update();
+            }
+            Assert.False(panel.activeSelf);
         }
     }
 }
