@@ -50,6 +50,7 @@ namespace Casino.Tests.Jobs
                 "wait 1",
                 "click " + Menu + "ContextMenu/Delete",
                 "click " + Menu + "ConfirmationPanel/OkBtn",
+                "show InGameCanvas/Coin(Clone)",
                 "wait 1",
                 "show " + Menu + "Notification Panel",
                 "show " + Menu + "TopPanel/Ticket",
@@ -60,6 +61,7 @@ namespace Casino.Tests.Jobs
 
             Assert.DoesNotContain("Exception", run.Log);
             Assert.Equal("50%", Shown(run.Output, "CompletionPercentage"));
+            Assert.Contains("Coin(Clone) [Image]", run.Output);
             Assert.Equal("Congratulations you have completed the daily quest!", Shown(run.Output, "Text"));
             Assert.Equal("1", Shown(run.Output, "Count"));
             Assert.Contains("CompletionPercentage [TextMeshProUGUI] \"100%\"", run.Output);
