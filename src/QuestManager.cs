@@ -90,9 +90,9 @@ public class QuestManager
 
         // The upper bound is exclusive, so this picks template 0, 1 or 2. It must match the cases
         // in CreateNewDailyQuest.
-        int randomID = UnityEngine.Random.Range(0, 3);
+        int randomID = UnityEngine.Random.Range(0, 3);//Increase value per new quest template
         // A completion date belongs to an earlier quest; the new one may be reloaded today.
-        PlayerPrefs.DeleteKey(DAILY_QUEST_DATE);//Increase value per new quest template
+        PlayerPrefs.DeleteKey(DAILY_QUEST_DATE);
         // The money target is three times the income cap at the current gambler level.
         float target = AccountManager.Instance.GetIncomeCap(AccountManager.Instance.GamblerLV) * 3f;
         CreateNewDailyQuest(randomID, target);
