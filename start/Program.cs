@@ -12,15 +12,6 @@ public static class Program
 {
     public static int Main()
     {
-        GameServer.Server server = Open();
-        Player.RunConsole(Console.In, Console.Out);
-        server.Stop();
-        return 0;
-    }
-
-    /// <summary>Starts the game-server stand-in and creates the scene's root objects; the game runs from the next frame.</summary>
-    public static GameServer.Server Open()
-    {
         GameServer.Server server = new GameServer.Server(FreeLoopbackPort());
         server.Start();
         Environment.SetEnvironmentVariable("CASINO_SERVER", server.BaseUrl);
@@ -35,7 +26,10 @@ public static class Program
         mainCamera.AddComponent<Camera>();
         mainCamera.AddComponent<AudioListener>();
         mainCamera.AddComponent<GameManager>();
-        return server;
+
+        Player.RunConsole(Console.In, Console.Out);
+        server.Stop();
+        return 0;
     }
 
     private static int FreeLoopbackPort()

@@ -2,7 +2,6 @@ using System;
 using System.Globalization;
 using System.IO;
 using UnityEngine.Purchasing;
-using UnityEngine.StandIn;
 using Xunit;
 
 namespace Casino.Tests.Jobs
@@ -103,25 +102,23 @@ namespace Casino.Tests.Jobs
         [Fact]
         public void AnApprovedChipPackIsCreditedAndSaved()
         {
-            string data = GameProcess.NewDataDir();
-            Environment.SetEnvironmentVariable("CASINO_DATA_DIR", data);
-            GameServer.Server server = Program.Open();
-            try
-            {
-                Player.Run(12);
-                StandInStore.ApprovePurchases = true;
-                Purchaser.Instance.BuyConsumable(2);
-            }
-            finally
-            {
-                StandInStore.ApprovePurchases = false;
-                server.Stop();
-                Environment.SetEnvironmentVariable("CASINO_DATA_DIR", null);
-                Environment.SetEnvironmentVariable("CASINO_SERVER", null);
-            }
+            GameInProcess.Isolated(GetType(), nameof(BuyAChipPackTheStoreApproves));
+        }
 
-            Assert.Equal(70500f, AccountManager.Instance.Balance);
-            Assert.Contains("Balance=\"70500\"", File.ReadAllText(Path.Combine(data, "AccountFile.xml")));
+        public static void BuyAChipPackTheStoreApproves()
+        {
+            GameRun run = GameInProcess.Run(GameProcess.NewDataDir(),
+                "wait 12",
+                (Action)(() =>
+                {
+                    StandInStore.ApprovePurchases = true;
+                    Purchaser.Instance.BuyConsumable(2);
+                }),
+                "show " + Menu + "TopPanel/MoneyPanel",
+                "quit");
+
+            Assert.Contains("BalanceText [TextMeshProUGUI] \"70,500\"", run.Output);
+            Assert.Contains("Balance=\"70500\"", Account(run));
         }
 
         [Fact]
