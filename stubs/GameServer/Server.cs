@@ -14,7 +14,7 @@ namespace GameServer
 {
     // Each request is answered by the last segment of its path, whatever comes before it. The
     // server keeps what it is sent in memory: each id's uploaded account and grid, the chips
-    // awarded to each player name (none, as nothing grants awards) and the votes for the choices
+    // awarded to each player name (granted by the server's operator, Grant) and the votes for the choices
     // listed in GameServer/VotingChoices.txt beside the assembly. The form field Message, a time
     // token, is not checked.
     public class Server
@@ -24,7 +24,7 @@ namespace GameServer
 
         private readonly HttpListener m_Listener = new HttpListener();
         private readonly Dictionary<string, Casino> m_Casinos = new Dictionary<string, Casino>();
-        private readonly Dictionary<string, int> m_Awards = new Dictionary<string, int>();
+        private static readonly Dictionary<string, int> s_Awards = new Dictionary<string, int>();
         private readonly List<string> m_Choices = new List<string>();
         private readonly Dictionary<string, int> m_Votes = new Dictionary<string, int>();
 
@@ -45,6 +45,15 @@ namespace GameServer
         }
 
         public string BaseUrl { get; private set; }
+
+        /// <summary>The operator's award: the player's next award check is answered with these chips, once.</summary>
+        public static void Grant(string playerName, int chips)
+        {
+            lock (s_Awards)
+            {
+                s_Awards[playerName] = chips;
+            }
+        }
 
         public void Start()
         {
@@ -177,9 +186,9 @@ namespace GameServer
             }
 
             int amount;
-            if (m_Awards.TryGetValue(form["Name"], out amount))
+            lock (s_Awards)
             {
-                m_Awards.Remove(form["Name"]);
+                s_Awards.Remove(form["Name"], out amount);
             }
 
             return new Reply(amount.ToString(CultureInfo.InvariantCulture));

@@ -209,5 +209,21 @@ namespace Casino.Tests.Jobs
                 Assert.Equal(0, statistics.Single(s => s.GameString == "Keno").TotalBet);
             }
         }
+
+        [Fact]
+        public void AChipAwardGrantedOnTheServerIsPaidWhenTheAccountLoads()
+        {
+            GameInProcess.Isolated(GetType(), nameof(CollectAGrantedAward));
+        }
+
+        public static void CollectAGrantedAward()
+        {
+            GameServer.Server.Grant("Tester", 5000);
+            GameRun run = GameInProcess.Run(ReturningPlayer("Plant_02", ""), "wait 12", "show " + Menu + "TopPanel/MoneyPanel", "quit");
+
+            Assert.DoesNotContain("Exception", run.Log);
+            Assert.Equal("15,000", Shown(run.Output, "BalanceText"));
+            Assert.Contains("Balance=\"15000\"", File.ReadAllText(Path.Combine(run.DataDir, "AccountFile.xml")));
+        }
     }
 }
