@@ -1,8 +1,9 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
+using UnityEngine;
+using UnityEngine.StandIn;
 using Xunit;
 
 namespace Casino.Tests.Jobs
@@ -11,16 +12,6 @@ namespace Casino.Tests.Jobs
     {
         private const string Menu = "InGameCanvas/InGameMenu/";
         private const string Balance = "show " + Menu + "TopPanel/MoneyPanel";
-
-        /// <summary>A data folder holding a casino with the one machine placed, as the game saves it.</summary>
-        private static string CasinoWith(string item)
-        {
-            string data = GameProcess.NewDataDir();
-            File.WriteAllText(Path.Combine(data, "SaveFile.xml"),
-                "<Casino><Save><Item Name=\"" + item + "\" xPos=\"5\" zPos=\"5\" RotDir=\"0\" /><Grid Rows=\"15\" Columns=\"15\" Cell=\"1\" /></Save></Casino>");
-            File.WriteAllText(Path.Combine(data, "AccountFile.xml"), File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "StreamingAssets", "AccountFile.xml")).Replace("PlayerName=\"\"", "PlayerName=\"Tester\""));
-            return data;
-        }
 
         private static List<string> Play(string machine)
         {
@@ -44,30 +35,42 @@ namespace Casino.Tests.Jobs
         [Fact]
         public void PlayAGameOfYachtWithARaiseAgainstThreeSeats()
         {
+            GameInProcess.Isolated(GetType(), nameof(PlayYacht));
+        }
+
+        public static void PlayYacht()
+        {
             const string C = "YachtCanvas(Clone)/";
-            string[] faces = { "", "0 0 -90", "90 0 0", "0 0 0", "180 0 0", "-90 0 0", "0 0 90" };
+            Vector3[] faces = { new Vector3(35, 0, 45), new Vector3(0, 0, -90), new Vector3(90, 0, 0), new Vector3(0, 0, 0), new Vector3(180, 0, 0), new Vector3(-90, 0, 0), new Vector3(0, 0, 90) };
             int[][] throws = { new[] { 1, 1, 1, 1, 1 }, new[] { 2, 2, 2, 2, 2 }, new[] { 3, 3, 3, 3, 3 }, new[] { 4, 4, 4, 4, 4 }, new[] { 5, 5, 5, 5, 5 }, new[] { 6, 6, 6, 6, 6 },
                 new[] { 6, 6, 6, 5, 5 }, new[] { 6, 6, 6, 6, 1 }, new[] { 1, 2, 3, 4, 5 }, new[] { 2, 3, 4, 5, 6 }, new[] { 6, 6, 6, 6, 5 }, new[] { 4, 4, 4, 4, 4 } };
-            Func<int[], IEnumerable<string>> rest = dice => dice.Select((face, i) => "rest DicePos/die" + i + " " + faces[face]);
-            List<string> commands = Play("Yacht Table");
-            commands.Add("click " + C + "Bet Panel/Bet1");
+            // What the physics would do: the dice come to rest with these faces up (0: tilted, on another die); then the game reads them.
+            Func<int[], object[]> rest = dice => new object[] { (Action)(() =>
+            {
+                for (int i = 0; i < dice.Length; i++)
+                {
+                    Rigidbody die = Player.FindPath("DicePos/die" + i).GetComponent<Rigidbody>();
+                    die.velocity = die.angularVelocity = Vector3.zero;
+                    die.transform.rotation = Quaternion.Euler(faces[dice[i]]);
+                }
+            }), "wait 0.1" };
+            List<object> steps = Play("Yacht Table").ToList<object>();
+            steps.Add("click " + C + "Bet Panel/Bet1");
             for (int rule = 0; rule < 12; rule++)
             {
                 if (rule == 1)
-                    commands.Add("click " + C + "Bet Panel/Bet0");
-                commands.Add("click " + C + "ScoreBackround/RollBackround/RollButton");
-                List<string> settle = rest(throws[rule]).ToList();
+                    steps.Add("click " + C + "Bet Panel/Bet0");
+                steps.Add("click " + C + "ScoreBackround/RollBackround/RollButton");
                 if (rule == 0)
-                    settle.Insert(4, "rest DicePos/die4 35 0 45");
-                commands.AddRange(settle);
-                if (rule == 0)
-                    commands.Add("show " + C + "Scores");
-                commands.Add("click " + C + "Scores/Score" + rule);
+                    steps.AddRange(rest(new[] { 1, 1, 1, 1, 0 }).Concat(rest(throws[rule])).Append("show " + C + "Scores"));
+                else
+                    steps.AddRange(rest(throws[rule]));
+                steps.Add("click " + C + "Scores/Score" + rule);
                 for (int seat = 1; seat < 4; seat++)
-                    commands.AddRange(new[] { "wait 0.6" }.Concat(rest(new[] { 1, 1, 2, 2, 3 })));
+                    steps.AddRange(new object[] { "wait 0.6" }.Concat(rest(new[] { 1, 1, 2, 2, 3 })));
             }
-            commands.AddRange(new[] { "wait 0.5", "show YachtCanvas(Clone)", Balance, "click " + C + "ExitPopup/ExitButton", "wait 1", "quit" });
-            GameRun run = GameProcess.Run(CasinoWith("YahtzeeTable_01"), commands.ToArray());
+            steps.AddRange(new[] { "wait 0.5", "show YachtCanvas(Clone)", Balance, "click " + C + "ExitPopup/ExitButton", "wait 1", "quit" });
+            GameRun run = GameInProcess.Run(GameProcess.SeededDataDir("YahtzeeTable_01"), steps.ToArray());
 
             string[] scores = Regex.Matches(run.Output, "Score \\[Text\\] \"(\\d+)\"").Select(m => m.Groups[1].Value).ToArray();
             Assert.Equal("5 0 0 0 0 0 0 0 0 0 5 50", string.Join(" ", scores.Take(12)));
@@ -91,7 +94,7 @@ namespace Casino.Tests.Jobs
             commands.AddRange(new[] { "show " + K + "WinScreen", "click " + K + "BetArea/Bet Panel/Bet1", "click " + K + "BetArea/ResetBetBtn",
                 "click " + K + "BetArea/Bet Panel/Bet1", "show " + K + "BetArea/Bet Panel/CurrentBet", "click " + K + "StartBtn", "click " + K + "ResetBtn",
                 "wait 20.5", "show " + K + "Panel", "show " + K + "WinScreen", "wait 5", "show " + K.TrimEnd('/'), Balance, "click " + Menu + "TopPanel/ExitButton", "wait 1", "quit" });
-            GameRun run = GameProcess.Run(CasinoWith("Keno_Table_01"), commands.ToArray());
+            GameRun run = GameProcess.Run(GameProcess.SeededDataDir("Keno_Table_01"), commands.ToArray());
 
             Assert.Contains("SelectedScreen\n  Text [Text] \"10\"\n  Max\nSelectedScreen\n  Text [Text] \"0\"\n", run.Output);
             Assert.Contains("button " + K + "ResetBtn is not interactable", run.Output);
@@ -120,7 +123,7 @@ namespace Casino.Tests.Jobs
             for (int i = 0; i < 20; i++)
                 commands.AddRange(new[] { "wait 1", "show " + Menu + "Notification Panel/Text" });
             commands.AddRange(new[] { Balance, "click " + Menu + "TopPanel/ExitButton", "wait 1", "quit" });
-            GameRun run = GameProcess.Run(CasinoWith("WoF_01"), commands.ToArray());
+            GameRun run = GameProcess.Run(GameProcess.SeededDataDir("WoF_01"), commands.ToArray());
 
             int[] payouts = Regex.Matches(run.Output, "Payout\\d \\[Text\\] \"(\\d+)\"").Select(m => int.Parse(m.Groups[1].Value)).ToArray();
             Assert.Equal(new[] { 1, 2, 5, 10, 20, 40, 100 }, payouts);

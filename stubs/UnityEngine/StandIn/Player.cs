@@ -125,9 +125,6 @@ namespace UnityEngine.StandIn
                 case "show":
                     Show(rest, output);
                     break;
-                case "rest":
-                    Rest(rest, output);
-                    break;
                 case "quit":
                     Application.Quit();
                     break;
@@ -228,26 +225,6 @@ namespace UnityEngine.StandIn
             Step();
             Input.Release(KeyCode.Mouse0);
             Step();
-        }
-
-        /// <summary>
-        /// "rest PATH X Y Z": the physics stand-in; the body at PATH comes to rest turned to the Euler
-        /// angles X Y Z, where the engine's physics would have settled it.
-        /// </summary>
-        private static void Rest(string args, TextWriter output)
-        {
-            string[] parts = args.Split(' ');
-            GameObject go = parts.Length < 4 ? null : FindPath(string.Join(" ", parts.Take(parts.Length - 3)));
-            Rigidbody body = go == null ? null : go.GetComponent<Rigidbody>();
-            if (body == null)
-            {
-                output.WriteLine("no active Rigidbody in: " + args);
-                return;
-            }
-            float[] angles = parts.Skip(parts.Length - 3).Select(a => float.Parse(a, CultureInfo.InvariantCulture)).ToArray();
-            body.velocity = Vector3.zero;
-            body.angularVelocity = Vector3.zero;
-            go.transform.rotation = Quaternion.Euler(angles[0], angles[1], angles[2]);
         }
 
         private static void Show(string path, TextWriter output)
