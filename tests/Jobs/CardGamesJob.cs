@@ -14,16 +14,6 @@ namespace Casino.Tests.Jobs
         // is the player's own payout plus a multiple of that.
         private const int CustomerPay = 110;
 
-        private static string Seeded(string item)
-        {
-            string data = GameProcess.NewDataDir();
-            File.WriteAllText(Path.Combine(data, "SaveFile.xml"),
-                "<Casino><Save><Item Name=\"" + item + "\" xPos=\"5\" zPos=\"5\" RotDir=\"0\" /><Grid Rows=\"15\" Columns=\"15\" Cell=\"1\" /></Save></Casino>");
-            File.WriteAllText(Path.Combine(data, "AccountFile.xml"), File.ReadAllText(Path.Combine(System.AppContext.BaseDirectory,
-                "StreamingAssets", "AccountFile.xml")).Replace("PlayerName=\"\"", "PlayerName=\"Tester\""));
-            return data;
-        }
-
         private static int[] Balances(string output)
         {
             return Regex.Matches(output, "BalanceText \\[TextMeshProUGUI\\] \"([0-9,]+)\"").Select(m => int.Parse(m.Groups[1].Value.Replace(",", ""))).ToArray();
@@ -44,7 +34,7 @@ namespace Casino.Tests.Jobs
         public void BetAChipOnASeatStandAndTheDealerSettlesIt()
         {
             const string Table = "BlackjackCanvas(Clone)/";
-            GameRun run = GameProcess.Run(Seeded("Blackjack_03"),
+            GameRun run = GameProcess.Run(GameProcess.SeededDataDir("Blackjack_03"),
                 "wait 12",
                 "tap Blackjack Table 3",
                 "wait 1",
@@ -96,7 +86,7 @@ namespace Casino.Tests.Jobs
                 commands.AddRange(new[] { "click " + Table + "CallButton", "wait 1", "show " + Table + "ContinueButton", "show " + Menu + "Notification Panel/Text", Money });
             commands.AddRange(new[] { "show " + Table + "Player0", "show " + Table + "TotalText", "click " + Table + "ContinueButton", "wait 6", "show " + Table + "Player0",
                 "click " + Menu + "TopPanel/ExitButton", "wait 1", "show PokerCanvas(Clone)", "quit" });
-            GameRun run = GameProcess.Run(Seeded("Poker_03"), commands.ToArray());
+            GameRun run = GameProcess.Run(GameProcess.SeededDataDir("Poker_03"), commands.ToArray());
 
             Assert.DoesNotContain("Exception", run.Log);
             int showdown = run.Output.IndexOf("ContinueButton [Button Image]");
