@@ -592,7 +592,7 @@ public class Character : MonoBehaviour
     /// Unsubscribes from the target item and removes the character from the manager's list before
     /// destroying the object.
     /// </summary>
-    private void ForceDestroy()
+    public void ForceDestroy()
     {
         if (m_CurrentTargetPlaceableItem != null)
         {
@@ -628,6 +628,8 @@ public class Character : MonoBehaviour
     private void GoalInterrupted(bool goalSold)
     {
         Debug.Log(goalSold);
+        // The claimed cell is freed before a new goal is chosen.
+        if (m_Goal != null) m_Goal.Occupancy = Cell.CharacterOccupancy.None;
         DestinationDecision();
         ResetAnims();
     }
@@ -666,6 +668,7 @@ public class Character : MonoBehaviour
     public void Kill()
     {
         m_ToDie = true;
+        if (m_Goal != null) m_Goal.Occupancy = Cell.CharacterOccupancy.None;
         m_EmotionCard.Destroy();
     }
 

@@ -1394,7 +1394,7 @@ public partial class InGameManager
                     CharacterPanelUI.Instance.UpdateCharacterPanel(m_SelectedCharacter);
                     if(Input.GetMouseButtonDown(0))
                     {
-                        if(Physics.Raycast(ray, out hit, Mathf.Infinity) && hit.collider.gameObject.GetInstanceID() != m_SelectedCharacter.GetInstanceID())
+                        if(Physics.Raycast(ray, out hit, Mathf.Infinity) && hit.collider.gameObject.GetInstanceID() != m_SelectedCharacter.gameObject.GetInstanceID())
                         {
                             DeselectCharacter();
                         }

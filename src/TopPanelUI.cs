@@ -344,12 +344,8 @@ public class TopPanelUI : GameUIPanel
 
             CharactersBtn.GetComponent<Image>().sprite = m_PressedButtonSprite;
             UiAnimationsManager.Instance.AddGrowFromCornerUi(m_CharacterPanelObj.GetComponent<RectTransform>(), true, true, 5f);
-            // The character list is built only once. Characters created after the first open are
-            // not added.
-            if (!m_CharactersLoaded)
-            {
-                PopulateCharacterList();
-            }
+            // The character list is rebuilt on each open, so it holds the characters there now.
+            PopulateCharacterList();
             m_ClickAwayObj.SetActive(true);
         }
         else
@@ -954,6 +950,7 @@ public class TopPanelUI : GameUIPanel
     #region Characters
     private void PopulateCharacterList()
     {
+        m_CharacterScroller.RemoveAllItems();
         for (int i = 0; i < CharacterManager.Instance.CharacterList.Count; i++)
         {
             CharacterItemData data = new CharacterItemData();
