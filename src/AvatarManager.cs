@@ -103,6 +103,9 @@ public class AvatarManager
             GameObject instance = GameObject.Instantiate(Resources.Load<GameObject>("Prefabs/Characters/CharacterMaker"));
             m_Panel = instance.GetComponent<CharacterCreationPanel>();
         }
+        // The look is put on in the shown maker, where the avatar's renderers are found; a caller
+        // that only puts the avatar in the casino hides the maker again.
+        m_Panel.gameObject.SetActive(true);
         // Restores a previously saved or loaded look if there is one. Otherwise it starts a blank
         // default character.
         if (m_MainAvatarData != null)
@@ -111,7 +114,7 @@ public class AvatarManager
         }
         else
         {
-            m_MainAvatarData = new AvatarData();
+            m_MainAvatarData = new AvatarData { isMale = 1 };
             CreateCharacter();
         }
     }
@@ -132,7 +135,7 @@ public class AvatarManager
         // before a new one is built.
         if (m_MainCharacter != null)
         {
-            GameObject.Destroy(m_MainCharacter.gameObject);
+            m_MainCharacter.ForceDestroy();
         }
 
         m_MainCharacter = GameObject.Instantiate(Resources.Load<GameObject>("Prefabs/Characters/" + (m_IsFemale ? "Woman" : "Man"))).GetComponent<Character>();
@@ -368,7 +371,7 @@ public class AvatarManager
 
         if (m_MainCharacter != null)
         {
-            GameObject.Destroy(m_MainCharacter.gameObject);
+            m_MainCharacter.ForceDestroy();
         }
 
         CharacterManager.SpecialCharacter[] specials = CharacterManager.Instance.SpecialCharacters;
@@ -387,6 +390,7 @@ public class AvatarManager
                 if (specials[i].Name == specialName)
                 {
                     special = specials[i];
+                    m_SpecialIndex = i;
                     break;
                 }
             }

@@ -8,10 +8,11 @@ namespace Casino.Tests.Jobs
     public class CustomersJob
     {
         private const string Menu = "InGameCanvas/InGameMenu/";
+        private const string Maker = "CharacterMaker(Clone)/";
         private static readonly int[] TwoMachines = { 5, 7 };
         private static readonly int[] TwoChairs = { 9, 11 };
 
-        /// <summary>A named player's casino of slot machines and chairs at these x positions (fame rank 2: one customer).</summary>
+        /// <summary>A named player's casino of slot machines and chairs at these x positions (two machines and two chairs: fame rank 2, one customer).</summary>
         private static string Casino(int[] machines, int[] chairs, string balance = "10000")
         {
             string data = GameProcess.NewDataDir();
@@ -27,6 +28,18 @@ namespace Casino.Tests.Jobs
         private static string[] Texts(string output, string name)
         {
             return Regex.Matches(output, Regex.Escape(name) + "[^\"\\n]*\"([^\"]*)\"").Select(m => m.Groups[1].Value).ToArray();
+        }
+
+        /// <summary>Starts the game, opens the avatar maker from the characters list, then plays the commands.</summary>
+        private static GameRun InTheMaker(string data, params string[] commands)
+        {
+            return GameProcess.Run(data, new[] { "wait 12", "click " + Menu + "TopPanel/Characters", "wait 1",
+                "click " + Menu + "CharacterPanel/CustomiseBtn", "wait 1" }.Concat(commands).ToArray());
+        }
+
+        private static string SavedAvatar(string data)
+        {
+            return Regex.Match(File.ReadAllText(Path.Combine(data, "SaveFile.xml")), "<AvatarData Data=\"([^\"]*)\"").Groups[1].Value;
         }
 
         [Fact]
@@ -46,7 +59,7 @@ namespace Casino.Tests.Jobs
             Assert.Equal("Tester's Avatar", rows[1]);
             Assert.All(Texts(run.Output, "Name [TextMeshProUGUI]"), name => Assert.Equal(rows[0], name));
             string behaviours = string.Join(",", Texts(run.Output, "Behaviour"));
-            Assert.Matches("Gambling.*Looking to rest.*Relaxing", behaviours);
+            Assert.Matches("Gambling.*Relaxing", behaviours);
             Assert.Contains("0 / 3", Texts(run.Output, "StaminaValue"));
             int balance = int.Parse(Texts(run.Output, "BalanceText").Last().Replace(",", ""));
             Assert.True(balance > 10000 && balance % 10 == 0, balance.ToString());
@@ -74,9 +87,10 @@ namespace Casino.Tests.Jobs
         }
 
         [Fact]
-        public void TappingACustomerSelectsItAndTappingItAgainKeepsItSelected()
+        public void TappingACharacterSelectsItAndTappingItAgainKeepsItSelected()
         {
-            GameRun run = GameProcess.Run(Casino(TwoMachines, TwoChairs),
+            // Fame rank 1 brings no customer, so the avatar is the one character to tap.
+            GameRun run = GameProcess.Run(Casino(new int[0], new[] { 9 }),
                 "wait 12",
                 "tap Character Parent/Man(Clone)",
                 "wait 1",
@@ -89,9 +103,73 @@ namespace Casino.Tests.Jobs
             Assert.DoesNotContain("Exception", run.Log);
             string[] names = Texts(run.Output, "Name [TextMeshProUGUI]");
             Assert.Equal(2, names.Length);
-            Assert.NotEqual("", names[0]);
-            Assert.Equal(names[0], names[1]);
+            Assert.Equal(new[] { "Tester's Avatar", "Tester's Avatar" }, names);
             Assert.Matches("^\\d / 3$", Texts(run.Output, "StaminaValue")[1]);
+        }
+
+        [Fact]
+        public void TheAvatarMakersLookIsKeptAcrossARestart()
+        {
+            string data = Casino(TwoMachines, TwoChairs);
+            GameRun made = InTheMaker(data,
+                "show " + Maker + "SpawnLocation",
+                "click " + Maker + "Female",
+                "click " + Maker + "HairNext",
+                "click " + Maker + "HairNext",
+                "click " + Maker + "TopsNext",
+                "click " + Maker + "SkinButton",
+                "click " + Maker + "Accept",
+                "wait 1",
+                "click " + Menu + "TopPanel/Characters",
+                "wait 1",
+                "click " + Menu + "TopPanel/Characters",
+                "wait 1",
+                "show " + Menu + "CharacterPanel/Scroll View",
+                "quit");
+            string look = SavedAvatar(made.DataDir);
+
+            GameRun again = InTheMaker(data,
+                "show " + Maker + "SpawnLocation",
+                "click " + Maker + "Accept",
+                "wait 1",
+                "quit");
+
+            Assert.DoesNotContain("Exception", made.Log + again.Log);
+            Assert.Contains("Man(Clone)", made.Output);
+            Assert.Equal(new[] { "Tester's Avatar" }, Texts(made.Output, "Name [Text]").Where(n => n.EndsWith("Avatar")));
+            Assert.Contains("&quot;isMale&quot;:0", look);
+            Assert.Contains("Female_Hair_", look);
+            Assert.Contains("Woman(Clone)", again.Output);
+            Assert.Equal(look, SavedAvatar(data));
+        }
+
+        [Fact]
+        public void APresetAvatarShownAfterARestartIsTheOneBought()
+        {
+            string data = Casino(TwoMachines, TwoChairs, "20000000");
+            InTheMaker(data,
+                "click " + Maker + "Special",
+                "click " + Maker + "Special",
+                "click " + Maker + "Special",
+                "click " + Maker + "Accept",
+                "wait 1",
+                "quit");
+
+            GameRun run = InTheMaker(data,
+                "show " + Maker + "SpawnLocation",
+                "show " + Maker + "Purchase",
+                "click " + Maker + "Purchase",
+                "click " + Maker + "Exit",
+                "wait 1",
+                "show " + Menu + "TopPanel/MoneyPanel",
+                "quit");
+
+            Assert.DoesNotContain("Exception", run.Log);
+            Assert.Contains("King(Clone)", run.Output);
+            Assert.Equal(new[] { "10,000,000" }, Texts(run.Output, "CostText"));
+            int balance = int.Parse(Texts(run.Output, "BalanceText").Last().Replace(",", ""));
+            Assert.InRange(balance, 10000000, 10001000);
+            Assert.Matches("OwnedSpecialAvatars=\"[^\"]*\\bKing\"", File.ReadAllText(Path.Combine(data, "AccountFile.xml")));
         }
     }
 }

@@ -135,6 +135,9 @@ namespace UnityEngine
             }
             Object placeholder = (Object)Activator.CreateInstance(type, true);
             placeholder.name = LastPart(path);
+            // A material asset carries its texture, a blank placeholder of the same name.
+            if (placeholder is Material material)
+                material.mainTexture = Load<Texture2D>(path);
             return placeholder;
         }
 
