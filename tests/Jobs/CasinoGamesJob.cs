@@ -97,7 +97,8 @@ namespace Casino.Tests.Jobs
             int number = int.Parse(result.Groups[1].Value);
             int won = (number == 17 ? 5 * 36 : 0) + (result.Groups[2].Value == " Red" ? 50 * 2 : 0);
             Assert.Equal(won > 0 ? "You won " + won : "No win", result.Groups[3].Value);
-            Assert.Matches("Number" + number + " \\[Button Image\\]\\n\\s+Highlight", run.Output.Replace("\r", ""));
+            // The spot's chips, when it holds any, are listed before the highlight.
+            Assert.Matches("Number" + number + " \\[Button Image\\]\\n(    .*\\n)*?    Highlight", run.Output.Replace("\r", ""));
             int[] balances = Regex.Matches(run.Output, "BalanceText \\[TextMeshProUGUI\\] \"([0-9,]+)\"").Select(m => int.Parse(m.Groups[1].Value.Replace(",", ""))).ToArray();
             Assert.Equal(balances[0] - 55 + won, balances[1]);
             Assert.Contains("nothing active at " + Table + "Table", run.Output);
