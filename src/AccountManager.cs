@@ -228,6 +228,7 @@ public class AccountManager
         {
             SaveManager.Instance.SetLastDailyQuestDate(time2);
             QuestManager.Instance.CreateNewRandomDailyQuest();
+            SaveManager.Instance.SaveAccount();
         }
         else
         {

@@ -531,10 +531,10 @@ public class InventoryPanelUI : GameUIPanel
 
 			int rows = InGameManager.Instance.MainGrid.GetRowsSize();
 			// Size upgrades the grid has already reached are hidden: L2 from 30 rows, L3 from 45,
-			// L4 only at exactly 60.
+			// L4 from 60.
 			bool isLorO2 = rows >= 30 && currentItem.Name == "Casino Size L2";			
 			bool isLorO3 = rows >= 45 && currentItem.Name == "Casino Size L3";
-			bool isLorO4 = rows == 60 && currentItem.Name == "Casino Size L4";
+			bool isLorO4 = rows >= 60 && currentItem.Name == "Casino Size L4";
 
 			if (isLorO2 || isLorO3 || isLorO4) { continue; }
 
@@ -575,7 +575,7 @@ public class InventoryPanelUI : GameUIPanel
 			int rows = InGameManager.Instance.MainGrid.GetRowsSize();
 			bool isLorO2 = rows >= 30 && currentItem.Name == "Casino Size L2";
 			bool isLorO3 = rows >= 45 && currentItem.Name == "Casino Size L3";
-			bool isLorO4 = rows == 60 && currentItem.Name == "Casino Size L4";
+			bool isLorO4 = rows >= 60 && currentItem.Name == "Casino Size L4";
 
 			if (isLorO2 || isLorO3 || isLorO4) { continue; }
 

@@ -294,8 +294,8 @@ public class PlaceableItem
     }
 
     /// <summary>
-    /// Frees the cells and drops the item from the saved list but keeps the object, so it can be
-    /// placed again with isMoved true.
+    /// Frees the cells and drops the item from the saved, game and comfort lists but keeps the
+    /// object, so it can be placed again with isMoved true.
     /// </summary>
     public virtual void Move(Grid grid)
     {
@@ -306,6 +306,8 @@ public class PlaceableItem
 
         grid.UpdateTexture();
         SaveManager.Instance.PlacedItemsList.Remove(this);
+        InGameManager.Instance.GameItems.Remove(this);
+        InGameManager.Instance.ComfortItems.Remove(this);
     }
 
     /// <summary>

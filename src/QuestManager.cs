@@ -96,6 +96,7 @@ public class QuestManager
         // The money target is three times the income cap at the current gambler level.
         float target = AccountManager.Instance.GetIncomeCap(AccountManager.Instance.GamblerLV) * 3f;
         CreateNewDailyQuest(randomID, target);
+        SaveDailyQuest();
         NotificationManager.Instance.CreateNewMessage("New Daily Quest Available!");
         NotificationManager.Instance.CreateAndEnqueueNotification(Notification.NotificationType.Normal, "New Daily Quest Available! Check the message panel for more info!", 4f);
     }

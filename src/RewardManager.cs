@@ -397,6 +397,7 @@ public class RewardManager
                 break;
             case Reward.RewardType.Item:
                 AccountManager.Instance.AddItemToInventory(reward.ItemData);
+                SaveManager.Instance.SaveAccount();
                 ++m_TotalItemRewards;
                 break;
             case Reward.RewardType.ScratchCards:

@@ -157,6 +157,8 @@ namespace Casino.Tests.Jobs
                 "click " + PachinkoUI + "Start", "wait 12",
                 (Action)(() =>
                 {
+                    // The table's own camera, which the customers' emotion cards and taps need.
+                    Assert.NotNull(Camera.main);
                     GameObject[] balls = GameObject.FindGameObjectsWithTag("PinBall");
                     Assert.True(balls.Length >= 30);
                     Assert.Equal(100, balls.Sum(b => b.GetComponent<Pachinko_Ball>().BallValue));

@@ -49,12 +49,15 @@ namespace Casino.Tests.Jobs
                 "show " + List.TrimEnd('/'),
                 "click " + BuildMenu + "ItemSubCategories/Maintenance",
                 "show " + List.TrimEnd('/'),
+                "click " + List + "Cell 0",
+                "show " + Choices.TrimEnd('/'),
                 "quit");
 
             Assert.DoesNotContain("Exception", run.Log);
             string[] names = Regex.Matches(run.Output, "Name \\[TextMeshProUGUI\\] \"([^\"]*)\"").Select(m => m.Groups[1].Value).ToArray();
+            // The new casino's grid is past every Casino Size, so none is offered.
             Assert.Equal(new[] { "Slot Machines", "Table Games", "Arcade", "Lottery", "Chair", "Armchair", "Beige", "Blue", "Red",
-                "Walls", "Decorations", "Statues", "Casino Maintenance", "Wall Patterns", "Floor Patterns" }, names);
+                "Walls", "Decorations", "Statues", "Casino Maintenance", "Wall Patterns", "Floor Patterns", "New Room", "Wall Height" }, names);
             Assert.Contains("Requirement [TextMeshProUGUI] \"Requires: \\nFame L2\"", run.Output);
             Assert.Contains("Price [TextMeshProUGUI] \"500\"", run.Output);
         }
@@ -149,6 +152,32 @@ namespace Casino.Tests.Jobs
         }
 
         [Fact]
+        public void AMachineMovedThenStoredEarnsNothing()
+        {
+            GameRun run = GameProcess.Run(Seed("<Item Name=\"Game_Box_01\" xPos=\"5\" zPos=\"5\" RotDir=\"0\" />", "Game_Box_01", 10000),
+                "wait 12",
+                "tap Slot Machine",
+                "wait 1",
+                "click " + Context + "Move",
+                "click " + Arrange + "RightBtn",
+                "click " + Arrange + "RightBtn",
+                "click " + Arrange + "AcceptBtn",
+                "wait 1",
+                "click " + Menu + "ArrangeBtn",
+                "tap Slot Machine",
+                "wait 1",
+                "click " + Context + "Store",
+                "wait 200",
+                "show PlaceableObjectContainer",
+                "show " + Menu + "TopPanel/MoneyPanel",
+                "quit");
+
+            Assert.DoesNotContain("Exception", run.Log);
+            Assert.DoesNotContain("Slot Machine [", run.Output);
+            Assert.Contains("BalanceText [TextMeshProUGUI] \"10,000\"", run.Output);
+        }
+
+        [Fact]
         public void CancellingAMoveAfterTurningTheItemKeepsItsOwnCellsTaken()
         {
             GameRun run = GameProcess.Run(Seed("<Item Name=\"Bar_01\" xPos=\"3\" zPos=\"3\" RotDir=\"0\" />", "Bar_01", 1000),
@@ -218,7 +247,7 @@ namespace Casino.Tests.Jobs
                 "click " + Menu + "ArrangeBtn",
                 "click " + BuildMenu + "ItemSubCategories/Maintenance",
                 "click " + List + "Cell 0",
-                "click " + Choices + "Cell 2",
+                "click " + Choices + "Cell 1",
                 "click " + List + "Cell 1",
                 "click " + Choices + "Cell 3",
                 "click " + List + "Cell 2",
@@ -248,7 +277,7 @@ namespace Casino.Tests.Jobs
                     "click " + Menu + "ArrangeBtn",
                     "click " + BuildMenu + "ItemSubCategories/Maintenance",
                     "click " + List + "Cell 0",
-                    "click " + Choices + "Cell 1",
+                    "click " + Choices + "Cell 0",
                     "wait 1" }
                 .Concat(Enumerable.Repeat("click " + Arrange + "LeftBtn", 7))
                 .Concat(new[] { "click " + Arrange + "AcceptBtn", "wait 1", "show " + Menu + "TopPanel/MoneyPanel", "show PlaceableObjectContainer", "quit" }).ToArray());

@@ -156,6 +156,65 @@ namespace Casino.Tests.Jobs
         }
 
         [Fact]
+        public void ANewDailyQuestIsSavedWithItsDayAndReloadsAtItsOwnProgressOnASecondStartThatDay()
+        {
+            // The last tutorial quest left its one task complete.
+            string data = ReturningPlayer("Chair_01", "", "f\tDailyQuestProgress0\t1\n");
+            string[] commands = { "wait 12", "show " + Menu + "TopPanel/Alerts", "click " + Menu + "TopPanel/Alerts", "wait 1", "show " + Menu + "AlertPanel/DailyQuests", "quit" };
+
+            GameRun first = GameProcess.Run(data, commands);
+
+            Assert.DoesNotContain("LastDailyQuestDate=\"\"", File.ReadAllText(Path.Combine(data, "AccountFile.xml")));
+
+            GameRun second = GameProcess.Run(data, commands);
+
+            Assert.DoesNotContain("Exception", first.Log + second.Log);
+            Assert.Equal("1", Shown(first.Output, "Number"));
+            Assert.Equal("0", Shown(second.Output, "Number"));
+            Assert.Equal(Shown(first.Output, "QuestName"), Shown(second.Output, "QuestName"));
+            Assert.Equal("0%", Shown(second.Output, "CompletionPercentage"));
+        }
+
+        [Fact]
+        public void AnItemWonFromAScratchCardIsSavedAtOnceAndInStorageOnTheNextStart()
+        {
+            GameInProcess.Isolated(GetType(), nameof(WinAnItemFromAScratchCard));
+        }
+
+        public static void WinAnItemFromAScratchCard()
+        {
+            string data = ReturningPlayer("Plant_02", "", "s\tSCRATCH_CARDS\t0 Common Common;\n");
+            GameRun run = GameInProcess.Run(data,
+                "wait 12",
+                "click " + Menu + "TopPanel/Ticket",
+                "wait 1",
+                "click " + Menu + "TicketMenu/SideMenu/ScratchTickets",
+                (Action)(() =>
+                {
+                    // The first seed whose first reward is an item.
+                    int seed = 0;
+                    do
+                        UnityEngine.Random.InitState(++seed);
+                    while (RewardManager.Instance.GenerateReward(1, RewardManager.Rarity.Common)[0].Type != Reward.RewardType.Item);
+                    UnityEngine.Random.InitState(seed);
+                }),
+                "click " + Menu + "TicketMenu/ScratchCard/ScratchBtn",
+                "wait 1",
+                "click " + Menu + "RewardPanel/RewardBtn0",
+                (Action)(() => Assert.Matches("OwnedItems=\"Plant_02,[^\",]+\"", File.ReadAllText(Path.Combine(data, "AccountFile.xml")))),
+                "quit");
+            GameRun second = GameProcess.Run(data,
+                "wait 12",
+                "click " + Menu + "ArrangeBtn",
+                "click " + Menu + "ArrangeModeMenu/StorageBtn",
+                "show " + Menu + "ArrangeModeMenu/InventoryPanel/Scroll View/Container",
+                "quit");
+
+            Assert.DoesNotContain("Exception", run.Log + second.Log);
+            Assert.Contains("Cell 0 [", second.Output);
+        }
+
+        [Fact]
         public void TheTutorialMovesFromTheCustomersQuestToTheGamblingQuestAtFameRankFour()
         {
             string data = GameProcess.NewDataDir();

@@ -93,11 +93,12 @@ namespace Casino.Tests.Jobs
                 commands.Add("toggle " + K + "Panel/KenoNumberHolder(Clone)#" + i + " on");
             commands.AddRange(new[] { "show " + K + "WinScreen", "click " + K + "BetArea/Bet Panel/Bet1", "click " + K + "BetArea/ResetBetBtn",
                 "click " + K + "BetArea/Bet Panel/Bet1", "show " + K + "BetArea/Bet Panel/CurrentBet", "click " + K + "StartBtn", "click " + K + "ResetBtn",
-                "wait 20.5", "show " + K + "Panel", "show " + K + "WinScreen", "wait 5", "show " + K.TrimEnd('/'), Balance, "click " + Menu + "TopPanel/ExitButton", "wait 1", "quit" });
+                "toggle " + K + "Panel/KenoNumberHolder(Clone)#10 on", "wait 20.5", "show " + K + "Panel", "show " + K + "WinScreen", "wait 5", "show " + K.TrimEnd('/'), Balance, "click " + Menu + "TopPanel/ExitButton", "wait 1", "quit" });
             GameRun run = GameProcess.Run(GameProcess.SeededDataDir("Keno_Table_01"), commands.ToArray());
 
             Assert.Contains("SelectedScreen\n  Text [Text] \"10\"\n  Max\nSelectedScreen\n  Text [Text] \"0\"\n", run.Output);
             Assert.Contains("button " + K + "ResetBtn is not interactable", run.Output);
+            Assert.Contains("toggle " + K + "Panel/KenoNumberHolder(Clone)#10 is not interactable", run.Output);
             int[] table = Regex.Matches(run.Output, "Catch (\\d+): (\\d+)").Select(m => int.Parse(m.Groups[2].Value)).ToArray();
             Assert.Equal(new[] { 0, 0, 0, 0, 0, 1, 10, 100, 1000, 5000, 1000000 }, table);
             Assert.Contains("CurrentBet [Text] \"6\"", run.Output);

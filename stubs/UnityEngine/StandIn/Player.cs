@@ -167,8 +167,14 @@ namespace UnityEngine.StandIn
             bool explicitState = last == "on" || last == "off";
             string path = explicitState ? string.Join(" ", parts.Take(parts.Length - 1)) : args;
             Toggle toggle = ActiveComponent<Toggle>(path, output);
-            if (toggle != null)
-                toggle.isOn = explicitState ? last == "on" : !toggle.isOn;
+            if (toggle == null)
+                return;
+            if (!toggle.IsInteractable())
+            {
+                output.WriteLine("toggle " + path + " is not interactable");
+                return;
+            }
+            toggle.isOn = explicitState ? last == "on" : !toggle.isOn;
         }
 
         /// <summary>"type PATH TEXT": the path is the longest prefix that names an active InputField.</summary>
