@@ -24,6 +24,12 @@ public class BuffManager
 
     public int ActiveBuffId;
 
+    /// <summary>
+    /// What each payment of a customer at a machine is multiplied by: 2 while Lucky Charm's effect
+    /// runs, 1 once the active buff is cleared.
+    /// </summary>
+    public int IncomeMultiplier = 1;
+
     public BuffManager()
     {
         BuffList = new List<Buff>();
@@ -151,6 +157,7 @@ public class BuffManager
     {
         ActiveBuffId = -1;
         ActiveBuffList.Clear();
+        IncomeMultiplier = 1;
         BuffPanelUI.Instance.EmptyActiveSlot();
     }
 
@@ -168,7 +175,7 @@ public class BuffManager
 
     private void LuckyCharmEffect()
     {
-        
+        IncomeMultiplier = 2;
     }
 
     private void CosyHomeEffect()

@@ -278,7 +278,7 @@ public class Character : MonoBehaviour
                     m_Stamina -= 1 + m_CurrentGameItem.Level;
                     if (m_Stamina < 0) m_Stamina = 0;
 
-                    AccountManager.Instance.ChangeBalance(10 + 10 * m_CurrentGameItem.Level * 5);
+                    AccountManager.Instance.ChangeBalance((10 + 10 * m_CurrentGameItem.Level * 5) * BuffManager.Instance.IncomeMultiplier);
                     m_WaitTime = GAMBLING_INTERACTION_TIME;
 
                     m_IsSad = false;

@@ -73,8 +73,9 @@ public class FriendSystem
     }
 
     /// <summary>
-    /// Adds the owner of the code as a friend, named by the code, and saves the account. A code
-    /// that is already a friend is not added again.
+    /// Adds the owner of the code as a friend, named by the code, gives the reward of the friend
+    /// count it reaches and saves the account. A code that is already a friend is not added again,
+    /// so each reward is given once.
     /// </summary>
     public void SetNewFriend(string code)
     {
@@ -89,7 +90,31 @@ public class FriendSystem
 
         FriendNames = FriendNames + NAME_SEPARATOR + code;
         CountFriends();
+        if (FriendsAmount <= Rewards.Length)
+        {
+            GiveReward(Rewards[FriendsAmount - 1]);
+        }
         SaveManager.Instance.SaveAccount();
+    }
+
+    /// <summary>
+    /// A rarity above Common is a gift box of that rarity, opened as a scratch card's; a Common
+    /// row gives its item, else its chips.
+    /// </summary>
+    private void GiveReward(FriendReward reward)
+    {
+        if (reward.Rarity != RewardManager.Rarity.Common)
+        {
+            RewardManager.Instance.ShowRewardUI(RewardManager.Instance.GenerateReward(1, reward.Rarity));
+        }
+        else if (reward.Item != null)
+        {
+            AccountManager.Instance.AddItemToInventory(ItemManager.Instance.ItemDictionary[reward.Item]);
+        }
+        else
+        {
+            AccountManager.Instance.ChangeBalance(reward.Money);
+        }
     }
 
     /// <summary>

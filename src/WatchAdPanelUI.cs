@@ -82,8 +82,10 @@ public class WatchAdPanelUI : GameUIPanel {
         switch(m_CurrentAdType)
         {
             case AdType.Buff:
+                // AdsManager activates the buff advert's buff.
                 break;
             case AdType.Watch:
+                RewardManager.Instance.ShowRewardUI(RewardManager.Instance.GenerateReward(1, RewardManager.Rarity.Common));
                 break;
         }
     }

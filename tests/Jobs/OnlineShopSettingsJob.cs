@@ -16,6 +16,14 @@ namespace Casino.Tests.Jobs
             return File.ReadAllText(Path.Combine(run.DataDir, "AccountFile.xml"));
         }
 
+        /// <summary>The text of the first reward box opened, and its chips when it is chips.</summary>
+        private static string OpenedReward(GameRun run, out int chips)
+        {
+            string reward = System.Text.RegularExpressions.Regex.Match(run.Output, "RewardIcon \\[Image\\]\\s+Text \\[TextMeshProUGUI\\] \"([^\"]*)\"").Groups[1].Value;
+            chips = int.TryParse(reward, out int value) ? value : 0;
+            return reward;
+        }
+
         private static string Prefs(GameRun run)
         {
             return File.ReadAllText(Path.Combine(run.DataDir, "PlayerPrefs.txt"));
@@ -42,7 +50,7 @@ namespace Casino.Tests.Jobs
         }
 
         [Fact]
-        public void AddAFriendByCodeAndSeeTheRewardRowTaken()
+        public void AddFriendsByCodeForTheirRewardsOnceAndSeeTheRewardRowsTaken()
         {
             GameRun first = GameProcess.Run(GameProcess.NewDataDir(), "wait 12", "quit");
             string ownCode = System.Text.RegularExpressions.Regex.Match(Account(first), "FC=\"(\\w+)\"").Groups[1].Value;
@@ -61,23 +69,46 @@ namespace Casino.Tests.Jobs
                 "wait 3",
                 "type " + Friends + "InputField FRIEND0001",
                 "click " + Friends + "Add",
+                "type " + Friends + "InputField PAL0000002",
+                "click " + Friends + "Add",
+                "type " + Friends + "InputField FRIEND0001",
+                "click " + Friends + "Add",
+                "type " + Friends + "InputField CODE000003",
+                "click " + Friends + "Add",
+                "click " + Menu + "RewardPanel/RewardBtn0",
+                "wait 1",
+                "show " + Menu + "RewardPanel/RewardBtn0",
+                "click " + Menu + "RewardPanel/CloseBtn",
+                "type " + Friends + "InputField PAL0000002",
+                "click " + Friends + "Add",
+                "show " + Menu + "RewardPanel",
                 "quit");
             GameRun second = GameProcess.Run(first.DataDir,
                 "wait 12",
                 "click " + Menu + "TopPanel/Friends",
                 "click " + Menu + "SocialPanel/AddFriend",
                 "show " + Friends + "Scroll View/Container/Cell 0",
-                "click " + Friends + "Scroll View/Container/Cell 2",
+                "click " + Friends + "Scroll View/Container/Cell 4",
                 "show " + Menu + "Notification Panel",
+                "show " + Menu + "TopPanel/MoneyPanel",
+                "click " + Menu + "ArrangeBtn",
+                "click " + Menu + "ArrangeModeMenu/StorageBtn",
+                "show " + Menu + "ArrangeModeMenu/InventoryPanel/Scroll View/Container",
                 "quit");
 
             Assert.DoesNotContain("Exception", run.Log + second.Log);
             Assert.Contains("\"Friend's codes are 10 characters long.\"", run.Output);
             Assert.Contains("\"You need to add a Friend's Code.\"", run.Output);
-            Assert.Contains("Friends=\"1\"", Account(run));
-            Assert.Contains("FriendNames=\"_FRIEND0001\"", Account(run));
+            Assert.Contains("Friends=\"3\"", Account(run));
+            Assert.Contains("FriendNames=\"_FRIEND0001_PAL0000002_CODE000003\"", Account(run));
+            Assert.Contains("OwnedItems=\"Lucky_Bet_01", Account(run));
+            Assert.Contains("nothing active at " + Menu + "RewardPanel", run.Output);
             Assert.Contains("FriendName [Text] \"FRIEND0001\"", second.Output);
             Assert.Contains("\"You need 2 more friends for this reward!\"", second.Output);
+            Assert.Contains("Name [TextMeshProUGUI] \"Lucky Bet\"", second.Output);
+            // The first friend's 1,000 chips, and the third's Uncommon gift when it is chips.
+            OpenedReward(run, out int chips);
+            Assert.Contains("BalanceText [TextMeshProUGUI] \"" + (11000 + chips).ToString("N0", CultureInfo.InvariantCulture) + "\"", second.Output);
         }
 
         [Fact]
@@ -122,7 +153,7 @@ namespace Casino.Tests.Jobs
         }
 
         [Fact]
-        public void WatchTheOfferedAdForABuffThenTheShopAdWaitsItsCooldown()
+        public void WatchTheOfferedAdForABuffThenTheShopAdWaitsItsCooldownAndGivesAReward()
         {
             GameRun run = GameProcess.Run(GameProcess.NewDataDir(),
                 "wait 320",
@@ -134,13 +165,24 @@ namespace Casino.Tests.Jobs
                 "wait 15",
                 "click " + Menu + "Shop Menu/InventoryContent/WatchAds",
                 "show " + Menu + "WatchAdPanel/MainText",
+                "click " + Menu + "WatchAdPanel/OkBtn",
+                "wait 1",
+                "click " + Menu + "RewardPanel/RewardBtn0",
+                "wait 1",
+                "show " + Menu + "RewardPanel",
+                "show " + Menu + "TopPanel/MoneyPanel",
                 "quit");
 
             Assert.DoesNotContain("Exception", run.Log);
-            Assert.Contains("Advertisement shown: rewardedVideo", run.Log);
+            Assert.Equal(2, System.Text.RegularExpressions.Regex.Matches(run.Log, "Advertisement shown: rewardedVideo").Count);
             Assert.Matches("Name \\[Text\\] \"[^\"]+\"", run.Output);
             Assert.Contains("WatchAds is not interactable", run.Output);
             Assert.Contains("\"Would you like to watch an ad for a reward?\"", run.Output);
+            // One reward box, its reward Common.
+            Assert.DoesNotContain("RewardBtn1", run.Output);
+            Assert.NotEqual("", OpenedReward(run, out int chips));
+            Assert.InRange(chips, 0, 999);
+            Assert.Contains("BalanceText [TextMeshProUGUI] \"" + (10000 + chips).ToString("N0", CultureInfo.InvariantCulture) + "\"", run.Output);
         }
 
         [Fact]
