@@ -203,7 +203,7 @@ namespace Casino.Tests.Jobs
         }
 
         [Fact]
-        public void ALanguageChosenInTheSettingsClosesTheLanguageMenu()
+        public void ALanguageChosenInTheSettingsClosesTheLanguageMenuAndShowsItsTexts()
         {
             GameRun run = GameProcess.Run(GameProcess.NewDataDir(),
                 "wait 12",
@@ -215,12 +215,17 @@ namespace Casino.Tests.Jobs
                 "wait 1",
                 "show LanguageCanvas(Clone)",
                 "show " + Menu + "TopPanel/FamePanel",
+                "click " + Menu + "TopPanel/Friends",
+                "click " + Menu + "SocialPanel/AddFriend",
+                "click " + Friends + "Add",
+                "show " + Menu + "Notification Panel/Text",
                 "quit");
 
             Assert.DoesNotContain("Exception", run.Log);
             Assert.Contains("Germany [Button Image]", run.Output);
             Assert.Contains("nothing active at LanguageCanvas(Clone)", run.Output);
             Assert.Contains("FameText [TextMeshProUGUI] \"Fame Rank 1\"", run.Output);
+            Assert.Contains("Text [TextMeshProUGUI] \"Bitte füge den Code deines Freundes hinzu.\"", run.Output);
         }
 
         [Fact]
