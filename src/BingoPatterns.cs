@@ -40,8 +40,7 @@ public class LinePattern : BingoPattern
     }
 
     /// <summary>
-    /// For each index i, a full row or a full column adds one match, not two. Both diagonals
-    /// together add at most one.
+    /// Each full row, full column and full diagonal adds one match.
     /// </summary>
     public override bool CheckBingo(bool[,] daubPattern)
     {
@@ -59,7 +58,7 @@ public class LinePattern : BingoPattern
             }
             if (xCheck || yCheck)
             {
-                matchCount++;
+                matchCount += (xCheck ? 1 : 0) + (yCheck ? 1 : 0);
                 if (matchCount >= m_LinesToMatch) return true;
             }
 
@@ -68,7 +67,7 @@ public class LinePattern : BingoPattern
         }
         if (xCrossCheck || yCrossCheck)
         {
-            matchCount++;
+            matchCount += (xCrossCheck ? 1 : 0) + (yCrossCheck ? 1 : 0);
             if (matchCount >= m_LinesToMatch) return true;
         }
         return false;

@@ -513,15 +513,15 @@ public class Blackjack : CardGame
                 m_DealTimer += Time.deltaTime;
                 if (m_DealTimer > m_DealTrigger)
                 {
-                    // AI and dealer hit below 17. With an ace they hit while either count is below
-                    // 17, so the soft total also drives drawing.
+                    // AI and dealer hit below 17. With an ace they hit while the best count is
+                    // below 17: a soft 18 stands.
                     if (currentPlayer.PrimaryScore < 17 && currentPlayer.SecondaryScore == 0)
                     {
                         PlayerHit(currentPlayer);
                     }
                     else if (currentPlayer.SecondaryScore != 0)
                     {
-                        if (currentPlayer.PrimaryScore < 17 || currentPlayer.SecondaryScore < 17)
+                        if (GetPlayerBestScore(currentPlayer) < 17)
                         {
                             PlayerHit(currentPlayer);
                         }
@@ -788,11 +788,11 @@ public class Blackjack : CardGame
         Vector3 pos = currentPlayer.IsDealer ? new Vector3(20.0f, 0f, 0f) * (currentPlayer.PlayerHand.Count - 1) : new Vector3(-15.0f, 15.0f, 0f) * (currentPlayer.PlayerHand.Count - 1);
         lastDrawnCard.MoveCardTo(seat, pos);
         
-        // Any hand reaching 21 counts as NATURAL, including one built by hitting, and cashing pays
-        // it 1.5x.
+        // 21 with the first two cards is a NATURAL, which cashing pays 1.5x; a 21 built by hitting
+        // stands.
         if (currentPlayer.PrimaryScore == BLACKJACK_CAP || currentPlayer.SecondaryScore == BLACKJACK_CAP)
         {
-            currentPlayer.CurrentStatus = BlackjackPlayer.PlayerStatus.NATURAL;
+            currentPlayer.CurrentStatus = currentPlayer.PlayerHand.Count == 2 ? BlackjackPlayer.PlayerStatus.NATURAL : BlackjackPlayer.PlayerStatus.STANDING;
             if (!cardHidden)
                 currentPlayer.UpdateScore();
             currentPlayer.UpdateStatus();

@@ -17,8 +17,8 @@ public class Pinball : Game
     {
         get
         {
-            // Creates the instance with new rather than through a scene object, so Start never
-            // runs on it and the fields it sets stay null.
+            // A Game is no scene object: InGameManager calls Start on this instance when the
+            // table is played.
             if (s_Instance == null)
             {
                 s_Instance = new Pinball();
@@ -102,7 +102,7 @@ public class Pinball : Game
                 // Cleared after ShowResults, because ShowResults uses it to decide whether to show
                 // the losing notice.
                 m_PlacedBet = false;
-                SpawnBall();  // The betting panel will be enabled in the Betting state, i.e. at the next Update
+                // The betting panel will be enabled in the Betting state, i.e. at the next Update
                 m_CurrentPinballState = PinballState.Betting;
                 break;
         }
@@ -211,6 +211,7 @@ public class Pinball : Game
     
     private void StartGame()
     {
+        SpawnBall();
         m_CurrentPinballState = PinballState.Playing;
     }
     

@@ -255,7 +255,7 @@ public class WheelOfFortune : Game
         }
         else
         {
-            NotificationManager.Instance.CreateAndEnqueueNotification(Notification.NotificationType.Failure,"The payout is "+ result+" you have lost "+ (result - m_Bet)+" chips. Bad Luck!",5);
+            NotificationManager.Instance.CreateAndEnqueueNotification(Notification.NotificationType.Failure,"The payout is "+ result+" you have lost "+ (m_Bet - result)+" chips. Bad Luck!",5);
             AudioManager.Instance.PlayEffect(ResourcesManager.GameAudio.MUSIC_EFFECT_Orchestral_Brass_Negative_01_stereo);
         }
 

@@ -475,6 +475,11 @@ public class Yacht : DiceGame
 
     public void ScoreButton(int ruleIndex)
     {
+        // A throw in flight has no faces to score yet.
+        if (m_IsWatchDice || m_IsRollStarted)
+        {
+            return;
+        }
         ChooseScore(ruleIndex);
     }
 
@@ -733,7 +738,7 @@ public class Yacht : DiceGame
                 {
                     for (int i = 0; i < m_DiceResultCount[(int)m_CurrentPlayer].Length; i++)
                     {
-                        if (m_DiceResultCount[(int)m_CurrentPlayer][i] == 4)
+                        if (m_DiceResultCount[(int)m_CurrentPlayer][i] >= 4)
                         {
                             score = (i + 1) * 4;
                         }
@@ -960,15 +965,19 @@ public class Yacht : DiceGame
     }
 
     /// <summary>
-    /// Clears bets and all four score sheets, including the UI, so a new game can begin. The first
-    /// roll afterwards charges the stake again.
+    /// Clears bets, turns, the throw in flight and all four score sheets, including the UI, so a new
+    /// game begins at the player's seat. The first roll afterwards charges the stake again.
     /// </summary>
     public void ResetGame()
     {
         for(int i = 0; i < m_Bets.Length; i++)
         {
             m_Bets[i] = 0;
+            m_Rerolls[i] = 0;
         }
+        m_BetUpdate = 0;
+        m_CurrentPlayer = PlayerOptions.Player0;
+        m_IsWatchDice = m_IsRollStarted = false;
         BetPanel.SetTotalBet(0);
         for (int i = 0; i < m_ScoreResults.Length; i++)
         {
@@ -982,6 +991,7 @@ public class Yacht : DiceGame
         {
             m_ScoresObj[i].ScoreResult.text = "?";
             m_ScoresObj[i].ScoreButton.image.color = Color.white;
+            m_ScoresObj[i].ScoreButton.interactable = false;
         }
         for (int i = 0; i < m_OpponentResults.Length; i++)
         {

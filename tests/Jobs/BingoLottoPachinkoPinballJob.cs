@@ -207,10 +207,21 @@ namespace Casino.Tests.Jobs
                 (Action)(() =>
                 {
                     Assert.Equal(before + 150, Balance);
+                    // No ball plays before the next bet.
+                    Assert.True(table.Check_For_Game_Over());
+                    table.Add_To_Score(25000);
+                }),
+                "show " + PinballCanvas + "BetPanel",
+                "click " + PinballCanvas + "BetPanel/PlaceBetBtn", "wait 1",
+                (Action)(() =>
+                {
                     Assert.False(table.Check_For_Game_Over());
                     Assert.Equal(0, table.Get_Current_Score());
+                    before = Balance;
+                    table.Ball_Lost();
                 }),
-                "show " + PinballCanvas + "BetPanel");
+                "wait 0.1",
+                (Action)(() => Assert.Equal(before, Balance)));
 
             Assert.Contains("BetPanel [BetPanel Image]", run.Output);
         }

@@ -43,7 +43,7 @@ namespace Casino.Tests.Jobs
             const string C = "YachtCanvas(Clone)/";
             Vector3[] faces = { new Vector3(35, 0, 45), new Vector3(0, 0, -90), new Vector3(90, 0, 0), new Vector3(0, 0, 0), new Vector3(180, 0, 0), new Vector3(-90, 0, 0), new Vector3(0, 0, 90) };
             int[][] throws = { new[] { 1, 1, 1, 1, 1 }, new[] { 2, 2, 2, 2, 2 }, new[] { 3, 3, 3, 3, 3 }, new[] { 4, 4, 4, 4, 4 }, new[] { 5, 5, 5, 5, 5 }, new[] { 6, 6, 6, 6, 6 },
-                new[] { 6, 6, 6, 5, 5 }, new[] { 6, 6, 6, 6, 1 }, new[] { 1, 2, 3, 4, 5 }, new[] { 2, 3, 4, 5, 6 }, new[] { 6, 6, 6, 6, 5 }, new[] { 4, 4, 4, 4, 4 } };
+                new[] { 6, 6, 6, 5, 5 }, new[] { 6, 6, 6, 6, 6 }, new[] { 1, 2, 3, 4, 5 }, new[] { 2, 3, 4, 5, 6 }, new[] { 6, 6, 6, 6, 5 }, new[] { 4, 4, 4, 4, 4 } };
             // What the physics would do: the dice come to rest with these faces up (0: tilted, on another die); then the game reads them.
             Func<int[], object[]> rest = dice => new object[] { (Action)(() =>
             {
@@ -54,15 +54,20 @@ namespace Casino.Tests.Jobs
                     die.transform.rotation = Quaternion.Euler(faces[dice[i]]);
                 }
             }), "wait 0.1" };
+            const string Roll = "click " + C + "ScoreBackround/RollBackround/RollButton";
             List<object> steps = Play("Yacht Table").ToList<object>();
+            // A game left by the reset key while the next seat's throw is in flight: the new game starts at the player's seat.
+            steps.AddRange(new object[] { "click " + C + "Bet Panel/Bet1", Roll }.Concat(rest(new[] { 2, 2, 2, 2, 2 })));
+            steps.AddRange(new object[] { "click " + C + "Scores/Score0", "wait 0.6", "key R" });
             steps.Add("click " + C + "Bet Panel/Bet1");
             for (int rule = 0; rule < 12; rule++)
             {
                 if (rule == 1)
                     steps.Add("click " + C + "Bet Panel/Bet0");
-                steps.Add("click " + C + "ScoreBackround/RollBackround/RollButton");
+                steps.Add(Roll);
                 if (rule == 0)
-                    steps.AddRange(rest(new[] { 1, 1, 1, 1, 0 }).Concat(rest(throws[rule])).Append("show " + C + "Scores"));
+                    steps.AddRange(rest(new[] { 1, 1, 1, 1, 0 }).Concat(rest(throws[rule])).Append("show " + C + "Scores")
+                        .Concat(new object[] { Roll, "click " + C + "Scores/Score5" }).Concat(rest(throws[rule])));
                 else
                     steps.AddRange(rest(throws[rule]));
                 steps.Add("click " + C + "Scores/Score" + rule);
@@ -73,12 +78,12 @@ namespace Casino.Tests.Jobs
             GameRun run = GameInProcess.Run(GameProcess.SeededDataDir("YahtzeeTable_01"), steps.ToArray());
 
             string[] scores = Regex.Matches(run.Output, "Score \\[Text\\] \"(\\d+)\"").Select(m => m.Groups[1].Value).ToArray();
-            Assert.Equal("5 0 0 0 0 0 0 0 0 0 5 50", string.Join(" ", scores.Take(12)));
+            Assert.Equal("5 0 0 0 0 0 0 4 0 0 5 50", string.Join(" ", scores.Take(12)));
             Assert.Equal("5 10 15 20 25 30 28 24 30 30 29 50", string.Join(" ", scores.Skip(12).Take(12)));
             Assert.Contains("Sum [Text] \"296\"", run.Output);
             Assert.Contains("Opponent2 [Button Image]\n    Text [Text] \"18\"", run.Output);
             Assert.Contains("ExitText [Text] \"  You Won!!! \\n +18\"", run.Output);
-            AssertSettled(run, 6, 18);
+            AssertSettled(run, 11, 18);
         }
 
         [Fact]

@@ -67,7 +67,7 @@ namespace Casino.Tests.Rules
         }
 
         [Fact]
-        public void BlackjackCountsAnAceElevenAndLowersAcesOnlyWhileTheLowCountIsOverTwentyOne()
+        public void BlackjackCountsAnAceElevenAndLowersAcesOnlyWhileTheLowCountIsOverTwentyOneAndOnlyTwoCardsMakeANatural()
         {
             Blackjack game = Blackjack.Instance;
             List<BlackjackPlayer> seats = NewRound(game);
@@ -80,7 +80,7 @@ namespace Casino.Tests.Rules
             Deal(game, seats[4], "9d 8s");
 
             Counts(seats[0], 21, 11, BlackjackPlayer.PlayerStatus.NATURAL);
-            Counts(seats[1], 31, 21, BlackjackPlayer.PlayerStatus.NATURAL);
+            Counts(seats[1], 31, 21, BlackjackPlayer.PlayerStatus.STANDING);
             Counts(seats[2], 32, 12, Unsettled);
             Counts(seats[3], 27, 17, Unsettled);
             Counts(seats[4], 17, 0, Unsettled);
@@ -99,9 +99,9 @@ namespace Casino.Tests.Rules
         [Theory]
         [InlineData("Td 7s", "", 2, BlackjackPlayer.PlayerStatus.STANDING)]
         [InlineData("Td 6s", "Kh", 3, BlackjackPlayer.PlayerStatus.BUST)]
-        [InlineData("Ad 6s", "Th", 3, BlackjackPlayer.PlayerStatus.STANDING)]
+        [InlineData("Ad 5s", "2h", 3, BlackjackPlayer.PlayerStatus.STANDING)]
         [InlineData("Ad Ks", "", 2, BlackjackPlayer.PlayerStatus.NATURAL)]
-        public void TheDealerTurnsHisHiddenCardThenHitsWhileACountIsUnderSeventeen(string dealt, string shoe, int cards, BlackjackPlayer.PlayerStatus status)
+        public void TheDealerTurnsHisHiddenCardThenHitsWhileHisBestCountIsUnderSeventeen(string dealt, string shoe, int cards, BlackjackPlayer.PlayerStatus status)
         {
             Blackjack game = Blackjack.Instance;
             BlackjackPlayer dealer = NewRound(game)[4];
