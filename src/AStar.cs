@@ -245,12 +245,14 @@ public class AStar
             // the open set twice, so it is closed once.
             closedSet.Add(curNode.Key, curNode);
 
-            foreach (var n in Neighbours(curNode))
+            foreach (var neighbour in Neighbours(curNode))
             {
-                if (n == null || closedSet.ContainsKey(n.Key))
+                if (neighbour == null || closedSet.ContainsKey(neighbour.Key))
                 {
                     continue;
                 }
+                // Neighbours builds fresh nodes: a cell already queued keeps its node and score.
+                Location n = openSetHashed.Contains(neighbour.Key) ? openSet.Find(o => o.Key == neighbour.Key) : neighbour;
 
                 float tentativeGScore = curNode.GScore + HeuristicCostEstimate(curNode, n);
                 bool isGScoreBetter = false;
@@ -453,6 +455,9 @@ public class AStar
 
                 var goaltemp2 = new GameObject("Temp 2");
                 goaltemp2.transform.position = start.Position;
+                // The two markers of the move go again, so none pile up.
+                GameObject.Destroy(goaltemp, 2f);
+                GameObject.Destroy(goaltemp2, 2f);
 
                 --limitRetry;
             }

@@ -85,15 +85,16 @@ public class CameraManager
         {
             // Reads the main camera's local yaw, the value RotateCamera writes, not the
             // container's.
-            if (Camera.main.transform.localEulerAngles.y == 90.0f)
+            // The yaw is rounded: read back from the rotation it can be a hair off the step.
+            if (Mathf.RoundToInt(Camera.main.transform.localEulerAngles.y) == 90)
             {
                 return RotationState.Ninty;
             }
-            else if (Camera.main.transform.localEulerAngles.y == 180.0f)
+            else if (Mathf.RoundToInt(Camera.main.transform.localEulerAngles.y) == 180)
             {
                 return RotationState.HundredEighty;
             }
-            else if (Camera.main.transform.localEulerAngles.y == 270.0f)
+            else if (Mathf.RoundToInt(Camera.main.transform.localEulerAngles.y) == 270)
             {
                 return RotationState.TwoSeventy;
             }
@@ -544,7 +545,7 @@ public class CameraManager
 
     public void RotateNextStep()
     {
-        // Any yaw that is not exactly 90, 180 or 270 reads as Zero, so the next step is 90.
+        // Any yaw that does not round to 90, 180 or 270 reads as Zero, so the next step is 90.
         switch (CurrentRotationState)
         {
             case RotationState.Zero:

@@ -100,7 +100,7 @@ public class Character : MonoBehaviour
                 {
                     for (int j = 0; j < columns; j++)
                     {
-                        m_CurrentCell = InGameManager.Instance.MainGrid.GetCell(j, i);
+                        m_CurrentCell = InGameManager.Instance.MainGrid.GetCell(i, j);
                         if (m_CurrentCell.cellType == Cell.CellType.Normal)
                         {
                             found = true;
@@ -455,6 +455,8 @@ public class Character : MonoBehaviour
                         }
                         else
                         {
+                            // Only the current cell was free: there is no game to go to.
+                            casinoGame = null;
                             break;
                         }
                     } while (m_CurrentCell == m_Goal);
@@ -486,6 +488,8 @@ public class Character : MonoBehaviour
                     for (int j = 0; j < InGameManager.Instance.ComfortItems[i].AccessPoints.Count; j++)
                     {
                         var goalCandidate = GetCellOnGrid(InGameManager.Instance.ComfortItems[i].AccessPoints[j]);
+
+                        if (goalCandidate == null) continue;
 
                         if (goalCandidate.Occupancy == Cell.CharacterOccupancy.None && goalCandidate.cellType != Cell.CellType.Wall)
                         {
@@ -559,6 +563,11 @@ public class Character : MonoBehaviour
                 m_Locations = AStar.Instance.DecideRandomDestination(m_CurrentCell);
 
                 m_CurrentBehaviour = CharacterBehaviour.WalkAround;
+            }
+            else
+            {
+                // Still bound for the same item: its changes are heard again.
+                m_CurrentTargetPlaceableItem.ChangedListener += GoalInterrupted;
             }
         }
 

@@ -160,9 +160,8 @@ public class CharacterManager
                 SpecialCharacter caractuh = SpecialCharacters[UnityEngine.Random.Range(0, SpecialCharacters.Length)];
                 character = UnityEngine.Object.Instantiate (Resources.Load<GameObject> (caractuh.Path)).GetComponent<Character>();
 
-                // Special guests still get a random gender flag even though their prefab path
-                // fixes the costume.
-                character.IsMale = isMale;
+                // A special guest's gender is its prefab's.
+                character.IsMale = caractuh.Path.Contains("/Male/");
                 character.CharacterName = caractuh.Name;
             }
 

@@ -299,8 +299,8 @@ public partial class InGameManager
 
     /// <summary>
     /// Starts placing a newly bought item. Any item already in hand is dropped first. The price is
-    /// checked after the item is created, so on insufficient funds the new object stays in
-    /// m_ItemToPlace and no placement mode is started.
+    /// checked after the item is created, so on insufficient funds the new object is removed again
+    /// and no placement mode is started.
     /// </summary>
     public void CreateNewItem(string itemName, int index = -1)
     {
@@ -322,6 +322,8 @@ public partial class InGameManager
         {
             NotificationManager.Instance.CreateAndEnqueueNotification(Notification.NotificationType.Failure, "Insufficient funds!", 2);
             AudioManager.Instance.PlayEffect(ResourcesManager.GameAudio.UI_Error_Subtle_Deep_stereo);
+            GameObject.Destroy(m_ItemToPlace.GameObj);
+            m_ItemToPlace = null;
             return;
         }
 
@@ -1539,7 +1541,7 @@ public partial class InGameManager
         //Create new characters based on how much more in fame
         CharacterManager.Instance.CreateCharacters(deltaCustomer);
 
-        if(!SaveManager.Instance.IsLoading)
+        if(!SaveManager.Instance.IsLoading && AccountManager.Instance.FameLV > m_PreviousFameLevel)
         {
             //Analytics
             DateTime firstPlayDate = DateTime.Parse(PlayerPrefs.GetString("FIRST_TIME_DATE"));

@@ -420,6 +420,7 @@ public class PlaceableItem
     private void CreateAccessPoints()
     {
         AccessPoints.Clear();
+        SpecialAccessPoint.Clear();
         if (ItemData.AccessPoint != Item.AccessPoints.None)
         {
             switch (ItemData.AccessPoint)
@@ -585,9 +586,9 @@ public class PlaceableItem
             ap.transform.position = new Vector3(pos.x, 0.5f, pos.z);
 
             bool val = (ItemData.AccessPoint != Item.AccessPoints.Custom && ItemData.AccessPoint != Item.AccessPoints.OnTop);
-            // GetCell returns null for an out-of-bounds point, and that point is kept in
-            // AccessPoints, so this lookup can fail for it.
-            if (InGameManager.Instance.MainGrid.GetCell(AccessPoints[i].CoordX, AccessPoints[i].CoordZ).cellType != Cell.CellType.Normal && val)
+            // An out-of-bounds point, kept in AccessPoints, has no cell and shows as blocked.
+            Cell cell = InGameManager.Instance.MainGrid.GetCell(AccessPoints[i].CoordX, AccessPoints[i].CoordZ);
+            if ((cell == null || cell.cellType != Cell.CellType.Normal) && val)
             {
                 ap.GetComponent<ParticleSystem>().startColor = Color.red;
             }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -59,6 +60,38 @@ namespace Casino.Tests.Rules
             Assert.Contains(path, step => step.Cell == grid.GetCell(5, 9));
             Assert.DoesNotContain(path, step => step.Cell.cellType == Cell.CellType.Occupied);
             Assert.NotNull(AStar.Instance.DecideRandomDestination(grid.GetCell(1, 1)));
+            grid.DestroyGrid();
+        }
+
+        [Fact]
+        public void ACustomersRouteIsTheShortestOneAroundTheOccupiedCells()
+        {
+            Grid grid = new Grid(6, 6, 1f, Vector3.zero, true);
+            InGameManager.Instance.MainGrid = grid;
+            foreach (Cell cell in new[] { grid.GetCell(2, 1), grid.GetCell(2, 2), grid.GetCell(2, 3), grid.GetCell(3, 3) })
+                cell.cellType = Cell.CellType.Occupied;
+            bool trimmed = false;
+
+            List<AStar.Location> path = AStar.Instance.GoToDestination(grid.GetCell(0, 0), grid.GetCell(3, 2), ref trimmed);
+
+            Assert.Equal(new[] { "3,2", "3,1", "2,0", "1,0" }, path.Select(step => step.Cell.CoordX + "," + step.Cell.CoordZ));
+            grid.DestroyGrid();
+        }
+
+        [Fact]
+        public void ACustomerAppearsOnTheFloorOfAGridLongerThanItIsWide()
+        {
+            Grid grid = new Grid(3, 40, 1f, Vector3.zero, true);
+            InGameManager.Instance.MainGrid = grid;
+            for (int x = 0; x < 3; x++)
+                for (int z = 0; z < 40; z++)
+                    grid.GetCell(x, z).cellType = x == 2 && z >= 30 && z <= 31 ? Cell.CellType.Normal : Cell.CellType.Unused;
+            Character customer = new GameObject("Customer", typeof(Animator)).AddComponent<Character>();
+            UnityEngine.Random.InitState(1);
+
+            customer.Init();
+
+            Assert.Contains(customer.transform.position, new[] { grid.GetCell(2, 30).WorldPosition, grid.GetCell(2, 31).WorldPosition });
             grid.DestroyGrid();
         }
     }
