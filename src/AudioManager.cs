@@ -193,7 +193,11 @@ public class AudioManager
     {
         foreach (AudioSource source in m_EffectList)
         {
-            source.volume = percentage;
+            // A pooled source can be gone with the camera it was added to.
+            if (source != null)
+            {
+                source.volume = percentage;
+            }
         }
         if (PuzzleMusic != null)
         {
@@ -444,9 +448,9 @@ public class AudioManager
         if(Music != null)
         {
             Music.Stop();
-            // This restarts the current clip through a fade with the last speed. After a completed
-            // fade that speed is 0, so the music never rises back.
-            TranscendMusicTo(Music.clip, m_TranscendSpeed,false);
+            // This restarts the current clip, looping as it did, through a fade with the last
+            // speed.
+            TranscendMusicTo(Music.clip, m_TranscendSpeed, Music.loop);
         }
     }
 
@@ -489,6 +493,11 @@ public class AudioManager
             m_EffectList[0].volume = m_SFXVolume;
             m_EffectList[0].Play();
         }
+        else if (m_Queue.Count > 0 && (m_EffectList.Count == 0 || m_EffectList[0] == null))
+        {
+            // With no pooled source left, PlayEffect builds the pool anew for the clip.
+            PlayEffect(m_Queue.Dequeue());
+        }
         // This keeps the music silent after StopMusic even if something else plays it, until a
         // transcend clears the flag.
         if (IsMusicPlaying && m_StopMusic)
@@ -519,6 +528,7 @@ public class AudioManager
                         else
                         {
                             Music.Stop();
+                            m_CurrentTranscendMusicState = TranscendMusicState.Idle;
                         }
 
 
@@ -532,7 +542,6 @@ public class AudioManager
                     Music.volume = Mathf.Min(m_MaxMusicVolume, Music.volume + Time.deltaTime * m_TranscendSpeed);
                     if (Music.volume == m_MaxMusicVolume)
                     {
-                        m_TranscendSpeed = 0f;
                         m_CurrentTranscendMusicState = TranscendMusicState.Idle;
                     }
 

@@ -38,6 +38,10 @@ public class BuffManager
         ActiveBuffList = new List<Buff>();
 
         StoredBuffArray = new int[MAX_STORE_NUM];
+        for (int i = 0; i < MAX_STORE_NUM; i++)
+        {
+            StoredBuffArray[i] = -1;
+        }
 
         ActiveBuffId = -1;
     }
@@ -107,7 +111,8 @@ public class BuffManager
 
     public void StoreBuffID(int id)
     {
-        if(StoredBuffArray.Length >=3)
+        // The replacement is offered only when no slot is empty.
+        if(System.Array.IndexOf(StoredBuffArray, -1) == -1)
         {
             BuffPanelUI.Instance.InitiateBuffSlotReplacement(id);
         }
@@ -136,8 +141,8 @@ public class BuffManager
     public void ReplaceActiveBuff(int id)
     {
         // Clearing first keeps the count under MAX_ACTIVE_NUM, so ActivateBuffByID activates the
-        // buff rather than asking for a replacement again.
-        ActiveBuffList.Clear();
+        // buff rather than asking for a replacement again, and ends the old buff's effect.
+        ClearActiveBuff();
         ActivateBuffByID(id);
     }
 
@@ -167,8 +172,8 @@ public class BuffManager
         // Insertion order defines the ids: 0 is Lucky Charm, 1 is Cosy Home, 2 is Party Time. Each
         // lasts 300 seconds.
         BuffList.Add(new TimedBuff("Lucky Charm", LuckyCharmEffect, "Increases the income from every interaction with the game machines (doubles each income)", 300));
-        BuffList.Add(new TimedBuff("Cosy Home", LuckyCharmEffect, "Cosy Home stuff", 300));
-        BuffList.Add(new TimedBuff("Party Time", LuckyCharmEffect, "Wooooo Parteeeeyyyh!", 300));
+        BuffList.Add(new TimedBuff("Cosy Home", CosyHomeEffect, "Cosy Home stuff", 300));
+        BuffList.Add(new TimedBuff("Party Time", PartyTimeEffect, "Wooooo Parteeeeyyyh!", 300));
     }
 
     #region BuffEffects

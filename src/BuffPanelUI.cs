@@ -69,6 +69,8 @@ public class BuffPanelUI : GameUIPanel
     {
         AudioManager.Instance.PlayEffect(ResourcesManager.GameAudio.Casino_SFX_Click);
         int storedBuffId = BuffManager.Instance.StoredBuffArray[slotIndex];
+        // An empty slot holds no buff to activate or replace.
+        if (storedBuffId == -1) return;
         // A pending stored-slot replacement takes priority: the clicked slot becomes the one to
         // overwrite, and the replacement flag is cleared once the confirmation is shown.
         if (m_Replacing)

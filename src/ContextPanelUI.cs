@@ -88,10 +88,12 @@ public class ContextPanelUI : GameUIPanel
     }
 	
 	/// <summary>
-	/// Position is not used; this overload leaves the item texts and the cached item as they were.
+	/// Position is not used; this overload leaves the item texts as they were and caches no item,
+	/// so Play, shown only for a runnable item, plays the item in hand.
 	/// </summary>
 	public void ShowContextMenu(Vector3 pos, bool isRunnable, bool showTickets = false)
 	{
+		m_CachedPlaceableItem = null;
 		ContextObj.SetActive(true);
 
 		m_ContextPlay.gameObject.SetActive(isRunnable);
@@ -172,8 +174,7 @@ public class ContextPanelUI : GameUIPanel
 	private void ContextPlay()
 	{
 		AudioManager.Instance.PlayEffect(ResourcesManager.GameAudio.Casino_SFX_Click);
-		// Requires an item cached by the item overload; otherwise this dereference fails.
-		if(m_CachedPlaceableItem.ItemData.IsRunnable)
+		if(m_CachedPlaceableItem == null || m_CachedPlaceableItem.ItemData.IsRunnable)
 		{
 			InGameManager.Instance.ContextMenuPlay();
 		}

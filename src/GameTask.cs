@@ -58,8 +58,9 @@ public abstract class GameTask : CasinoTask
         if (result) return true;
         result = type == Pinball.Instance.GetType() && p_GameType == GameType.Pinball;
         if (result)return true;
-        // Yacht, Pachinko and other enum values without a branch here never match, so such tasks
-        // only progress with Any.
+        result = type == Pachinko.Instance.GetType() && p_GameType == GameType.Pachinko;
+        if (result) return true;
+        // Any has no branch here and never matches.
         result =  type == WheelOfFortune.Instance.GetType() && p_GameType == GameType.WheelofFortune;
 
         return result;

@@ -451,8 +451,8 @@ public class InventoryPanelUI : GameUIPanel
 
                     // Names ending in a tier suffix are translated without it and the suffix is
                     // added back, so one key serves every tier.
-                    var itemName = currentItem.Name.Contains(" 2") ? LanguageLoader.Instance.GetString(currentItem.Name.Replace(" 2", string.Empty), false) + " 2" :
-                                                                   (currentItem.Name.Contains(" 3") ? LanguageLoader.Instance.GetString(currentItem.Name.Replace(" 3", string.Empty), false) + " 3" :
+                    var itemName = currentItem.Name.EndsWith(" 2") ? LanguageLoader.Instance.GetString(currentItem.Name.Substring(0, currentItem.Name.Length - 2), false) + " 2" :
+                                                                   (currentItem.Name.EndsWith(" 3") ? LanguageLoader.Instance.GetString(currentItem.Name.Substring(0, currentItem.Name.Length - 2), false) + " 3" :
                                                                     LanguageLoader.Instance.GetString(currentItem.Name, false));
                     d.ItemNameText = itemName;
                     d.PriceText = currentItem.Price;
@@ -536,7 +536,8 @@ public class InventoryPanelUI : GameUIPanel
 			bool isLorO3 = rows >= 45 && currentItem.Name == "Casino Size L3";
 			bool isLorO4 = rows >= 60 && currentItem.Name == "Casino Size L4";
 
-			if (isLorO2 || isLorO3 || isLorO4) { continue; }
+			// A one-off item already bought is not offered again.
+			if (isLorO2 || isLorO3 || isLorO4 || currentItem.HasBeenBought) { continue; }
 
 			InventoryItemData d = new InventoryItemData();
 
@@ -558,9 +559,9 @@ public class InventoryPanelUI : GameUIPanel
 
 		m_InventoryScroller.Reload();
 
-		// Scrolls back to the last maintenance item bought, stored as its MaintenanceItemsArray
-		// position.
-		m_InventoryScroller.GoToIndex(m_MaintenanceItemsIndex);
+		// Scrolls back to the category of the last maintenance item bought, stored as its
+		// MaintenanceItemsArray position.
+		m_InventoryScroller.GoToIndex(_shownMaintenanceCategories.Keys.ToList().IndexOf(ItemManager.Instance.MaintenanceItemsArray[m_MaintenanceItemsIndex].Type));
 	}
 
 	void GenerateMaintenanceItems(ItemManager.MaintenanceItems chosenItem)
@@ -577,7 +578,7 @@ public class InventoryPanelUI : GameUIPanel
 			bool isLorO3 = rows >= 45 && currentItem.Name == "Casino Size L3";
 			bool isLorO4 = rows >= 60 && currentItem.Name == "Casino Size L4";
 
-			if (isLorO2 || isLorO3 || isLorO4) { continue; }
+			if (isLorO2 || isLorO3 || isLorO4 || currentItem.HasBeenBought) { continue; }
 
 			if (ItemManager.Instance.MaintenanceItemsArray[i].Type == chosenItem.Type)
 			{
@@ -709,8 +710,7 @@ public class InventoryPanelUI : GameUIPanel
 
 			if (ItemManager.Instance.MaintenanceItemsArray[index].IsOneOff)
 			{
-				// Only marked as bought; the shown code does not read HasBeenBought when listing
-				// items.
+				// Marked as bought, so the lists no longer offer it.
 				ItemManager.Instance.MaintenanceItemsArray[index].HasBeenBought = true;
 			}
 		}

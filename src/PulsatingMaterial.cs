@@ -43,6 +43,12 @@ public class PulsatingMaterial : MonoBehaviour {
         m_Material = m_Renderer.material;
     }
 
+    private void OnDestroy()
+    {
+        // The renderer's own material instance goes with it.
+        Destroy(m_Material);
+    }
+
     private void Update()
     {
         if (m_Offset > 0)

@@ -952,9 +952,6 @@ public partial class ResourcesManager {
             MoveScaleFactor = .25f;
             ScreenSizeFactor = .5f;
         }
-        // Whatever width matched above, MoveScaleFactor always ends at 0.25 here; only
-        // ScreenSizeFactor keeps the width-based value.
-        MoveScaleFactor = 0.25f;
         IsInitialized = true;
     }
 }

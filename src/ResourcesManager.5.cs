@@ -252,8 +252,8 @@ public partial class ResourcesManager
             // sprite.
             image.sprite = (Sprite) request.asset;
             // Stores the result even when it is null, so later requests for this texture reuse
-            // that result instead of loading again.
-            m_SpriteResourceMap.Add(textureEnum, image.sprite);
+            // that result instead of loading again; a load finished meanwhile is replaced.
+            m_SpriteResourceMap[textureEnum] = image.sprite;
         } else {
             image.sprite = texture;
         }

@@ -376,6 +376,8 @@ public class RewardManager
         yield return new WaitForSeconds(0.5f);
 
         btn.transform.Find("Explosion").gameObject.SetActive(false);
+        // A box put back by CloseAndCleanRewardUI meanwhile stays a gift box.
+        if (btn.interactable) yield break;
 
         btn.transform.Find("RewardIcon").gameObject.SetActive(true);
     }

@@ -20,6 +20,11 @@ public class TextReplacer : MonoBehaviour
 		SetMultilanguageText();
 	} 
 
+	private void OnDestroy()
+	{
+		s_TextReplacers.Remove(this);
+	}
+
 	public void SetMultilanguageText()
 	{
 		string newString = string.Empty;

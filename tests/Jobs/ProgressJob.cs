@@ -133,40 +133,44 @@ namespace Casino.Tests.Jobs
         }
 
         [Fact]
-        public void EachMachinePaymentIsDoubledWhileTheAdvertsBuffIsActive()
+        public void EachMachinePaymentIsDoubledWhileTheAdvertsLuckyCharmIsActive()
         {
             GameInProcess.Isolated(GetType(), nameof(EarnWithTheAdvertsBuff));
         }
 
         public static void EarnWithTheAdvertsBuff()
         {
-            // The customers' payments before the buff, while it is active and after it ends; the
-            // seconds around its start and end are not counted.
-            var payments = new System.Collections.Generic.List<float>[] { new(), new(), new() };
+            // The customers' payments before the buffs, while the first advert's Cosy Home is active,
+            // while the second advert's Lucky Charm is active and after it ends; the seconds around
+            // each start and end are not counted. The seed draws each advert's buff.
+            var payments = new System.Collections.Generic.List<float>[] { new(), new(), new(), new() };
             int phase = 0;
             // With a chair to rest on between its games, the customer plays on.
             string data = ReturningPlayer("Game_Box_01", ""), save = Path.Combine(data, "SaveFile.xml");
             File.WriteAllText(save, File.ReadAllText(save).Replace("<Grid", "<Item Name=\"Chair_01\" xPos=\"8\" zPos=\"8\" RotDir=\"0\" /><Grid"));
-            GameRun run = GameInProcess.Run(data,
-                "wait 12",
-                (Action)(() => QuestManager.Instance.MoneyListener += (sender, value) => { if (phase >= 0) payments[phase].Add(value); }),
-                "wait 300",
-                (Action)(() => phase = -1),
+            Func<int, int, object[]> advert = (seed, buff) => new object[]
+            {
+                (Action)(() => { phase = -1; UnityEngine.Random.InitState(seed); }),
                 "click " + Menu + "WatchAdPanel/OkBtn",
                 "wait 1",
-                (Action)(() => phase = 1),
+                (Action)(() => { Assert.Equal(buff, BuffManager.Instance.ActiveBuffId); phase = buff == 1 ? 1 : 2; }),
                 "wait 297",
                 (Action)(() => phase = -1),
-                "wait 5",
-                (Action)(() => phase = 2),
-                "wait 100",
-                "quit");
+                "wait 5"
+            };
+            GameRun run = GameInProcess.Run(data, new object[]
+            {
+                "wait 12",
+                (Action)(() => QuestManager.Instance.MoneyListener += (sender, value) => { if (phase >= 0) payments[phase].Add(value); }),
+                "wait 300"
+            }.Concat(advert(5, 1)).Concat(advert(1, 0)).Concat(new object[] { (Action)(() => phase = 3), "wait 100", "quit" }).ToArray());
 
             Assert.DoesNotContain("Exception", run.Log);
             Assert.All(payments, p => Assert.NotEmpty(p));
             Assert.All(payments[0], p => Assert.Equal(10, p));
-            Assert.All(payments[1], p => Assert.Equal(20, p));
-            Assert.All(payments[2], p => Assert.Equal(10, p));
+            Assert.All(payments[1], p => Assert.Equal(10, p));
+            Assert.All(payments[2], p => Assert.Equal(20, p));
+            Assert.All(payments[3], p => Assert.Equal(10, p));
         }
 
         [Fact]
