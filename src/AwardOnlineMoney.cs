@@ -43,7 +43,7 @@ public class AwardOnlineMoney
           
       WWWForm form = new WWWForm();
       form.AddField("Name", AccountManager.Instance.PlayerName);
-      form.AddField("Message", Crypto.Get(DateTime.UtcNow.ToString("dd/MM/yyyy H:mm")));
+      form.AddField("Message", Crypto.Get(DateTime.UtcNow.ToString("dd/MM/yyyy H:mm", System.Globalization.CultureInfo.InvariantCulture)));
 
       Coroutiner.StartCoroutine(GetWWW("https://game-server.example/Games/Hub/Award.php", form));
    }

@@ -52,11 +52,12 @@ public class CheckOnline
    }
 
    /// <summary>
-   /// Fetches the list only once per run; after the first reply, CasinoOwners is non-null.
+   /// Fetches the list only once per run; after the first reply that lists casinos, CasinoOwners is
+   /// not empty. A failed request leaves it empty, so the next call asks again.
    /// </summary>
    public void GetOtherCasinos()
    {
-      if (CasinoOwners != null)
+      if (CasinoOwners != null && CasinoOwners.Length > 0)
       {
          return;
       }
@@ -69,9 +70,9 @@ public class CheckOnline
  
       WWWForm form = new WWWForm();
       form.AddField("id", SystemInfo.deviceUniqueIdentifier);
-      form.AddField("Message", Crypto.Get(DateTime.UtcNow.ToString("dd/MM/yyyy H:mm")));
+      form.AddField("Message", Crypto.Get(DateTime.UtcNow.ToString("dd/MM/yyyy H:mm", System.Globalization.CultureInfo.InvariantCulture)));
 
-      Coroutiner.StartCoroutine(GetWWW("https://game-server.example/Games/Hub/PopulateDataSecure.php", form));
+      Coroutiner.StartCoroutine(GetWWW("https://game-server.example/Games/Hub/PopulateDataSecure.php", form, true));
    }
 
    public void SaveAccountOnline()
@@ -85,29 +86,29 @@ public class CheckOnline
       form.AddField("id", SystemInfo.deviceUniqueIdentifier);
       form.AddField("account", SaveManager.Instance.AccountXML.Root.ToString());
       form.AddField("grid", SaveManager.Instance.GridXML.Root.ToString());
-      form.AddField("Message", Crypto.Get(DateTime.UtcNow.ToString("dd/MM/yyyy H:mm")));
+      form.AddField("Message", Crypto.Get(DateTime.UtcNow.ToString("dd/MM/yyyy H:mm", System.Globalization.CultureInfo.InvariantCulture)));
 
-      Coroutiner.StartCoroutine(GetWWW("https://game-server.example/Games/Hub/UpdateAllSecure.php", form));
+      Coroutiner.StartCoroutine(GetWWW("https://game-server.example/Games/Hub/UpdateAllSecure.php", form, false));
    }
 
    /// <summary>
-   /// Whichever listeners are set receive the reply and are then cleared, making each one a
-   /// single-shot callback.
+   /// The listener of the request's kind, the casino list's or the upload's, receives the reply and
+   /// is then cleared, making each one a single-shot callback.
    /// </summary>
-   IEnumerator GetWWW(string url, WWWForm form)
+   IEnumerator GetWWW(string url, WWWForm form, bool isData)
    {
       WWW www = new WWW(url, form);
       yield return www;
 
       string result = www.text;
 
-      if (DataListener != null)
+      if (isData && DataListener != null)
       {
          DataListener(result);
          DataListener = null;
       }
 
-      if (UpdateListener != null)
+      if (!isData && UpdateListener != null)
       {
          UpdateListener(result);
          UpdateListener = null;

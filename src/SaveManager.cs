@@ -559,7 +559,8 @@ public class SaveManager
 
 				
 				PlaceableItem placeable = null;
-				if (itemName.Contains("wall_single"))
+				// A wall this game does not know falls to the backward-compatible lookups below.
+				if (itemName.Contains("wall_single") && ItemManager.Instance.ItemDictionary.ContainsKey(itemName))
 				{
 					placeable = new Wall(ItemManager.Instance.ItemDictionary[itemName],
 											new Vector3(xPos, 0, zPos),

@@ -48,7 +48,7 @@ public class VotingSystem
 
 		WWWForm form = new WWWForm();
 		form.AddField("Index", index);
-		form.AddField("Message", Crypto.Get(DateTime.UtcNow.ToString("dd/MM/yyyy H:mm")));
+		form.AddField("Message", Crypto.Get(DateTime.UtcNow.ToString("dd/MM/yyyy H:mm", System.Globalization.CultureInfo.InvariantCulture)));
 
 		Coroutiner.StartCoroutine(GetWWW("https://voting.example/Games/Casino/VotingUpdates.php", WWWType.Vote, form));
 	}
@@ -72,6 +72,9 @@ public class VotingSystem
 
 		Debug.Log(result);
 
+		// A failed request brings no reply; the choices stay as they were.
+		if (string.IsNullOrEmpty(result)) yield break;
+
 		switch (type)
 		{
 			case WWWType.Get:
@@ -87,7 +90,7 @@ public class VotingSystem
 				if (version.Attribute("Number") != null)
 				{
 					float number;
-					float.TryParse(version.Attribute("Number").Value, out number);
+					float.TryParse(version.Attribute("Number").Value, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out number);
 
 					AllowVoting = number > PlayerPrefs.GetFloat(VOTING_VERSION);
 
@@ -95,6 +98,8 @@ public class VotingSystem
 				}
 
 				IEnumerable<XElement> choices = doc.Descendants("Choice");
+				// A second fetch replaces the choices rather than adding them again.
+				Items.Clear();
 
 				foreach (XElement choice in choices)
 				{
