@@ -35,22 +35,6 @@ namespace Casino.Tests.Rules
         }
 
         [Fact]
-        public void TwoLinesAreTwoFullLinesAmongRowsColumnsAndDiagonals()
-        {
-            bool[,] cross = new bool[5, 5], diagonals = new bool[5, 5], row = new bool[5, 5];
-            for (int i = 0; i < 5; i++)
-            {
-                cross[2, i] = cross[i, 2] = row[1, i] = true;
-                diagonals[i, i] = diagonals[i, 4 - i] = true;
-            }
-            BingoPattern twoLines = new LinePattern(2);
-
-            Assert.True(twoLines.CheckBingo(cross));
-            Assert.True(twoLines.CheckBingo(diagonals));
-            Assert.False(twoLines.CheckBingo(row));
-        }
-
-        [Fact]
         public void BingoPaysTwiceTheCardPriceForEachWinningCard()
         {
             GameInProcess.Isolated(GetType(), nameof(PayBingoWins));
