@@ -86,15 +86,16 @@ public class CameraManager
             // Reads the main camera's local yaw, the value RotateCamera writes, not the
             // container's.
             // The yaw is rounded: read back from the rotation it can be a hair off the step.
-            if (Mathf.RoundToInt(Camera.main.transform.localEulerAngles.y) == 90)
+            int yaw = Mathf.RoundToInt(Camera.main.transform.localEulerAngles.y);
+            if (yaw == 90)
             {
                 return RotationState.Ninty;
             }
-            else if (Mathf.RoundToInt(Camera.main.transform.localEulerAngles.y) == 180)
+            else if (yaw == 180)
             {
                 return RotationState.HundredEighty;
             }
-            else if (Mathf.RoundToInt(Camera.main.transform.localEulerAngles.y) == 270)
+            else if (yaw == 270)
             {
                 return RotationState.TwoSeventy;
             }

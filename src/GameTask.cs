@@ -60,7 +60,7 @@ public abstract class GameTask : CasinoTask
         if (result)return true;
         result = type == Pachinko.Instance.GetType() && p_GameType == GameType.Pachinko;
         if (result) return true;
-        // Any has no branch here and never matches.
+        // Any has no branch here, so it never matches.
         result =  type == WheelOfFortune.Instance.GetType() && p_GameType == GameType.WheelofFortune;
 
         return result;

@@ -133,7 +133,7 @@ namespace Casino.Tests.Jobs
         }
 
         [Fact]
-        public void EachMachinePaymentIsDoubledWhileTheAdvertsLuckyCharmIsActive()
+        public void EachMachinePaymentIsDoubledOnlyWhileTheAdvertsBuffIsLuckyCharm()
         {
             GameInProcess.Isolated(GetType(), nameof(EarnWithTheAdvertsBuff));
         }
@@ -148,12 +148,12 @@ namespace Casino.Tests.Jobs
             // With a chair to rest on between its games, the customer plays on.
             string data = ReturningPlayer("Game_Box_01", ""), save = Path.Combine(data, "SaveFile.xml");
             File.WriteAllText(save, File.ReadAllText(save).Replace("<Grid", "<Item Name=\"Chair_01\" xPos=\"8\" zPos=\"8\" RotDir=\"0\" /><Grid"));
-            Func<int, int, object[]> advert = (seed, buff) => new object[]
+            Func<int, int, int, object[]> advert = (seed, buff, during) => new object[]
             {
                 (Action)(() => { phase = -1; UnityEngine.Random.InitState(seed); }),
                 "click " + Menu + "WatchAdPanel/OkBtn",
                 "wait 1",
-                (Action)(() => { Assert.Equal(buff, BuffManager.Instance.ActiveBuffId); phase = buff == 1 ? 1 : 2; }),
+                (Action)(() => { Assert.Equal(buff, BuffManager.Instance.ActiveBuffId); phase = during; }),
                 "wait 297",
                 (Action)(() => phase = -1),
                 "wait 5"
@@ -163,7 +163,7 @@ namespace Casino.Tests.Jobs
                 "wait 12",
                 (Action)(() => QuestManager.Instance.MoneyListener += (sender, value) => { if (phase >= 0) payments[phase].Add(value); }),
                 "wait 300"
-            }.Concat(advert(5, 1)).Concat(advert(1, 0)).Concat(new object[] { (Action)(() => phase = 3), "wait 100", "quit" }).ToArray());
+            }.Concat(advert(5, 1, 1)).Concat(advert(1, 0, 2)).Concat(new object[] { (Action)(() => phase = 3), "wait 100", "quit" }).ToArray());
 
             Assert.DoesNotContain("Exception", run.Log);
             Assert.All(payments, p => Assert.NotEmpty(p));
