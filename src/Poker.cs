@@ -20,7 +20,7 @@ public class Poker : CardGame
     public int CurrentBet;
     private List<Card> m_OpenCards;
     private PokerPlayer[] Players;
-    private List<Card[]> m_List = new List<Card[]>();
+    private List<Card[]> m_CardCombinations = new List<Card[]>();
     public PokerGameState CurrentGameState;
     private int m_CurrentPlayerId;
 
@@ -66,7 +66,7 @@ public class Poker : CardGame
     Button m_ContinueButton;
     Text m_BlindText;
     Text m_TotalBetText;
-    GameObject m_CardStartPosOgj;
+    GameObject m_CardStartPosObj;
     bool m_IsDealing;
     float m_DealTimer;
     float m_DealTriggetTime;
@@ -133,7 +133,7 @@ public class Poker : CardGame
             }
             if (children[i].name == "CardStartPos")
             {
-                m_CardStartPosOgj = children[i].gameObject;
+                m_CardStartPosObj = children[i].gameObject;
             }
             if (children[i].name == "DiscardPos")
             {
@@ -219,8 +219,8 @@ public class Poker : CardGame
             }
             Players[i].PreFlopCards[0] = DrawCard();
             Players[i].PreFlopCards[1] = DrawCard();
-            Players[i].PreFlopCards[0].PutCardInGame(m_CardStartPosOgj.transform, false);
-            Players[i].PreFlopCards[1].PutCardInGame(m_CardStartPosOgj.transform, false);
+            Players[i].PreFlopCards[0].PutCardInGame(m_CardStartPosObj.transform, false);
+            Players[i].PreFlopCards[1].PutCardInGame(m_CardStartPosObj.transform, false);
         }
 
         // Only the human player's hole cards are turned face up.
@@ -515,12 +515,12 @@ public class Poker : CardGame
         Card card = DrawCard();
         card.MoveCardTo(m_DiscardPosObj);
         m_Discards.Add(card);
-        card.PutCardInGame(m_CardStartPosOgj.transform, false);
+        card.PutCardInGame(m_CardStartPosObj.transform, false);
         card.MoveCardTo(m_DiscardPosObj);
         for (int i = 0; i < 3; i++)
         {
             Card newCard = DrawCard();
-            newCard.PutCardInGame(m_CardStartPosOgj.transform, true);
+            newCard.PutCardInGame(m_CardStartPosObj.transform, true);
             newCard.MoveCardTo(m_DealerCardPosObj[i]);
             m_OpenCards.Add(newCard);
         }
@@ -542,11 +542,11 @@ public class Poker : CardGame
         Card card = DrawCard();
         card.MoveCardTo(m_DiscardPosObj);
         m_Discards.Add(card);
-        card.PutCardInGame(m_CardStartPosOgj.transform, false);
+        card.PutCardInGame(m_CardStartPosObj.transform, false);
         card.MoveCardTo(m_DiscardPosObj);
         Card newCard = DrawCard();
         m_OpenCards.Add(newCard);
-        newCard.PutCardInGame(m_CardStartPosOgj.transform, true);
+        newCard.PutCardInGame(m_CardStartPosObj.transform, true);
         newCard.MoveCardTo(m_DealerCardPosObj[3]);
 
         m_CurrentPlayerId = PlayerIndexFromDealer(1);
@@ -563,11 +563,11 @@ public class Poker : CardGame
         Card card = DrawCard();
         card.MoveCardTo(m_DiscardPosObj);
         m_Discards.Add(card);
-        card.PutCardInGame(m_CardStartPosOgj.transform, false);
+        card.PutCardInGame(m_CardStartPosObj.transform, false);
         card.MoveCardTo(m_DiscardPosObj);
         Card newCard = DrawCard();
         m_OpenCards.Add(newCard);
-        newCard.PutCardInGame(m_CardStartPosOgj.transform, true);
+        newCard.PutCardInGame(m_CardStartPosObj.transform, true);
         newCard.MoveCardTo(m_DealerCardPosObj[4]);
 
         m_CurrentPlayerId = PlayerIndexFromDealer(1);
@@ -629,16 +629,16 @@ public class Poker : CardGame
     {
         for (int i = 0; i < m_Discards.Count; i++)
         {
-            m_Discards[i].MoveCardTo(m_CardStartPosOgj);
+            m_Discards[i].MoveCardTo(m_CardStartPosObj);
         }
         for (int i = 0; i < m_OpenCards.Count; i++)
         {
-            m_OpenCards[i].MoveCardTo(m_CardStartPosOgj);
+            m_OpenCards[i].MoveCardTo(m_CardStartPosObj);
         }
         for (int i = 0; i < Players.Length; i++)
         {
-            Players[i].PreFlopCards[0].MoveCardTo(m_CardStartPosOgj);
-            Players[i].PreFlopCards[1].MoveCardTo(m_CardStartPosOgj);
+            Players[i].PreFlopCards[0].MoveCardTo(m_CardStartPosObj);
+            Players[i].PreFlopCards[1].MoveCardTo(m_CardStartPosObj);
         }
         m_OpenCards.Clear();
         m_Discards.Clear();
@@ -861,11 +861,11 @@ public class Poker : CardGame
             T thisItem = items[i];
             if (count == 1)
             {
-                List<List<T>> returner= new List<List<T>>();
+                List<List<T>> result= new List<List<T>>();
                 List<T> thisList = new List<T>();
                 thisList.Add(thisItem);
-                returner.Add(thisList);
-                return returner;
+                result.Add(thisList);
+                return result;
             }
 
             List<T> others = new List<T>();
@@ -878,25 +878,25 @@ public class Poker : CardGame
 
             foreach (List<T> thisCombi in combinations)
             {
-                List<List<T>> returner= new List<List<T>>();
+                List<List<T>> result= new List<List<T>>();
                 List<T> thisList = new List<T>();
                 thisList.Add(thisItem);
-                returner.Add(thisCombi);
-                returner.Add(thisList);
-                return returner;
+                result.Add(thisCombi);
+                result.Add(thisList);
+                return result;
             }
         }
 
         return new List<List<T>>();
     }
 
-    static List<int[]> m_InList = new List<int[]>();
+    static List<int[]> s_IntCombinations = new List<int[]>();
 
     static void DoCombi(int[] arr, int len, int startPosition, int[] result)
     {
         if (len == 0)
         {
-            m_InList.Add(result);
+            s_IntCombinations.Add(result);
             return;
         }
         for (int i = startPosition; i <= arr.Length - len; i++)
@@ -910,7 +910,7 @@ public class Poker : CardGame
     {
         if (len == 0)
         {
-            m_List.Add(result);
+            m_CardCombinations.Add(result);
             return;
         }
         for (int i = startPosition; i <= arr.Length - len; i++)
@@ -1695,10 +1695,10 @@ public class Poker : CardGame
             s.Reset(); //to make sure, set back to 0
             s.Start();
 
-            Poker poki = Poker.Instance;
+            Poker poker = Poker.Instance;
             for (int i = 0; i < iterCount; i++)//Random rollouts - 100x
             {
-                List<Card> openCardsClone = new List<Card>(poki.m_OpenCards);
+                List<Card> openCardsClone = new List<Card>(poker.m_OpenCards);
                 int knownToOpenCardCount = openCardsClone.Count;//Knowing count of open cards is needed later
 
                 //Adding all open and ai hand cards to already known cards
@@ -1706,7 +1706,7 @@ public class Poker : CardGame
                 knownCards.AddRange(PreFlopCards);
 
                 //primitive deck with known cards removed
-                List<Card> primitiveDeck = poki.CreateAndShuffleNewDeck(knownCards);
+                List<Card> primitiveDeck = poker.CreateAndShuffleNewDeck(knownCards);
 
                 PokerPlayer[] playersArr = new PokerPlayer[NUMBER_OF_PLAYERS];
                 // Seat 0 of the simulated table holds this player's hole cards, so a winner index
@@ -1731,8 +1731,8 @@ public class Poker : CardGame
                     primitiveDeck.RemoveAt(0);
                 }
 
-                poki.FindBestHandValues(playersArr, openCardsClone);
-                int winner = poki.IndexOfWinner(playersArr);
+                poker.FindBestHandValues(playersArr, openCardsClone);
+                int winner = poker.IndexOfWinner(playersArr);
                 if (winner == 0)//if ai wins
                 {
                     handStrength += 1;
