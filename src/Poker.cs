@@ -69,7 +69,7 @@ public class Poker : CardGame
     GameObject m_CardStartPosObj;
     bool m_IsDealing;
     float m_DealTimer;
-    float m_DealTriggetTime;
+    float m_DealTriggerTime;
     GameObject m_DiscardPosObj;
     GameObject m_DealerChipObj;
     float m_DealerChipTimer;
@@ -180,7 +180,7 @@ public class Poker : CardGame
     {
         m_OpenCards = new List<Card>();
         m_Discards = new List<Card>();
-        m_DealTriggetTime = 1f;
+        m_DealTriggerTime = 1f;
         m_DealerIndex = 0;
         m_RoundIndex = 0;
         Players = new PokerPlayer[NUMBER_OF_PLAYERS];
@@ -439,7 +439,7 @@ public class Poker : CardGame
         if (m_IsDealing)
         {
             m_DealTimer += Time.deltaTime;
-            if (m_DealTimer > m_DealTriggetTime)
+            if (m_DealTimer > m_DealTriggerTime)
             {
                 int j = 0;
                 for (int i = 0; i < Players.Length; i++)
@@ -458,7 +458,7 @@ public class Poker : CardGame
                     UnityEngine.Debug.Log(j);
                     Players[j].PreFlopCards[0].MoveCardTo(m_PlayerUis[j].CardPosObjects[0]);
                     Players[j].PreFlopCards[1].MoveCardTo(m_PlayerUis[j].CardPosObjects[1]);
-                    // Resetting the timer spaces each player's deal m_DealTriggetTime seconds
+                    // Resetting the timer spaces each player's deal m_DealTriggerTime seconds
                     // apart.
                     m_DealTimer = 0f;
                 }
@@ -700,12 +700,12 @@ public class Poker : CardGame
         for (int i = 0; i < coinObjects.Length; i++)
         {
             coinObjects[i] = new GameObject("Coin" + i);
-            Image CoinImage = coinObjects[i].AddComponent<Image>();
-            CoinImage.sprite = coins[i];
+            Image coinImage = coinObjects[i].AddComponent<Image>();
+            coinImage.sprite = coins[i];
             coinObjects[i].transform.SetParent(chipPos);
-            CoinImage.raycastTarget = false;
+            coinImage.raycastTarget = false;
 
-            RectTransform rect = CoinImage.GetComponent<RectTransform>();
+            RectTransform rect = coinImage.GetComponent<RectTransform>();
             // The coin size scales with screen width, at 25 px for a width of 1375 px.
             float offSet = (25 / 1375f) * Screen.width;
             // Each new coin is offset by one more unit than the previous one, which stacks the
@@ -963,34 +963,34 @@ public class Poker : CardGame
     {
         for (int i = 0; i < Players.Length; i++)
         {
-            List<Card> bestCards = new List<Card>();
+            List<Card> availableCards = new List<Card>();
             for (int j = 0; j < m_OpenCards.Count; j++)
             {
-                bestCards.Add(m_OpenCards[j]);
+                availableCards.Add(m_OpenCards[j]);
             }
             for (int j = 0; j < Players[i].PreFlopCards.Length; j++)
             {
-                bestCards.Add(Players[i].PreFlopCards[j]);
+                availableCards.Add(Players[i].PreFlopCards[j]);
             }
 
-            IEnumerable<IEnumerable<Card>> holds = GetCombinationsEn(bestCards, 5);
+            IEnumerable<IEnumerable<Card>> holds = GetCombinationsEn(availableCards, PokerHand.HAND_SIZE);
 
             //Convert IEnumerable to List
-            List<IEnumerable<Card>> listl = new List<IEnumerable<Card>>(holds.ToList());
+            List<IEnumerable<Card>> holdsList = new List<IEnumerable<Card>>(holds.ToList());
 
             //Convert List of IEnumerable to List of List
-            List<List<Card>> listCollection = listl.Select(t =>
+            List<List<Card>> listCollection = holdsList.Select(t =>
                                                new List<Card>(t.ToList())).ToList();
 
             for (int j = 0; j < listCollection.Count; j++)
             {
-                Card[] testing = listCollection[j].ToArray();
-                PokerHand temp = new PokerHand(testing);
+                Card[] handCards = listCollection[j].ToArray();
+                PokerHand candidate = new PokerHand(handCards);
                 // A hand replaces the stored one only when it scores strictly higher, so Hand
                 // keeps the best five-card set seen.
-                if (Players[i].Hand == null || Players[i].Hand.HandValue < temp.HandValue)
+                if (Players[i].Hand == null || Players[i].Hand.HandValue < candidate.HandValue)
                 {
-                    Players[i].Hand = new PokerHand(testing);
+                    Players[i].Hand = new PokerHand(handCards);
                 }
             }
         }
@@ -1000,29 +1000,29 @@ public class Poker : CardGame
     {
         for (int i = 0; i < players.Length; i++)
         {
-            List<Card> bestCards = new List<Card>();
+            List<Card> availableCards = new List<Card>();
             for (int j = 0; j < openCards.Count; j++)
             {
-                bestCards.Add(openCards[j]);
+                availableCards.Add(openCards[j]);
             }
             for (int j = 0; j < players[i].PreFlopCards.Length; j++)
             {
-                bestCards.Add(players[i].PreFlopCards[j]);
+                availableCards.Add(players[i].PreFlopCards[j]);
             }
 
-            List<List<Card>> combos = GetAllCombos(bestCards);
+            List<List<Card>> combos = GetAllCombos(availableCards);
 
             for (int j = 0; j < combos.Count; j++)
             {
                 // Subsets of any other size cannot form a hand, so they are skipped.
-                if (combos[j].Count != 5)
+                if (combos[j].Count != PokerHand.HAND_SIZE)
                     continue;
 
-                List<Card> testing = combos[j].ToList();
-                PokerHand temp = new PokerHand(testing);
-                if (players[i].Hand == null || players[i].Hand.HandValue < temp.HandValue)
+                List<Card> handCards = combos[j].ToList();
+                PokerHand candidate = new PokerHand(handCards);
+                if (players[i].Hand == null || players[i].Hand.HandValue < candidate.HandValue)
                 {
-                    players[i].Hand = new PokerHand(testing);
+                    players[i].Hand = new PokerHand(handCards);
                 }
             }
         }
@@ -1570,8 +1570,7 @@ public class Poker : CardGame
         public bool IsCheck()
         {
             // True when nothing is owed, which shows Check instead of Call.
-            bool check = Instance.CurrentBet - CurrentBet <= 0;
-            return check;
+            return Instance.CurrentBet - CurrentBet <= 0;
         }
 
         public void Decide()
@@ -1757,8 +1756,7 @@ public class Poker : CardGame
             int multiplier = (Instance.CurrentGameState == PokerGameState.Turn || Instance.CurrentGameState == PokerGameState.River) ? 2 : 1;
             // This is the chip cost of a raise from this player's current stake, using the same
             // street-based size as Raise.
-            int val = Instance.CurrentBet + Instance.BigBlind * multiplier - CurrentBet;
-            return val;
+            return Instance.CurrentBet + Instance.BigBlind * multiplier - CurrentBet;
         }
     }
 
