@@ -157,9 +157,7 @@ public class Yacht : DiceGame
     /// </summary>
     public bool IsRerollAvailable()
     {
-        bool isAvailable = m_Rerolls[(int)m_CurrentPlayer] <= MAX_REROLLS;
-
-        return isAvailable;
+        return m_Rerolls[(int)m_CurrentPlayer] <= MAX_REROLLS;
     }
 
     /// <summary>
@@ -212,10 +210,10 @@ public class Yacht : DiceGame
         
         m_CanvasObj = (GameObject)Instantiate(Resources.Load("Prefabs/GameUI/YachtCanvas"));
         SetupLeaderboard(m_CanvasObj);
-        GameObject DiceResults = m_CanvasObj.transform.Find("ScoreBackround").gameObject.transform.Find("Dice").gameObject;
+        GameObject diceResults = m_CanvasObj.transform.Find("ScoreBackround").gameObject.transform.Find("Dice").gameObject;
         for (int i = 0; i < m_DiceResultsUI.Length; i++)
         {
-            m_DiceResultsUI[i] = DiceResults.gameObject.transform.Find("Die" + i).gameObject.GetComponent<Image>();
+            m_DiceResultsUI[i] = diceResults.gameObject.transform.Find("Die" + i).gameObject.GetComponent<Image>();
             m_DiceResultsUI[i].gameObject.SetActive(false);
         }
 
@@ -267,13 +265,13 @@ public class Yacht : DiceGame
             m_OpponentSumsUi[i] = m_OpponentButtons[i].gameObject.GetComponentInChildren<Text>();
         }
 
-        SetButtonMethod(m_OpponentButtons[0], () => OppoentButtonPress(0));
-        SetButtonMethod(m_OpponentButtons[1], () => OppoentButtonPress(1));
-        SetButtonMethod(m_OpponentButtons[2], () => OppoentButtonPress(2));
+        SetButtonMethod(m_OpponentButtons[0], () => OpponentButtonPress(0));
+        SetButtonMethod(m_OpponentButtons[1], () => OpponentButtonPress(1));
+        SetButtonMethod(m_OpponentButtons[2], () => OpponentButtonPress(2));
 
         m_OpponentButtonColor = m_OpponentButtons[1].gameObject.GetComponent<Image>().color;
         // Opponent 0 starts selected at full colour; the other two are dimmed to 0.2 alpha,
-        // matching what OppoentButtonPress does later.
+        // matching what OpponentButtonPress does later.
         m_OpponentButtons[1].gameObject.GetComponent<Image>().color = new Color(m_OpponentButtonColor.r, m_OpponentButtonColor.g, m_OpponentButtonColor.b, 0.2f);
         m_OpponentButtons[2].gameObject.GetComponent<Image>().color = new Color(m_OpponentButtonColor.r, m_OpponentButtonColor.g, m_OpponentButtonColor.b, 0.2f);
         m_LastSelectedOpponent = 0;
@@ -822,16 +820,16 @@ public class Yacht : DiceGame
                             indexes.Add(i);
                         }
                     }
-                    // bestScore holds a position in scoreResults, not a score. Because the
+                    // bestPosition holds a position in scoreResults, not a score. Because the
                     // comparison is >=, ties go to the later category: with Choice 20 and Sixes 20
                     // both open, Choice is taken.
-                    int bestScore = 0;
+                    int bestPosition = 0;
                     int index = 0;
                     for (int i = 0; i < scoreResults.Count; i++)
                     {
-                        if (scoreResults[i] >= scoreResults[bestScore])
+                        if (scoreResults[i] >= scoreResults[bestPosition])
                         {
-                            bestScore = i;
+                            bestPosition = i;
                             index = indexes[i];
                         }
                     }
@@ -846,7 +844,7 @@ public class Yacht : DiceGame
     /// Highlights the chosen opponent and shows its sheet. The index is 0..2, which maps to rows
     /// 1..3.
     /// </summary>
-    public void OppoentButtonPress(int index)
+    public void OpponentButtonPress(int index)
     {
         for(int i = 0; i < m_OpponentButtons.Length; i++)
         {
