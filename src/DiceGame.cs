@@ -22,8 +22,7 @@ public abstract class DiceGame : Game
 	{
 		
 		// The upper bound of the integer Random.Range is exclusive, so results are 1 through 6.
-		int randomInt = Random.Range (1, 7);
-		return randomInt;
+		return Random.Range (1, 7);
 
 	}
 
@@ -85,7 +84,7 @@ public abstract class DiceGame : Game
 		int result = 0;
 
 		// GetComponentInChildren includes the object itself, so this can be the root transform.
-		Transform test = die.DieObject.GetComponentInChildren<Transform> ();
+		Transform dieTransform = die.DieObject.GetComponentInChildren<Transform> ();
 
 		// Call repeatedly until a nonzero value arrives; a die still moving faster than 0.05 is
 		// not read.
@@ -93,32 +92,32 @@ public abstract class DiceGame : Game
 
 			// check rotation. Since the die sits flat we check its relative up-vector if it's close to one.
 
-			if (Vector3.Dot (test.forward, Vector3.up) > 0.6f) {
+			if (Vector3.Dot (dieTransform.forward, Vector3.up) > 0.6f) {
 				result = 5;
 			}
 
 
-			if (Vector3.Dot (-test.forward, Vector3.up) > 0.6f) {
+			if (Vector3.Dot (-dieTransform.forward, Vector3.up) > 0.6f) {
 				result = 2;
 			}
 
 
-			if (Vector3.Dot (test.up, Vector3.up) > 0.6f) {
+			if (Vector3.Dot (dieTransform.up, Vector3.up) > 0.6f) {
 				result = 3;
 			}
 
 
-			if (Vector3.Dot (-test.up, Vector3.up) > 0.6f) {
+			if (Vector3.Dot (-dieTransform.up, Vector3.up) > 0.6f) {
 				result = 4;
 			}
 
 
-			if (Vector3.Dot (test.right, Vector3.up) > 0.6f) {
+			if (Vector3.Dot (dieTransform.right, Vector3.up) > 0.6f) {
 				result = 6;
 			}
 
 
-			if (Vector3.Dot (-test.right, Vector3.up) > 0.6f) {
+			if (Vector3.Dot (-dieTransform.right, Vector3.up) > 0.6f) {
 				result = 1;
 			}
 
