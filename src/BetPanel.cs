@@ -18,7 +18,7 @@ public class BetPanel : MonoBehaviour
     private static Text s_CurrentBet;
     private static Image s_Selection;
 
-    private static readonly Coin[] m_Coins = new Coin[5];
+    private static readonly Coin[] s_Coins = new Coin[5];
 
     private static int s_Max;
     private static int s_TotalBet;
@@ -84,8 +84,8 @@ public class BetPanel : MonoBehaviour
 
         for(int i = 0; i < s_ChipButtons.Length; ++i)
         {
-            m_Coins[i] = new Coin(allowedChips[i]);
-            Sprite sprite = m_Coins[i].Sprite;
+            s_Coins[i] = new Coin(allowedChips[i]);
+            Sprite sprite = s_Coins[i].Sprite;
             s_ChipButtons[i].image.sprite = sprite;
 
             int index = i;
@@ -141,7 +141,7 @@ public class BetPanel : MonoBehaviour
         {
             // A chip stays clickable only if adding it keeps the total within max. With max 1000
             // and total 900, a 100 chip is enabled and a 500 chip is disabled.
-            s_ChipButtons[i].interactable = m_Coins[i].Amount + s_TotalBet <= s_Max;
+            s_ChipButtons[i].interactable = s_Coins[i].Amount + s_TotalBet <= s_Max;
         }
     }
 }

@@ -56,21 +56,21 @@ public class CoinManager
     public List<Sprite> GetPile(int amount)
     {
         List<Sprite> result = new List<Sprite>();
-        int remainder = 0;
+        int pileTotal = 0;
         int denomIndex = m_ChipDenominators.Length - 1;
         // Each chip is only added when it keeps the running total at or below amount, so the loop
         // ends with the total exactly equal to amount.
-        while (remainder < amount)
+        while (pileTotal < amount)
         {
             //check so potential new result does not exceed original amount
-            if (remainder + m_ChipDenominators[denomIndex] <= amount)
+            if (pileTotal + m_ChipDenominators[denomIndex] <= amount)
             {
-                remainder += m_ChipDenominators[denomIndex];
+                pileTotal += m_ChipDenominators[denomIndex];
                 result.Add(GetSprite(m_ChipDenominators[denomIndex]));
             }
             else
             {
-                //if 50 fit 3 times and remainder is 200, then continue checking decreasingly
+                //if 50 fit 3 times and pileTotal is 200, then continue checking decreasingly
                 denomIndex--;
             }
         }

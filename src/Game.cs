@@ -101,11 +101,11 @@ public abstract class Game
 	/// Helper method for setting a toggle listener
 	/// </summary>
 	/// <param name="toggle">Toggle.</param>
-	/// <param name="isTrue">Action.</param>
-	protected void SetToggleBool (Toggle toggle, UnityEngine.Events.UnityAction<bool> isTrue)
+	/// <param name="action">Action.</param>
+	protected void SetToggleBool (Toggle toggle, UnityEngine.Events.UnityAction<bool> action)
 	{
 		toggle.onValueChanged.RemoveAllListeners ();
-		toggle.onValueChanged.AddListener (isTrue);
+		toggle.onValueChanged.AddListener (action);
 	}
 
 	#region Engine statics
