@@ -414,14 +414,14 @@ public class Keno : Game
     /// Toggle number on and off to be selected.
     /// </summary>
     /// <param name="on"></param>
-    /// <param name="i"></param>
-    void ToggleNumber(bool on, int i)
+    /// <param name="number"></param>
+    void ToggleNumber(bool on, int number)
     {
         // Setting isOn back to false re-enters this method with on = false; the number is not in
         // the list, so nothing is removed.
         if (m_MaxSelectedObj.activeSelf && on)
         {
-            m_NumberToggles[i - 1].isOn = false;
+            m_NumberToggles[number - 1].isOn = false;
             AudioManager.Instance.PlayEffect(ResourcesManager.GameAudio.UI_Error_Subtle_Deep_stereo);
             return;
         }
@@ -429,14 +429,14 @@ public class Keno : Game
         if (on)
         {
             // Guard against a repeated on-event adding the same number twice.
-            if (m_SelectedNumbers.Contains(i))
+            if (m_SelectedNumbers.Contains(number))
                 return;
-            m_SelectedNumbers.Add(i);
+            m_SelectedNumbers.Add(number);
         }
         else
         {
-            if (m_SelectedNumbers.Contains(i))
-                m_SelectedNumbers.Remove(i);
+            if (m_SelectedNumbers.Contains(number))
+                m_SelectedNumbers.Remove(number);
         }
 
         if (m_SelectedNumbers.Count >= 2)

@@ -210,12 +210,12 @@ public class WheelOfFortune : Game
         // Offset the random draw by the previous result and wrap once. Both parts are below
         // Wheel.Count, so a single subtraction always brings the sum back in range. For example,
         // previous 40 plus a draw of 20 gives 60 - 52 = 8.
-        int temp = Random.Range(0, Wheel.Count) + m_PrevResultIndex;
-        if (temp >= Wheel.Count)
+        int resultIndex = Random.Range(0, Wheel.Count) + m_PrevResultIndex;
+        if (resultIndex >= Wheel.Count)
         {
-            temp -= Wheel.Count;
+            resultIndex -= Wheel.Count;
         }
-        m_ResultIndex = temp;
+        m_ResultIndex = resultIndex;
 
         m_Result = Wheel[m_ResultIndex];
         // STEP_SIZE is 360/52 degrees per slot. The second term adds four full turns, since 52 ×
