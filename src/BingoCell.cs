@@ -2,14 +2,14 @@ public class BingoCell
 {
     private readonly int m_CellNumber;
     private bool m_IsDaubed;
-    private int m_i, m_j, m_TotalCells;
+    private int m_Column, m_Row, m_GridSize;
 
-    public BingoCell(int cellNumber, int i, int j, int totalCells)
+    public BingoCell(int cellNumber, int column, int row, int gridSize)
     {
         m_CellNumber = cellNumber;
-        m_i = i;
-        m_j = j;
-        m_TotalCells = totalCells;
+        m_Column = column;
+        m_Row = row;
+        m_GridSize = gridSize;
         // -1 marks the free centre, which starts daubed.
         m_IsDaubed = cellNumber == -1;
     }
