@@ -260,17 +260,17 @@ public class Lotto : Game
     }
 
 
-    private int getToggleNum()
+    private int CountChosenBalls()
     {
         int num = 0;
 
         // find LottoSelectBall
-        LottoSelectBall[] ls = FindObjectsOfType(typeof(LottoSelectBall)) as LottoSelectBall[];
+        LottoSelectBall[] selectBalls = FindObjectsOfType(typeof(LottoSelectBall)) as LottoSelectBall[];
 
 
-        foreach (LottoSelectBall l_ball in ls)
+        foreach (LottoSelectBall selectBall in selectBalls)
         {
-            if (l_ball._toggle)
+            if (selectBall._toggle)
             {
                 num++;
             }
@@ -279,21 +279,21 @@ public class Lotto : Game
         return num;
     }
 
-    private List<int> getToggle()
+    private List<int> GetChosenBalls()
     {
-        List<int> num = new List<int>();
+        List<int> chosenBalls = new List<int>();
         // find LottoSelectBall
-        LottoSelectBall[] ls = FindObjectsOfType(typeof(LottoSelectBall)) as LottoSelectBall[];
+        LottoSelectBall[] selectBalls = FindObjectsOfType(typeof(LottoSelectBall)) as LottoSelectBall[];
 
-        foreach (LottoSelectBall l_ball in ls)
+        foreach (LottoSelectBall selectBall in selectBalls)
         {
-            if (l_ball._toggle)
+            if (selectBall._toggle)
             {
-                num.Add(l_ball.type);
+                chosenBalls.Add(selectBall.type);
             }
         }
 
-        return num;
+        return chosenBalls;
     }
 
     public void SelectBallsClose()
@@ -301,15 +301,15 @@ public class Lotto : Game
         Debug.Log("Happened");
         // The window closes only when exactly three balls are toggled; any other count leaves it
         // open.
-        if (getToggleNum() == 3)
+        if (CountChosenBalls() == 3)
         {
-            GameObject ball_select_go = SelectBallContainerTransform.Find("SelectBalls(Clone)").gameObject;
-            Animator ball_selector = ball_select_go.GetComponent<Animator>();
-            ball_selector.Play("AlertDisappear");
+            GameObject selectWindow = SelectBallContainerTransform.Find("SelectBalls(Clone)").gameObject;
+            Animator selectWindowAnimator = selectWindow.GetComponent<Animator>();
+            selectWindowAnimator.Play("AlertDisappear");
 
             // Generate the ball
-            LottoPicker lp = FindObjectOfType(typeof(LottoPicker)) as LottoPicker;
-            lp.Play(getToggle());
+            LottoPicker picker = FindObjectOfType(typeof(LottoPicker)) as LottoPicker;
+            picker.Play(GetChosenBalls());
         }
     }
     public void SetupSelectBallsOkButton()

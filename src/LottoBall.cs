@@ -12,8 +12,8 @@ public class LottoBall : MonoBehaviour
     {
         m_Type = type;
 
-        string path_num = "Prefabs/GameUI/Lotto/Lotto_" + type;
-        GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>(path_num);
+        string spritePath = "Prefabs/GameUI/Lotto/Lotto_" + type;
+        GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>(spritePath);
     }
 
     // Update is called once per frame
@@ -40,19 +40,19 @@ public class LottoBall : MonoBehaviour
             // The push is only ever straight up. When Random.Range returns 0 the vector is zero
             // and normalising leaves it zero, so no force is applied; otherwise the force is
             // always 800.
-            Vector3 difVel = new Vector3(0, Random.Range(0, 100) / 100.0f, 0);
+            Vector3 push = new Vector3(0, Random.Range(0, 100) / 100.0f, 0);
 
-            difVel = difVel.normalized * 800;
+            push = push.normalized * 800;
 
-            GetComponent<Rigidbody2D>().AddForce(difVel);
+            GetComponent<Rigidbody2D>().AddForce(push);
         }
 
         if (collision.gameObject.name == "BallPickedCollider")
         {
-            LottoPicker lp = FindObjectOfType(typeof(LottoPicker)) as LottoPicker;
+            LottoPicker picker = FindObjectOfType(typeof(LottoPicker)) as LottoPicker;
 
             // Reports the value before destroying, since m_Type is lost with the object.
-            lp.Picked(m_Type);
+            picker.Picked(m_Type);
             Destroy(this.gameObject);
         }
     }
