@@ -217,10 +217,10 @@ public class Pachinko : Game
         CurrentBet = setBetMoney;
     }
 
-    public void SetBetTextTo(int setBetText)
+    public void SetBetTextTo(int bet)
     {
         // N0 in the current culture adds group separators, e.g. 12500 shows as 12,500 in en-US.
-        m_CurrentBetText.text = setBetText.ToString("N0", System.Globalization.CultureInfo.CurrentCulture);
+        m_CurrentBetText.text = bet.ToString("N0", System.Globalization.CultureInfo.CurrentCulture);
     }
 
     public void StartShootSequence()
@@ -316,89 +316,89 @@ public class Pachinko : Game
     /// 50s, 500 gives five 100s.
     /// </summary>
     private List<int> ReturnBallsBasedOnBet(int bet){
-        List<int> returnList = new List<int>();
-        int way = 0;
+        List<int> balls = new List<int>();
+        int ballCount = 0;
         int remaining;
 
 		// Keeps the original bet, since the loop below reduces bet to zero.
-		int bet_test_check_logic = bet;
+		int originalBet = bet;
         
         // Each bracket starts above its ball value, so every pass adds at least one ball and the
         // loop ends.
         while(bet > 0){
             if(bet <= 50){
-                way = (bet);
+                ballCount = (bet);
                 remaining = (bet % 1);
-                bet -= way;
+                bet -= ballCount;
                 
-                for(int i = 0; i < way; i++){
-                    returnList.Add(1);
+                for(int i = 0; i < ballCount; i++){
+                    balls.Add(1);
                 }
             } else if(bet <= 100){
-                way = (bet / 50);
+                ballCount = (bet / 50);
                 remaining = (bet % 50);
-                bet -= (50 * way);
+                bet -= (50 * ballCount);
 
-                for(int i = 0; i < way; i++){
-                    returnList.Add(50);
+                for(int i = 0; i < ballCount; i++){
+                    balls.Add(50);
                 }
             } else if(bet <= 500){
-                way = (bet / 100);
+                ballCount = (bet / 100);
                 remaining = (bet % 100);
-                bet -= (100 * way);
+                bet -= (100 * ballCount);
 
-                for(int i = 0; i < way; i++){
-                    returnList.Add(100);
+                for(int i = 0; i < ballCount; i++){
+                    balls.Add(100);
                 }
             } else if(bet <= 1000){
-                way = (bet / 500);
+                ballCount = (bet / 500);
                 remaining = (bet % 500);
-                bet -= (500 * way);
+                bet -= (500 * ballCount);
 
-                for(int i = 0; i < way; i++){
-                    returnList.Add(500);
+                for(int i = 0; i < ballCount; i++){
+                    balls.Add(500);
                 }
             } else if(bet <= 5000){
-                way = (bet / 1000);
+                ballCount = (bet / 1000);
                 remaining = (bet % 1000);
-                bet -= (1000 * way);
+                bet -= (1000 * ballCount);
 
-                for(int i = 0; i < way; i++){
-                    returnList.Add(1000);
+                for(int i = 0; i < ballCount; i++){
+                    balls.Add(1000);
                 }
             } else if(bet <= 10000){
-                way = (bet / 5000);
+                ballCount = (bet / 5000);
                 remaining = (bet % 5000);
-                bet -= (5000 * way);
+                bet -= (5000 * ballCount);
 
-                for(int i = 0; i < way; i++){
-                    returnList.Add(5000);
+                for(int i = 0; i < ballCount; i++){
+                    balls.Add(5000);
                 }
             } else if(bet <= 50000){
-                way = (bet / 10000);
+                ballCount = (bet / 10000);
                 remaining = (bet % 10000);
-                bet -= (10000 * way);
+                bet -= (10000 * ballCount);
 
-                for(int i = 0; i < way; i++){
-                    returnList.Add(10000);
+                for(int i = 0; i < ballCount; i++){
+                    balls.Add(10000);
                 }
             } else {
-                way = bet / 50000;
+                ballCount = bet / 50000;
                 remaining = (bet % 50000);
-                bet -= (50000 * way);
+                bet -= (50000 * ballCount);
 
-                for(int i = 0; i < way; i++){
-                    returnList.Add(50000);
+                for(int i = 0; i < ballCount; i++){
+                    balls.Add(50000);
                 }
             }
         }
 
         //  final ball list shorter than 30, add some balls to make the game more exciting
-        if(returnList.Count < 30 && bet_test_check_logic > 50){
-            MakeMoreBalls(returnList);
+        if(balls.Count < 30 && originalBet > 50){
+            MakeMoreBalls(balls);
         }
 
-        return RandomizeList(returnList);
+        return RandomizeList(balls);
 
     }
 
@@ -468,7 +468,7 @@ public class Pachinko : Game
     /// returned.
     /// </summary>
     private List<int> RandomizeList(List<int> listToShuffle){
-        List<int> returning = new List<int>();
+        List<int> shuffled = new List<int>();
 
         int random = 0;
         int currentListCount = listToShuffle.Count;
@@ -476,13 +476,13 @@ public class Pachinko : Game
         for(int i = 0; i < currentListCount; i++){
             // The int overload excludes the max, so the index stays within the list.
             random = UnityEngine.Random.Range(0, listToShuffle.Count);
-            returning.Add(listToShuffle[random]);
+            shuffled.Add(listToShuffle[random]);
             // Removes the first equal value rather than this index; with equal ints the drawn set
             // is the same.
             listToShuffle.Remove(listToShuffle[random]);
         }
 
-        return returning;
+        return shuffled;
     }
 
     #endregion Methods
