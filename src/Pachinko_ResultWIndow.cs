@@ -176,12 +176,12 @@ public class Pachinko_ResultWIndow : MonoBehaviour
         EmptyText(m_Box5_BallNumberTexts);
     }
 
-    void EmptyText(Text[] textMeshToEmpty)
+    void EmptyText(Text[] textsToEmpty)
     {
-        int count = textMeshToEmpty.Count();
+        int count = textsToEmpty.Count();
         for (int i = 0; i < count; i++)
         {
-            textMeshToEmpty[i].text = string.Empty;
+            textsToEmpty[i].text = string.Empty;
         }
     }
 
@@ -209,7 +209,7 @@ public class Pachinko_ResultWIndow : MonoBehaviour
         m_Box3_BallTypeToBallNumber.Clear();
         m_Box4_BallTypeToBallNumber.Clear();
         m_Box5_BallTypeToBallNumber.Clear();
-        float box1winnings = 0;
+        float box2Winnings = 0;
         int box3Winnings = 0;
         int box4Winnings = 0;
         int box5Winnings = 0;
@@ -235,8 +235,8 @@ public class Pachinko_ResultWIndow : MonoBehaviour
                         // Half the value as a float, so odd values leave .5. For example, a ball
                         // worth 1 adds 0.5.
                         totalWinnings += (ballsInBoxes[i][0]) / 2f;
-                        // box1winnings accumulates box 2's payout and is shown in box2.text.
-                        box1winnings += (ballsInBoxes[i][0]) / 2f;
+                        // box2Winnings accumulates box 2's payout and is shown in box2.text.
+                        box2Winnings += (ballsInBoxes[i][0]) / 2f;
                     }
                     break;
                 case 3: {
@@ -274,7 +274,7 @@ public class Pachinko_ResultWIndow : MonoBehaviour
         // Box 1 always shows x0, whatever landed there.
         box1.text = "x" + 0.ToString("N0", System.Globalization.CultureInfo.CurrentCulture);
         // The cast drops box 2's half units, so 75.5 shows as x75.
-        box2.text = "x" + ((int)box1winnings).ToString("N0", System.Globalization.CultureInfo.CurrentCulture);
+        box2.text = "x" + ((int)box2Winnings).ToString("N0", System.Globalization.CultureInfo.CurrentCulture);
         box3.text = "x" + box3Winnings.ToString("N0", System.Globalization.CultureInfo.CurrentCulture); ;
         box4.text = "x" + box4Winnings.ToString("N0", System.Globalization.CultureInfo.CurrentCulture); ;
         box5.text = "x" + box5Winnings.ToString("N0", System.Globalization.CultureInfo.CurrentCulture); ;

@@ -26,11 +26,11 @@ public class Pachinko_Shooter : MonoBehaviour
     int m_GameFavor;
 
     /// <summary>
-    /// Each value in ballnum becomes the BallValue of one spawned ball, in list order.
+    /// Each value in ballValues becomes the BallValue of one spawned ball, in list order.
     /// </summary>
-    public void GameStart(List<int> ballnum)
+    public void GameStart(List<int> ballValues)
     {
-        StartCoroutine(Shoot(ballnum));
+        StartCoroutine(Shoot(ballValues));
     }
 
     void Start()
