@@ -289,13 +289,11 @@ public class Pinball : Game
     
     public int GetCurScore()
     {
-        var cur_Score = m_ManagerGameJs.Get_Current_Score();
-        return cur_Score;
+        return m_ManagerGameJs.Get_Current_Score();
     }
 
     public int GetBestScore()
     {
-        var best_Score = m_ManagerGameJs.Get_Best_Score();
-        return best_Score;
+        return m_ManagerGameJs.Get_Best_Score();
     }
 }
