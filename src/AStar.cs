@@ -373,7 +373,7 @@ public class AStar
         if (trimmedSuccess)
         {
             // The case where we find the goal in the list multiple times
-            bool case2 = false;
+            bool isLoop = false;
 
             for (int i = 0; i < path.Count; ++i)
             {
@@ -383,14 +383,14 @@ public class AStar
                     {
                         if (i != j)
                         {
-                            case2 = true;
+                            isLoop = true;
                             break;
                         }
                     }
                 }
             }
 
-            if (case2)
+            if (isLoop)
             {
                 Debug.LogError("Case where path is a loop...");
                 trimmedSuccess = false;
@@ -444,8 +444,8 @@ public class AStar
 
             if (limitPath < 0)
             {
-                var goaltemp = new GameObject("Temp 1");
-                goaltemp.transform.position = start.Position;
+                var oldStartMarker = new GameObject("Temp 1");
+                oldStartMarker.transform.position = start.Position;
 
                 var randRow = Random.Range(0, InGameManager.Instance.MainGrid.GetRowsSize());
                 var randCol = Random.Range(0, InGameManager.Instance.MainGrid.GetColumnsSize());
@@ -453,11 +453,11 @@ public class AStar
                 start = new Location { Position = InGameManager.Instance.MainGrid.GetCellWorldPos(startCell.CoordX, startCell.CoordZ), Cell = startCell };
                 limitPath = GameManager.IsMobile ? 3 : 10;
 
-                var goaltemp2 = new GameObject("Temp 2");
-                goaltemp2.transform.position = start.Position;
+                var newStartMarker = new GameObject("Temp 2");
+                newStartMarker.transform.position = start.Position;
                 // The two markers of the move go again, so none pile up.
-                GameObject.Destroy(goaltemp, 2f);
-                GameObject.Destroy(goaltemp2, 2f);
+                GameObject.Destroy(oldStartMarker, 2f);
+                GameObject.Destroy(newStartMarker, 2f);
 
                 --limitRetry;
             }
