@@ -157,12 +157,12 @@ public class CharacterManager
             }
             else
             {
-                SpecialCharacter caractuh = SpecialCharacters[UnityEngine.Random.Range(0, SpecialCharacters.Length)];
-                character = UnityEngine.Object.Instantiate (Resources.Load<GameObject> (caractuh.Path)).GetComponent<Character>();
+                SpecialCharacter specialCharacter = SpecialCharacters[UnityEngine.Random.Range(0, SpecialCharacters.Length)];
+                character = UnityEngine.Object.Instantiate (Resources.Load<GameObject> (specialCharacter.Path)).GetComponent<Character>();
 
                 // A special guest's gender is its prefab's.
-                character.IsMale = caractuh.Path.Contains("/Male/");
-                character.CharacterName = caractuh.Name;
+                character.IsMale = specialCharacter.Path.Contains("/Male/");
+                character.CharacterName = specialCharacter.Name;
             }
 
 			
