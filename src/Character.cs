@@ -278,7 +278,7 @@ public class Character : MonoBehaviour
                     m_Stamina -= 1 + m_CurrentGameItem.Level;
                     if (m_Stamina < 0) m_Stamina = 0;
 
-                    AccountManager.Instance.ChangeBalance((10 + 10 * m_CurrentGameItem.Level * 5) * BuffManager.Instance.IncomeMultiplier);
+                    AccountManager.Instance.ChangeBalance((InGameManager.BASE_INCOME + 10 * m_CurrentGameItem.Level * 5) * BuffManager.Instance.IncomeMultiplier);
                     m_WaitTime = GAMBLING_INTERACTION_TIME;
 
                     m_IsSad = false;
@@ -311,7 +311,7 @@ public class Character : MonoBehaviour
                 {
                     // Each tick restores Comfort / 10. For example, Comfort 5 gives 0.5 per 10 s
                     // tick, so going from 0 to a max of 3 takes 6 ticks.
-                    m_Stamina += m_CurrentTargetPlaceableItem.ItemData.Comfort / 10f;
+                    m_Stamina += m_CurrentTargetPlaceableItem.ItemData.Comfort / InGameManager.COMFORT_PER_STAMINA;
                     m_WaitTime = COMFORT_INTERACTION_TIME;
 
                     if (m_Stamina < m_MaxStamina) return;
