@@ -211,10 +211,8 @@ public class CharacterManager
 	public string RandomCharName() {
 		bool isMale = UnityEngine.Random.Range(0, 2) == 0;
 
-		string characterName = (isMale ? (m_MaleNames[UnityEngine.Random.Range(0, m_MaleNames.Length)] + " " + m_MaleSurnames[UnityEngine.Random.Range(0, m_MaleSurnames.Length)]) :
+		return (isMale ? (m_MaleNames[UnityEngine.Random.Range(0, m_MaleNames.Length)] + " " + m_MaleSurnames[UnityEngine.Random.Range(0, m_MaleSurnames.Length)]) :
 								(m_FemaleNames[UnityEngine.Random.Range(0, m_FemaleNames.Length)] + " " + m_FemaleSurnames[UnityEngine.Random.Range(0, m_FemaleSurnames.Length)]));
-
-		return characterName;
 	}
 
 	void ClearMemory ()
