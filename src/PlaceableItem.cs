@@ -77,7 +77,7 @@ public class PlaceableItem
     int m_VerticalSpace;
     int m_VerticalDirMod;
 
-    readonly List<GameObject> m_ViewablePath = new List<GameObject>();
+    readonly List<GameObject> m_AccessPointMarkers = new List<GameObject>();
 
     public Cell[] OccupyingSpaces
     {
@@ -103,17 +103,17 @@ public class PlaceableItem
             prefabPath = prefabPath + "_" + item.AlternativeSkins[index];
         }
 
-        GameObject tmp = Resources.Load<GameObject>(prefabPath);
+        GameObject prefab = Resources.Load<GameObject>(prefabPath);
 
         // On a missing prefab the object is left with no GameObj, so later calls that touch it
         // will fail.
-        if (tmp == null)
+        if (prefab == null)
         {
             Debug.LogError("[Item]: " + ItemData.Name + " with path [ " + prefabPath + " ] has no prefab.");
             return;
         }
 
-        GameObj = GameObject.Instantiate<GameObject>(tmp);
+        GameObj = GameObject.Instantiate<GameObject>(prefab);
         GameObj.name = ItemData.Name;
 
         ItemPointer pointer = GameObj.AddComponent<ItemPointer>();
@@ -531,7 +531,7 @@ public class PlaceableItem
 
                             // For a game item, the access cell is the neighbour of the target cell
                             // nearest to the marker, not the marker's own cell.
-                            Cell[] tmpNewPoints = new Cell[] {
+                            Cell[] targetNeighbours = new Cell[] {
                             new Cell(target.CoordX + 1, target.CoordZ - 1),
                             new Cell(target.CoordX + 1, target.CoordZ),
                             new Cell(target.CoordX + 1, target.CoordZ + 1),
@@ -541,7 +541,7 @@ public class PlaceableItem
                             new Cell(target.CoordX - 1, target.CoordZ - 1),
                             new Cell(target.CoordX,     target.CoordZ - 1)
                         };
-                            Cell closestCell = InGameManager.Instance.MainGrid.GetCellOnGrid(actualPoints[i].position, tmpNewPoints);
+                            Cell closestCell = InGameManager.Instance.MainGrid.GetCellOnGrid(actualPoints[i].position, targetNeighbours);
 
                             AccessPoints.Add(closestCell);
                         }
@@ -550,8 +550,8 @@ public class PlaceableItem
             }
 
             // Evaluate whether or not they are in bounds/is unavailable.
-            bool val = (ItemData.AccessPoint != Item.AccessPoints.Custom && ItemData.AccessPoint != Item.AccessPoints.OnTop);
-            if (val)
+            bool checkCells = (ItemData.AccessPoint != Item.AccessPoints.Custom && ItemData.AccessPoint != Item.AccessPoints.OnTop);
+            if (checkCells)
             {
                 for (int i = 0; i < AccessPoints.Count; i++)
                 {
@@ -585,26 +585,26 @@ public class PlaceableItem
             Vector3 pos = InGameManager.Instance.MainGrid.GetCellWorldPos(AccessPoints[i].CoordX, AccessPoints[i].CoordZ);
             ap.transform.position = new Vector3(pos.x, 0.5f, pos.z);
 
-            bool val = (ItemData.AccessPoint != Item.AccessPoints.Custom && ItemData.AccessPoint != Item.AccessPoints.OnTop);
+            bool checkCells = (ItemData.AccessPoint != Item.AccessPoints.Custom && ItemData.AccessPoint != Item.AccessPoints.OnTop);
             // An out-of-bounds point, kept in AccessPoints, has no cell and shows as blocked.
             Cell cell = InGameManager.Instance.MainGrid.GetCell(AccessPoints[i].CoordX, AccessPoints[i].CoordZ);
-            if ((cell == null || cell.cellType != Cell.CellType.Normal) && val)
+            if ((cell == null || cell.cellType != Cell.CellType.Normal) && checkCells)
             {
                 ap.GetComponent<ParticleSystem>().startColor = Color.red;
             }
 
-            m_ViewablePath.Add(ap);
+            m_AccessPointMarkers.Add(ap);
         }
     }
 
     public void ClearAccessPoints()
     {
-        for (int i = 0; i < m_ViewablePath.Count; i++)
+        for (int i = 0; i < m_AccessPointMarkers.Count; i++)
         {
-            GameObject.Destroy(m_ViewablePath[i]);
+            GameObject.Destroy(m_AccessPointMarkers[i]);
         }
 
-        m_ViewablePath.Clear();
+        m_AccessPointMarkers.Clear();
     }
 
     /// <summary>
