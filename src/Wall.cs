@@ -153,7 +153,7 @@ public class Wall : PlaceableItem
         Mesh mesh = null;
 
         // Sum the indexes of the neighbouring walls
-        int result = 0;
+        int neighbourCount = 0;
         int neighbourSum = 0;
 
         for (int i = 0; i < NeighbouringWalls.Length; i++)
@@ -161,11 +161,11 @@ public class Wall : PlaceableItem
             if (NeighbouringWalls[i] != null)
             {
                 neighbourSum += i;
-                ++result;
+                ++neighbourCount;
             }
         }
 
-        if (result <= 1)
+        if (neighbourCount <= 1)
         {
             switch (neighbourSum)
             {
@@ -182,7 +182,7 @@ public class Wall : PlaceableItem
 
             mesh = WallManager.Instance.WallMeshList[0];
         }
-        else if (result == 2)
+        else if (neighbourCount == 2)
         {
             switch (neighbourSum)
             {
@@ -214,7 +214,7 @@ public class Wall : PlaceableItem
                 mesh = WallManager.Instance.WallMeshList[1];
             }
         } 
-        else if (result == 3)
+        else if (neighbourCount == 3)
         {
             // With three neighbours, the sum is 6 minus the missing slot. For example, a sum of 4
             // means slot 2 is missing.

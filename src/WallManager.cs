@@ -107,21 +107,21 @@ public class WallManager
 
             for (int i = 0; i < OuterWallList.Count; i++)
             {
-               Vector3 targetSize = OuterWallList[i].transform.localScale;
+               Vector3 scale = OuterWallList[i].transform.localScale;
 
                // A fraction above 1 is clamped by Lerp, so walls never overshoot the target.
                float height = Mathf.Lerp(m_PreviousSize, m_TargetSize, m_ResizingTimer / RESIZE_TIME);
 
-               OuterWallList[i].transform.localScale = new Vector3(targetSize.x, height, targetSize.z);
+               OuterWallList[i].transform.localScale = new Vector3(scale.x, height, scale.z);
             }
 
             for (int i = 0; i < WallList.Count; i++)
             {
-               Vector3 targetSize = WallList[i].GameObj.transform.localScale;
+               Vector3 scale = WallList[i].GameObj.transform.localScale;
 
                float height = Mathf.Lerp(m_PreviousSize, m_TargetSize, m_ResizingTimer / RESIZE_TIME);
 
-               WallList[i].GameObj.transform.localScale = new Vector3(targetSize.x, height, targetSize.z);
+               WallList[i].GameObj.transform.localScale = new Vector3(scale.x, height, scale.z);
             }
 
             // The timer is left at or above RESIZE_TIME; ResizeWalls uses that value as the
