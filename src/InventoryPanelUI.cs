@@ -520,24 +520,24 @@ public class InventoryPanelUI : GameUIPanel
 	void GenerateMaintenanceCategories()
 	{
 		m_InventoryScroller.Clear();
-		Dictionary<string, string> _shownMaintenanceCategories = new Dictionary<string, string>();
+		Dictionary<string, string> shownMaintenanceCategories = new Dictionary<string, string>();
 
 		for (int i = 0; i < ItemManager.Instance.MaintenanceItemsArray.Length; i++)
 		{
 			var currentItem = ItemManager.Instance.MaintenanceItemsArray[i];
 
 			// Only the first item of each maintenance type becomes a category cell.
-			if (_shownMaintenanceCategories.ContainsKey(currentItem.Type)) { continue; }
+			if (shownMaintenanceCategories.ContainsKey(currentItem.Type)) { continue; }
 
 			int rows = InGameManager.Instance.MainGrid.GetRowsSize();
 			// Size upgrades the grid has already reached are hidden: L2 from 30 rows, L3 from 45,
 			// L4 from 60.
-			bool isLorO2 = rows >= 30 && currentItem.Name == "Casino Size L2";			
-			bool isLorO3 = rows >= 45 && currentItem.Name == "Casino Size L3";
-			bool isLorO4 = rows >= 60 && currentItem.Name == "Casino Size L4";
+			bool hasSizeL2 = rows >= 30 && currentItem.Name == "Casino Size L2";			
+			bool hasSizeL3 = rows >= 45 && currentItem.Name == "Casino Size L3";
+			bool hasSizeL4 = rows >= 60 && currentItem.Name == "Casino Size L4";
 
 			// A one-off item already bought is not offered again.
-			if (isLorO2 || isLorO3 || isLorO4 || currentItem.HasBeenBought) { continue; }
+			if (hasSizeL2 || hasSizeL3 || hasSizeL4 || currentItem.HasBeenBought) { continue; }
 
 			InventoryItemData d = new InventoryItemData();
 
@@ -552,7 +552,7 @@ public class InventoryPanelUI : GameUIPanel
 
 			d.Action = ()=>{GenerateMaintenanceItems(currentItem);};
 
-			_shownMaintenanceCategories.Add(currentItem.Type, currentItem.Type);
+			shownMaintenanceCategories.Add(currentItem.Type, currentItem.Type);
 
 			m_InventoryScroller.AddItem(d, false);
 		}
@@ -561,7 +561,7 @@ public class InventoryPanelUI : GameUIPanel
 
 		// Scrolls back to the category of the last maintenance item bought, stored as its
 		// MaintenanceItemsArray position.
-		m_InventoryScroller.GoToIndex(_shownMaintenanceCategories.Keys.ToList().IndexOf(ItemManager.Instance.MaintenanceItemsArray[m_MaintenanceItemsIndex].Type));
+		m_InventoryScroller.GoToIndex(shownMaintenanceCategories.Keys.ToList().IndexOf(ItemManager.Instance.MaintenanceItemsArray[m_MaintenanceItemsIndex].Type));
 	}
 
 	void GenerateMaintenanceItems(ItemManager.MaintenanceItems chosenItem)
@@ -574,11 +574,11 @@ public class InventoryPanelUI : GameUIPanel
 			var currentItem = ItemManager.Instance.MaintenanceItemsArray[i];
 
 			int rows = InGameManager.Instance.MainGrid.GetRowsSize();
-			bool isLorO2 = rows >= 30 && currentItem.Name == "Casino Size L2";
-			bool isLorO3 = rows >= 45 && currentItem.Name == "Casino Size L3";
-			bool isLorO4 = rows >= 60 && currentItem.Name == "Casino Size L4";
+			bool hasSizeL2 = rows >= 30 && currentItem.Name == "Casino Size L2";
+			bool hasSizeL3 = rows >= 45 && currentItem.Name == "Casino Size L3";
+			bool hasSizeL4 = rows >= 60 && currentItem.Name == "Casino Size L4";
 
-			if (isLorO2 || isLorO3 || isLorO4 || currentItem.HasBeenBought) { continue; }
+			if (hasSizeL2 || hasSizeL3 || hasSizeL4 || currentItem.HasBeenBought) { continue; }
 
 			if (ItemManager.Instance.MaintenanceItemsArray[i].Type == chosenItem.Type)
 			{
@@ -607,11 +607,11 @@ public class InventoryPanelUI : GameUIPanel
 	{
 		m_InventoryScroller.Clear();
 
-		List<Item> _temp = AccountManager.Instance.GetInventoryItems();
+		List<Item> inventoryItems = AccountManager.Instance.GetInventoryItems();
 
-		for (int i = 0; i < _temp.Count; i++)
+		for (int i = 0; i < inventoryItems.Count; i++)
 		{
-			var currentItem = _temp[i];
+			var currentItem = inventoryItems[i];
 			InventoryItemData d = new InventoryItemData();
 
 			d.CellView = Resources.Load<GameObject>("Prefabs/GameUI/Inventory/InventoryItem").GetComponent<InventoryItemUI>();
@@ -724,19 +724,19 @@ public class InventoryPanelUI : GameUIPanel
 	}
 
 	/// <summary>
-	/// Despite the name, this only returns the Playable tab object for the caller to work with.
+	/// Returns the Playable tab object for the caller to work with.
 	/// </summary>
-	public GameObject HideTabsExceptPlayable()
+	public GameObject GetPlayableTab()
 	{
 		return m_TabPlayable.gameObject;
 	}
 
-	public GameObject HideTabsExceptPlayableAndComfort()
+	public GameObject GetComfortTab()
 	{
 		return m_TabComfort.gameObject;
 	}
 
-	public GameObject HideTabsExceptPlayableAndComfortAndStructures()
+	public GameObject GetStructuresTab()
 	{
 		return m_TabStructures.gameObject;
 	}
