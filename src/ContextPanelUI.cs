@@ -201,7 +201,6 @@ public class ContextPanelUI : GameUIPanel
 	
 	public GameObject GetContextPlayObj()
     {
-		GameObject btn = m_ContextPlay.gameObject;
-		return btn;
+		return m_ContextPlay.gameObject;
     }
 }

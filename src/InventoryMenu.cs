@@ -20,11 +20,11 @@ public class InventoryItemUI : CellView
     
     void Awake()
     {     
-        var m_Grid = GetComponentInChildren<GridLayoutGroup>();
+        var grid = GetComponentInChildren<GridLayoutGroup>();
         // Scales a layout designed for 1406x791 to the current screen, e.g. at 2812 wide a cell is
         // 160 wide.
-        m_Grid.cellSize = new Vector2(80 * Screen.width / 1406f, 30 * Screen.height / 791f);
-        m_Grid.spacing = new Vector2(0, 10 * Screen.height / 791f);
+        grid.cellSize = new Vector2(80 * Screen.width / 1406f, 30 * Screen.height / 791f);
+        grid.spacing = new Vector2(0, 10 * Screen.height / 791f);
     }
 
 
