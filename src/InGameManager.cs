@@ -82,7 +82,7 @@ public partial class InGameManager
     private Rect m_ExtraConstrantRect = new Rect(0, Screen.height * 0.7f, Screen.width, Screen.height * 0.3f);
 
     //XP and stuff
-    private float OldXpCap;
+    private float m_OldXpCap;
     public float OldFameCap;
     private float m_IncomeTimer;
     private bool _isOnline;
@@ -1016,13 +1016,13 @@ public partial class InGameManager
         m_ItemToPlace.GameObj.transform.localEulerAngles = new Vector3(90, 0, 0);
         float x = Mathf.Clamp(Mathf.FloorToInt(CameraManager.Instance.CameraContainer.position.x) + 5.0f, 1, MainGrid.GetRowsSize() - 1);
         float z = Mathf.Clamp(Mathf.FloorToInt(CameraManager.Instance.CameraContainer.position.z) + 5.0f, 1, MainGrid.GetColumnsSize() - 1);
-        Vector3 pos2 = new Vector3(x, 0, z);
+        Vector3 pos = new Vector3(x, 0, z);
 
-        Vector3 positionOnGrid = m_ItemToPlace.CorrectPositionOnGrid(ClampInGrid(pos2), MainGrid);
+        Vector3 positionOnGrid = m_ItemToPlace.CorrectPositionOnGrid(ClampInGrid(pos), MainGrid);
 
         m_ItemToPlace.GameObj.transform.position = positionOnGrid;
 
-        StartArrangeMode(ClampInGrid(pos2));
+        StartArrangeMode(ClampInGrid(pos));
         GuideGrid.IsVisible = true;
 
         WallManager.Instance.Show(false);
@@ -1579,7 +1579,7 @@ public partial class InGameManager
         TopPanelUI.Instance.SetLevelText(AccountManager.Instance.GamblerLV);
         TopPanelUI.Instance.SetFameText(1);
         // Both caps use CalculateFameXPNeededToLevel, including the gambler one.
-        OldXpCap = (AccountManager.Instance.GamblerLV > 1) ? AccountManager.Instance.CalculateFameXPNeededToLevel(AccountManager.Instance.GamblerLV - 1) : 0;
+        m_OldXpCap = (AccountManager.Instance.GamblerLV > 1) ? AccountManager.Instance.CalculateFameXPNeededToLevel(AccountManager.Instance.GamblerLV - 1) : 0;
         OldFameCap = (AccountManager.Instance.FameLV > 1) ? AccountManager.Instance.CalculateFameXPNeededToLevel(AccountManager.Instance.FameLV - 1) : 0;
         // Passing zero XP refreshes the gambler level text, bar and quests without changing the
         // stored XP.
