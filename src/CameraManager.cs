@@ -530,10 +530,10 @@ public class CameraManager
 
     public void SetDefaultZoomLevel()
     {
-        // Same values as PERSPECTIVE_HEIGHT and ORTHOGRAPHIC_SIZE; only the targets change, and
+        // Back to PERSPECTIVE_HEIGHT and ORTHOGRAPHIC_SIZE; only the targets change, and
         // the zoom eases there in UpdateCameraZoom.
-        m_TargetZoomLevel = 10;
-        m_TargetSizeLevel = 4;
+        m_TargetZoomLevel = PERSPECTIVE_HEIGHT;
+        m_TargetSizeLevel = ORTHOGRAPHIC_SIZE;
     }
 
     public void StopCameraMovement()
