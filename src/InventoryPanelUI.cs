@@ -253,7 +253,7 @@ public class InventoryPanelUI : GameUIPanel
 		ArrangeBtn.gameObject.SetActive(!hide);
 	}
 
-	void PlayInventoryAnimationAndSound()
+	void PlayInventorySound()
 	{
 		AudioManager.Instance.PlayEffect(ResourcesManager.GameAudio.Casino_SFX_Click);
 	}
@@ -653,7 +653,7 @@ public class InventoryPanelUI : GameUIPanel
 
 	void SwitchToBuildMode()
 	{
-		PlayInventoryAnimationAndSound();
+		PlayInventorySound();
 		m_InventoryScroller.RemoveAllItems();
 
 		GenerateShopItemTypes();
@@ -664,7 +664,7 @@ public class InventoryPanelUI : GameUIPanel
 		m_StorageButton.gameObject.SetActive(AccountManager.Instance.GetInventoryItems().Count != 0);
 
 		AltSkinsObject.SetActive(false);
-		PlayInventoryAnimationAndSound();
+		PlayInventorySound();
 		ClearSelections();
 		m_StorageButton.GetComponent<Image>().sprite = m_PressedButtonSprite;
 
@@ -681,7 +681,7 @@ public class InventoryPanelUI : GameUIPanel
 		m_StorageButton.gameObject.SetActive(AccountManager.Instance.GetInventoryItems().Count != 0);
 
 		AltSkinsObject.SetActive(false);
-		PlayInventoryAnimationAndSound();
+		PlayInventorySound();
 		ClearSelections();
 		m_TabMaintenance.GetComponent<Image>().sprite = m_PressedButtonSprite;
 
