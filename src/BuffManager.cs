@@ -67,7 +67,7 @@ public class BuffManager
         // activating the buff directly.
         if(ActiveBuffList.Count >= MAX_ACTIVE_NUM)
         {
-            BuffPanelUI.Instance.InitiateActiveBufftReplacement(id);
+            BuffPanelUI.Instance.InitiateActiveBuffReplacement(id);
         }
         else
         {

@@ -91,7 +91,7 @@ public class BuffPanelUI : GameUIPanel
         else
         {
             // an active buff exists, confirm replacing it
-            InitiateActiveBufftReplacement(storedBuffId);
+            InitiateActiveBuffReplacement(storedBuffId);
         }
     }
     private void ShowActiveBuffActivationConfirmation(int buffId)
@@ -147,7 +147,7 @@ public class BuffPanelUI : GameUIPanel
         // allow for cancel button on buff panel to kick in
         m_ReplaceBlockerObj.SetActive(true);
     }
-    public void InitiateActiveBufftReplacement(int newBuffId)
+    public void InitiateActiveBuffReplacement(int newBuffId)
     {
         // show confirmation panel
         m_Replacing = true;
