@@ -17,7 +17,7 @@ public class TitlesManager
 
    public TitlesManager()
    {
-      PopulateItemList();
+      PopulateTitleDictionaries();
    }
 
    public static TitlesManager Instance
@@ -57,12 +57,12 @@ public class TitlesManager
       return m_FameDictionary[level];
    }
 
-   void PopulateItemList()
+   void PopulateTitleDictionaries()
    {
       m_GamblerDictionary = new Dictionary<int, string>();
       m_FameDictionary = new Dictionary<int, string>();
 
-      var folderPath = Application.streamingAssetsPath + "/Titles.xml";
+      var filePath = Application.streamingAssetsPath + "/Titles.xml";
 
       XDocument xmlRead;
 
@@ -70,18 +70,18 @@ public class TitlesManager
       // copy named "Titles" is parsed instead.
       if (Application.platform == RuntimePlatform.Android)
       {
-         var xmlString = Resources.Load<TextAsset>("Titles");
-         xmlRead = XDocument.Parse(xmlString.text);
+         var xmlAsset = Resources.Load<TextAsset>("Titles");
+         xmlRead = XDocument.Parse(xmlAsset.text);
       }
       else
       {
-         xmlRead = XDocument.Load(folderPath);
+         xmlRead = XDocument.Load(filePath);
       }
 
       // Titles are read from the descendants of the root's first child element only.
-      var xmlDescendantsRead = xmlRead.Root.FirstNode as XElement;
+      var firstElement = xmlRead.Root.FirstNode as XElement;
 
-      var xmlItems = xmlDescendantsRead.Descendants();
+      var xmlItems = firstElement.Descendants();
       foreach (var title in xmlItems)
       {
          int index;
