@@ -332,7 +332,7 @@ public class QuestManager
 
         // The card rarity is Common or Uncommon, with an even chance of each.
         int range = UnityEngine.Random.Range(0, 2);
-        RewardManager.Rarity rarityInt = range == 0 ? RewardManager.Rarity.Common : RewardManager.Rarity.Uncommon;
+        RewardManager.Rarity cardRarity = range == 0 ? RewardManager.Rarity.Common : RewardManager.Rarity.Uncommon;
 
         RewardManager.Rarity[] rarities = null;
         switch (difficulty)
@@ -358,7 +358,7 @@ public class QuestManager
                 break;
         }
 
-        LotteryManager.Instance.CreateCustomScratchCard(rarityInt, rarities);
+        LotteryManager.Instance.CreateCustomScratchCard(cardRarity, rarities);
 
         NotificationManager.Instance.CreateAndEnqueueNotification(Notification.NotificationType.Success, "Congratulations you have completed the daily quest!", 2);
 

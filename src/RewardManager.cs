@@ -139,19 +139,19 @@ public class RewardManager
 
         // Stays Common if nothing matches. An empty args gives max 0, so the roll is 1 and no
         // entry is checked.
-        Rarity raritValue = Rarity.Common;
+        Rarity rarity = Rarity.Common;
         int counter = 0;
         for (int i = 0; i < args.Length; ++i)
         {
             counter += probabilities[i];
             if(randAmount <= counter)
             {
-                raritValue = args[i];
+                rarity = args[i];
                 break;
             }
         }
 
-        return raritValue;
+        return rarity;
     }
 
     /// <summary>
