@@ -197,16 +197,12 @@ public class QuestManager
     public Quest CreateNewMoneyQuest(Quest.QuestDifficulty difficulty, float targetSum)
     {
         MoneyTask t0 = new MoneyTask(targetSum);
-        Quest q = new Quest("Tycoon Mastermind", "Show your Tycoon skills by earning enough money to hit the target sum in a single day!", difficulty, t0);
-
-        return q;
+        return new Quest("Tycoon Mastermind", "Show your Tycoon skills by earning enough money to hit the target sum in a single day!", difficulty, t0);
     }
     public Quest CreateNewWinGamesQuest(Quest.QuestDifficulty difficulty, int target)
     {
         WinTask t0 = new WinTask(target, GameTask.GameType.Any); //Collective Wins
-        Quest q = new Quest("Now you are showing off!", "Show how good gambler you are by winning enough casino games in a single day!", difficulty, t0);
-
-        return q;
+        return new Quest("Now you are showing off!", "Show how good gambler you are by winning enough casino games in a single day!", difficulty, t0);
     }
     public Quest CreateNewPlayGamesQuest(Quest.QuestDifficulty difficulty, int target)
     {
@@ -217,8 +213,7 @@ public class QuestManager
         PlayTask t3 = new PlayTask(target, GameTask.GameType.WheelofFortune);
         PlayTask t4 = new PlayTask(target, GameTask.GameType.Keno);
 
-        Quest q = new Quest("Gambling Problems!", "Play as many games (win or lose, have some fun) as you can in a single day!", difficulty, t0, t1, t2, t3, t4);
-        return q;
+        return new Quest("Gambling Problems!", "Play as many games (win or lose, have some fun) as you can in a single day!", difficulty, t0, t1, t2, t3, t4);
     }
     #endregion
 
@@ -226,29 +221,25 @@ public class QuestManager
     public Quest CreateNewCustomerQuest(Quest.QuestDifficulty difficulty, int target)
     {
         var t0 = new CustomerTask(target);
-        Quest q = new Quest("Have three customers", "Increase your Fame Rank to three", difficulty, t0);
-        return q;
+        return new Quest("Have three customers", "Increase your Fame Rank to three", difficulty, t0);
     }
 
     public Quest CreateNewGamblingQuest(Quest.QuestDifficulty difficulty, int target)
     {
         var t0 = new GamblingTask(target);
-        Quest q = new Quest("Reach Gambling Level two", "Hint: Play on your own machine", difficulty, t0);
-        return q;
+        return new Quest("Reach Gambling Level two", "Hint: Play on your own machine", difficulty, t0);
     }
 
     public Quest CreateNewAdvertQuest(Quest.QuestDifficulty difficulty, int target)
     {
         var t0 = new AdvertTask(target);
-        Quest q = new Quest("Watch an ad", string.Empty, difficulty, t0);
-        return q;
+        return new Quest("Watch an ad", string.Empty, difficulty, t0);
     }
 
     public Quest CreateNewFameQuest(Quest.QuestDifficulty difficulty, int target)
     {
         var t0 = new FameTask(target);
-        Quest q = new Quest("Reach Fame Level five", string.Empty, difficulty, t0);
-        return q;
+        return new Quest("Reach Fame Level five", string.Empty, difficulty, t0);
     }
 
     #endregion
