@@ -102,9 +102,7 @@ public class StatisticsManager
 
    public int GetPlayerRank(string leaderboardID)
    {
-      int playerRank = 0;
-
-      return playerRank;
+      return 0;
    }
 
    public League GetPlayerLeague(string leaderboardID)
