@@ -4,8 +4,8 @@ using UnityEngine;
 public partial class ResourcesManager
 {
     /// <summary>
-    /// Single shared instance slot; nothing in this part assigns it, so it stays null until set
-    /// elsewhere.
+    /// Single shared instance slot; only the Instance getter assigns it, on first access, so it
+    /// stays null until then.
     /// </summary>
     private static ResourcesManager s_ResourcesManager;
 

@@ -1904,7 +1904,7 @@ public partial class ResourcesManager {
 		/// access from elsewhere must go through a member of the class.
 		/// </summary>
 		private ResourcesManager() {
-				// Init is declared in another part of this partial class and runs once per
+				// Init is declared beside the GameTexture enum and runs once per
 				// instance, after all the path arrays above have been assigned by their field
 				// initialisers.
 				Init();
