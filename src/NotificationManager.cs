@@ -14,7 +14,7 @@ public class NotificationManager
 
     private TextMeshProUGUI m_NotificationText;
     private UnityEngine.UI.Image m_Background;
-    private Queue<Notification> m_NotificationStack;
+    private Queue<Notification> m_NotificationQueue;
 
     private Image m_CelebrationImg;
     private Stack<CelebrationType> m_CelebrationStack;
@@ -35,7 +35,7 @@ public class NotificationManager
     private float m_DisplayTime;
     private const float SPEED = 3;
     private float m_NotificationFadeTimer, m_CelebrationFadeTimer;
-    private Color m_OriginalCol;
+    private Color m_TextColor;
 
     private Color m_Normal;
     private Color m_Success;
@@ -74,7 +74,7 @@ public class NotificationManager
         // Keeps the designed background colour for the fades, then starts invisible.
         m_Background.color = Color.clear;
 
-        m_NotificationStack = new Queue<Notification>();
+        m_NotificationQueue = new Queue<Notification>();
         m_CelebrationStack = new Stack<CelebrationType>();
 
         m_Normal = new Color(0.79607844f, 0.89411765f, 0.93333334f);
@@ -93,7 +93,7 @@ public class NotificationManager
 
     public void Update()
     {
-        if (m_NotificationStack.Count > 0 && m_CurrentNotificationState == State.Idle)
+        if (m_NotificationQueue.Count > 0 && m_CurrentNotificationState == State.Idle)
         {
             DequeueNextNotification();
         }
@@ -107,7 +107,7 @@ public class NotificationManager
                 // The fade lasts about 1/SPEED, so roughly 0.33 s at 3. Clamping with Min lets the
                 // exact comparison with 1 succeed.
                 m_NotificationFadeTimer = Mathf.Min(1, m_NotificationFadeTimer + Time.deltaTime * SPEED);
-                m_NotificationText.color = Color.Lerp(m_OriginalCol, Color.clear, m_NotificationFadeTimer);
+                m_NotificationText.color = Color.Lerp(m_TextColor, Color.clear, m_NotificationFadeTimer);
                 m_Background.color = Color.Lerp(m_BackgroundColor, Color.clear, m_NotificationFadeTimer);
 
                 // Reset to 0 so the next fade starts from the beginning; the panel stays while a
@@ -122,7 +122,7 @@ public class NotificationManager
 
             case State.FadeIn:
                 m_NotificationFadeTimer = Mathf.Min(1, m_NotificationFadeTimer + Time.deltaTime * SPEED);
-                m_NotificationText.color = Color.Lerp(Color.clear, m_OriginalCol, m_NotificationFadeTimer);
+                m_NotificationText.color = Color.Lerp(Color.clear, m_TextColor, m_NotificationFadeTimer);
                 m_Background.color = Color.Lerp(Color.clear, m_BackgroundColor, m_NotificationFadeTimer);
 
                 if (m_NotificationFadeTimer == 1)
@@ -226,7 +226,7 @@ public class NotificationManager
             return;
 
         Notification newNotification = new Notification(type, txt, displayTime);
-        m_NotificationStack.Enqueue(newNotification);
+        m_NotificationQueue.Enqueue(newNotification);
     }
 
     public void PushCelebration(CelebrationType type)
@@ -251,35 +251,35 @@ public class NotificationManager
     private void DequeueNextNotification()
     {
         m_NotificationTimer = 0f;
-        Notification next = m_NotificationStack.Dequeue();
+        Notification next = m_NotificationQueue.Dequeue();
         m_DisplayTime = next.DisplayTime;
         m_NotificationText.text = next.Message;
         // Any type not listed keeps white.
-        Color bg = Color.white;
+        Color textColor = Color.white;
 
         switch(next.Type)
         {
             case Notification.NotificationType.Normal:
-                bg = m_Normal;
+                textColor = m_Normal;
             break;
 
             case Notification.NotificationType.Success:
-                bg = m_Success;
+                textColor = m_Success;
             break;
 
             case Notification.NotificationType.Failure:
-                bg = m_Failure;
+                textColor = m_Failure;
                 break;
 
             case Notification.NotificationType.Warning:
-                bg = m_Warning;
+                textColor = m_Warning;
                     break;
         }
 
-        // The type colour tints the text (m_OriginalCol), while the background keeps its designed
+        // The type colour tints the text (m_TextColor), while the background keeps its designed
         // colour.
         m_Background.color = m_BackgroundColor;
-        m_OriginalCol = bg;
+        m_TextColor = textColor;
         m_Panel.SetActive(true);
         m_CurrentNotificationState = State.FadeIn;
     }
