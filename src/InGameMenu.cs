@@ -159,7 +159,7 @@ public class InGameMenu : Menu
     /// Sets both anchors to the same point, which pins the context object to pos given in
     /// normalised 0..1 canvas coordinates.
     /// </summary>
-    public void UiAnimateFameXP(Vector3 pos)
+    public void PinContextPanel(Vector3 pos)
     {
         RectTransform rt = ContextPanelUI.Instance.ContextObj.GetComponent<RectTransform>();
         rt.anchorMin = pos;

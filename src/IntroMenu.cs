@@ -31,22 +31,22 @@ public class IntroMenu : Menu {
     public override void Awake() {
         base.Awake();
 
-        Image[] m_Images = GetComponentsInChildren<Image>();
-        for(int i=0; i<m_Images.Length; i++)
+        Image[] images = GetComponentsInChildren<Image>();
+        for(int i=0; i<images.Length; i++)
         {
-            if(m_Images[i].transform.name == "Drametro Logo")
+            if(images[i].transform.name == "Drametro Logo")
             {
-                m_DrametroLogo = m_Images[i];
-            }else if(m_Images[i].transform.name == "Goldfather Logo")
+                m_DrametroLogo = images[i];
+            }else if(images[i].transform.name == "Goldfather Logo")
             {
-                m_GoldfatherLogo = m_Images[i];
+                m_GoldfatherLogo = images[i];
                 m_GoldfatherLogo.color = Color.clear;
-            }else if(m_Images[i].transform.name == "T_Background")
+            }else if(images[i].transform.name == "T_Background")
             {
-                m_TBackground = m_Images[i];
-            }else if(m_Images[i].transform.name == "Background")
+                m_TBackground = images[i];
+            }else if(images[i].transform.name == "Background")
             {
-                m_Background = m_Images[i];
+                m_Background = images[i];
             }
         }
     }

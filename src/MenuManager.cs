@@ -25,12 +25,12 @@ public class MenuManager
         MenuDictionary = new Dictionary<string, Menu>();
 
         // Menus are keyed by GameObject name, so two menus with the same name make Add throw.
-        Menu[] AllMenus = Object.FindObjectsOfType<Menu>();
-        for (int i = 0; i < AllMenus.Length; i++)
+        Menu[] allMenus = Object.FindObjectsOfType<Menu>();
+        for (int i = 0; i < allMenus.Length; i++)
         {
-            MenuDictionary.Add(AllMenus[i].name, AllMenus[i]);
+            MenuDictionary.Add(allMenus[i].name, allMenus[i]);
             // Every menu is hidden first so that only the current one is visible afterwards.
-            AllMenus[i].Show(false);
+            allMenus[i].Show(false);
         }
 
         // Requires a menu named "Intro", and Show expects Menu.CurrentMenu to already be set.
