@@ -97,9 +97,9 @@ public class AlertPanelUI : GameUIPanel
     private void AbandonDailyQuest()
     {
         SetCompleteQuestText("No Active Daily Quest");
-        ShowCompleteQuets(true);
+        ShowCompleteQuest(true);
     }
-    public void ShowCompleteQuets(bool on)
+    public void ShowCompleteQuest(bool on)
     {
         m_CompleteObj.SetActive(on);
     }

@@ -47,8 +47,8 @@ public class ConfirmationPanelUI : GameUIPanel
 		// Each button's onClick listeners are replaced, so only these handlers respond.
 		SetMethod(m_ConfirmationOkBtn, ConfirmationOK);
 		
-		m_ConfirmationOkBtn = ConfirmationObj.transform.Find("NoBtn").GetComponent<Button>();
-		SetMethod(m_ConfirmationOkBtn, ConfirmationNO);
+		m_ConfirmationNoBtn = ConfirmationObj.transform.Find("NoBtn").GetComponent<Button>();
+		SetMethod(m_ConfirmationNoBtn, ConfirmationNO);
 		
 		m_ConfirmationTxt = ConfirmationObj.transform.Find("MainText").GetComponent<TextMeshProUGUI>();
 		

@@ -60,7 +60,7 @@ public class QuestManager
 
                 //Something was completed!
                 AlertPanelUI.Instance.SetCompleteQuestText("Daily Quest Completed!");
-                AlertPanelUI.Instance.ShowCompleteQuets(true);
+                AlertPanelUI.Instance.ShowCompleteQuest(true);
             }
         }
     }
@@ -191,7 +191,7 @@ public class QuestManager
         for (int i = 0; i < ActiveQuestList.Count; ++i)
             ActiveQuestList[i] = null;
         ActiveQuestList.Clear();
-        AlertPanelUI.Instance.ShowCompleteQuets(false);
+        AlertPanelUI.Instance.ShowCompleteQuest(false);
     }
 
     public Quest CreateNewMoneyQuest(Quest.QuestDifficulty difficulty, float targetSum)

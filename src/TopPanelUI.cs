@@ -269,8 +269,7 @@ public class TopPanelUI : GameUIPanel
             m_StartLoadingFellowCasino = false;
             try
             {
-                string colNumber = CheckOnline.Instance.CasinoOwners[m_CachedCasinoIndex].Grid;
-                SaveManager.Instance.VisitCasino(colNumber);
+                SaveManager.Instance.VisitCasino(CheckOnline.Instance.CasinoOwners[m_CachedCasinoIndex].Grid);
 
                 // The owner's FameLevel minus one is passed as the character count.
                 // PopulateCasinos only lists owners with FameLevel 3 or more, so a listed casino
