@@ -109,9 +109,9 @@ public class PulsatingMaterial : MonoBehaviour {
         }
 
         // With Linear off, mid values brighten: 0.5 becomes about 0.73.
-        Color LerpResult = BaseColor * (Linear ? amount : Mathf.LinearToGammaSpace(amount));
+        Color emissionColor = BaseColor * (Linear ? amount : Mathf.LinearToGammaSpace(amount));
 
         // The material's shader must expose _EmissionColor.
-        m_Material.SetColor("_EmissionColor", LerpResult);
+        m_Material.SetColor("_EmissionColor", emissionColor);
     }
 }

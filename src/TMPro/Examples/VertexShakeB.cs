@@ -133,9 +133,7 @@ namespace TMPro.Examples
                         Vector3[] vertices = textInfo.meshInfo[materialIndex].vertices;
 
                         // Midpoint of vertices 0 and 2, which serves as the pivot for scaling.
-                        Vector3 charMidBasline = (vertices[vertexIndex + 0] + vertices[vertexIndex + 2]) / 2;
-
-                        Vector3 offset = charMidBasline;
+                        Vector3 offset = (vertices[vertexIndex + 0] + vertices[vertexIndex + 2]) / 2;
 
                         // Reads the meshInfo vertices and writes only copyOfVertices. Each tick
                         // therefore starts from the laid-out positions, and the shake does not
