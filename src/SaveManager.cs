@@ -846,8 +846,7 @@ public class SaveManager
 				serializer.Serialize(writer, original);
 			}
 			
-			byte[] data = memoryStream.ToArray();
-			return data;
+			return memoryStream.ToArray();
 		}
 	}
 	/// <summary>
@@ -857,9 +856,7 @@ public class SaveManager
 	/// <param name="bytes">Bytes.</param>
 	public string ToString(byte[] bytes)
 	{
-		string res = System.Convert.ToBase64String(bytes);
-		
-		return res;
+		return System.Convert.ToBase64String(bytes);
 	}
 	/// <summary>
 	/// Saves the byte array containing bson data to a local file
@@ -923,7 +920,7 @@ public class SaveManager
 	public const int MAX_GRID_SIZE = 500;
 	#endregion
 
-	public void DeleateAll()
+	public void DeleteAll()
 	{
 		System.IO.File.Delete(Application.persistentDataPath + ACCOUNT_FILE);
 		System.IO.File.Delete(Application.persistentDataPath + SAVE_FILE);
