@@ -266,7 +266,7 @@ public class SaveManager
 				wallItem.UpdateWallType();
 			}
 
-			string wallTexture = string.Empty;
+			string texturePath = string.Empty;
 			if (GridXML.Descendants("WallTexture").Count() > 0)
 			{
 				XElement wallElem = GridXML.Descendants("WallTexture").ElementAt(0);
@@ -274,47 +274,47 @@ public class SaveManager
 				XAttribute texAttr = wallElem.Attribute("Tex");
 				if (texAttr != null)
 				{
-					wallTexture = texAttr.Value;
+					texturePath = texAttr.Value;
 				}
 			}
             // Patch for wall texture. 03/08/18
-            if (Resources.Load(wallTexture) as Texture == null)
+            if (Resources.Load(texturePath) as Texture == null)
             {
-                wallTexture = ResourcesManager.Instance.GetTexturePath(ResourcesManager.GameTexture.WallPatterns_01);
+                texturePath = ResourcesManager.Instance.GetTexturePath(ResourcesManager.GameTexture.WallPatterns_01);
             }
             if (Wall.WallMaterial == null)
             {
                 Wall.WallMaterial = UnityEngine.Object.Instantiate(Resources.Load<Material>("Material/Walls"));
             }
-            Wall.WallMaterial.mainTexture = Resources.Load(wallTexture) as Texture;
-            WallManager.Instance.UpdateWallTexture(wallTexture);
+            Wall.WallMaterial.mainTexture = Resources.Load(texturePath) as Texture;
+            WallManager.Instance.UpdateWallTexture(texturePath);
 
-            CurrentWallTexture = wallTexture;
+            CurrentWallTexture = texturePath;
 
 			
-			wallTexture = string.Empty;
+			texturePath = string.Empty;
 			if (GridXML.Descendants("FloorTexture").Count() > 0)
 			{
-				XElement wallElem = GridXML.Descendants("FloorTexture").ElementAt(0);
+				XElement floorElem = GridXML.Descendants("FloorTexture").ElementAt(0);
 				
-				XAttribute texAttr = wallElem.Attribute("Tex");
+				XAttribute texAttr = floorElem.Attribute("Tex");
 				if (texAttr != null)
 				{
-					wallTexture = texAttr.Value;
+					texturePath = texAttr.Value;
 				}
 			}
             // Patch for floor texture. 03/08/18
-            if (Resources.Load(wallTexture) as Texture == null)
+            if (Resources.Load(texturePath) as Texture == null)
             {
-                wallTexture = ResourcesManager.Instance.GetTexturePath(ResourcesManager.GameTexture.FloorRooms_01);
+                texturePath = ResourcesManager.Instance.GetTexturePath(ResourcesManager.GameTexture.FloorRooms_01);
             }
             if (InGameManager.Instance.MainGrid.FloorMaterial == null)
             {
                 InGameManager.Instance.MainGrid.FloorMaterial = UnityEngine.Object.Instantiate(Resources.Load<Material>("Material/GridFloor"));
             }
-            InGameManager.Instance.MainGrid.FloorMaterial.mainTexture = Resources.Load(wallTexture) as Texture;
+            InGameManager.Instance.MainGrid.FloorMaterial.mainTexture = Resources.Load(texturePath) as Texture;
             
-            CurrentFloorTexture = wallTexture;
+            CurrentFloorTexture = texturePath;
 
 			if (GridXML.Descendants("AvatarData").Count() > 0)
 			{
@@ -620,51 +620,51 @@ public class SaveManager
 				wallItem.UpdateWallType();
 			}
 
-			string wallTexture = string.Empty;
+			string texturePath = string.Empty;
 			if (GridXML.Descendants("WallTexture").Count() > 0)
 			{
 				XElement wallElem = GridXML.Descendants("WallTexture").ElementAt(0);
 				XAttribute texAttr = wallElem.Attribute("Tex");
 				if (texAttr != null)
 				{
-					wallTexture = texAttr.Value;
+					texturePath = texAttr.Value;
 				}
 			}
             // Patch for wall texture. 03/08/18
-            if (Resources.Load(wallTexture) as Texture == null)
+            if (Resources.Load(texturePath) as Texture == null)
             {
-                wallTexture = ResourcesManager.Instance.GetTexturePath(ResourcesManager.GameTexture.WallPatterns_01);
+                texturePath = ResourcesManager.Instance.GetTexturePath(ResourcesManager.GameTexture.WallPatterns_01);
             }
             if (Wall.WallMaterial == null)
             {
                 Wall.WallMaterial = Resources.Load<Material> ("Material/Walls");
             }
-            Wall.WallMaterial.mainTexture = Resources.Load(wallTexture) as Texture;
+            Wall.WallMaterial.mainTexture = Resources.Load(texturePath) as Texture;
             
-            CurrentWallTexture = wallTexture;
+            CurrentWallTexture = texturePath;
 			
 			
-			wallTexture = string.Empty;
+			texturePath = string.Empty;
 			if (GridXML.Descendants("FloorTexture").Count() > 0)
 			{
-				XElement wallElem = GridXML.Descendants("FloorTexture").ElementAt(0);
-				XAttribute texAttr = wallElem.Attribute("Tex");
+				XElement floorElem = GridXML.Descendants("FloorTexture").ElementAt(0);
+				XAttribute texAttr = floorElem.Attribute("Tex");
 				if (texAttr != null)
 				{
-					wallTexture = texAttr.Value;
+					texturePath = texAttr.Value;
 				}
 			}
             // Patch for floor texture. 03/08/18
-            if (Resources.Load(wallTexture) as Texture == null)
+            if (Resources.Load(texturePath) as Texture == null)
             {
-                wallTexture = ResourcesManager.Instance.GetTexturePath(ResourcesManager.GameTexture.FloorRooms_01);
+                texturePath = ResourcesManager.Instance.GetTexturePath(ResourcesManager.GameTexture.FloorRooms_01);
             }
             if (InGameManager.Instance.MainGrid.FloorMaterial == null)
             {
                 InGameManager.Instance.MainGrid.FloorMaterial = Resources.Load<Material>("Material/GridFloor");
             }
-            InGameManager.Instance.MainGrid.FloorMaterial.mainTexture = Resources.Load(wallTexture) as Texture;
-            CurrentFloorTexture = wallTexture;
+            InGameManager.Instance.MainGrid.FloorMaterial.mainTexture = Resources.Load(texturePath) as Texture;
+            CurrentFloorTexture = texturePath;
 
 			if (GridXML.Descendants("AvatarData").Count() > 0)
 			{
