@@ -207,26 +207,26 @@ public class AccountManager
     /// </summary>
     public IEnumerator CheckForNewDailyQuests()
     {
-        string time1 = SaveManager.Instance.GetLastDailyQuestDate();
+        string lastQuestDate = SaveManager.Instance.GetLastDailyQuestDate();
 
         WWW www = new WWW("https://game-server.example/Games/Casino/CheckTime.php");
         yield return www;
-        string time2 = www.text;
+        string serverTime = www.text;
         
-        if (string.IsNullOrEmpty(time2))
+        if (string.IsNullOrEmpty(serverTime))
             yield break;
 
         double daysPassed = 0;
         // A null saved date counts as one day passed and an empty one as three, so both start a
         // new daily quest.
-        if (time1 == null)
+        if (lastQuestDate == null)
             daysPassed = 1;
         else
-            daysPassed = time1 == string.Empty ? 3 : CompareCreationTimes(time1, time2);
+            daysPassed = lastQuestDate == string.Empty ? 3 : CompareCreationTimes(lastQuestDate, serverTime);
 
         if (daysPassed >= 1)
         {
-            SaveManager.Instance.SetLastDailyQuestDate(time2);
+            SaveManager.Instance.SetLastDailyQuestDate(serverTime);
             QuestManager.Instance.CreateNewRandomDailyQuest();
             SaveManager.Instance.SaveAccount();
         }
@@ -242,15 +242,15 @@ public class AccountManager
     /// </summary>
     public IEnumerator UpdateOfflineIncome()
     {
-        string time1 = SaveManager.Instance.GetIncomeDate();
+        string incomeDate = SaveManager.Instance.GetIncomeDate();
         WWW www = new WWW( "https://game-server.example/Games/Casino/CheckTime.php");
         yield return www;
-        string time2 = www.text;
-        if (string.IsNullOrEmpty(time2))
+        string serverTime = www.text;
+        if (string.IsNullOrEmpty(serverTime))
             yield break;
         double minutesPassed = 0;
-        if (time1 != null)
-            minutesPassed = time1 == string.Empty ? 0 : CompareCreationTimes(time1, time2, true);
+        if (incomeDate != null)
+            minutesPassed = incomeDate == string.Empty ? 0 : CompareCreationTimes(incomeDate, serverTime, true);
         // More than 5 minutes is required, so exactly 5 minutes pays nothing. At fame level 2, 23
         // minutes gives 4 steps of 100, which is 400, and that is then capped at 400.
         if (minutesPassed > 5)
@@ -272,10 +272,10 @@ public class AccountManager
         // date, and on the same calendar day TotalHours is zero, so the average divides by zero.
         System.DateTime firstDate = System.DateTime.Parse(PlayerPrefs.GetString("FIRST_TIME_DATE"));
         System.DateTime now = System.DateTime.Now;
-        System.TimeSpan timeSpan1 = now.Date - firstDate.Date;
+        System.TimeSpan timeSinceFirstPlay = now.Date - firstDate.Date;
         string eventName = "Average In-Game Income";
         Dictionary<string, object> parameters = new Dictionary<string, object>();
-        parameters.Add("Average Income", m_TotalWinnings / timeSpan1.TotalHours);
+        parameters.Add("Average Income", m_TotalWinnings / timeSinceFirstPlay.TotalHours);
         AnalyticsFacade.CreateEvent(eventName, parameters);
     }
 
