@@ -22,13 +22,13 @@ public class AddFriendsPanel : MonoBehaviour
 
     public void CreateList()
     {
-        string[] fbFriends = null;
+        string[] friendNames = null;
 
-        // With no friend names fbFriends stays null, so the lookup below must only run for
+        // With no friend names friendNames stays null, so the lookup below must only run for
         // unlocked rows.
         if(!string.IsNullOrEmpty(FriendSystem.Instance.FriendNames))
         { 
-            fbFriends = FriendSystem.Instance.FriendNames.Split('_');
+            friendNames = FriendSystem.Instance.FriendNames.Split('_');
         }
 
         // Both calls empty the scroller before rebuilding, so calling CreateList again does not
@@ -38,50 +38,49 @@ public class AddFriendsPanel : MonoBehaviour
 
         for (var i = 0; i < FriendSystem.Instance.Rewards.Length; i++)
         {
-            FriendRewardData dragonData = new FriendRewardData();
-            dragonData.CellView = Resources.Load<GameObject>("Prefabs/GameUI/Inventory/FriendReward").GetComponent<FriendRewardUI>();
-            string itemName = "";
+            FriendRewardData rewardData = new FriendRewardData();
+            rewardData.CellView = Resources.Load<GameObject>("Prefabs/GameUI/Inventory/FriendReward").GetComponent<FriendRewardUI>();
 
-            dragonData.IndexText = (i + 1).ToString();
-            dragonData.ItemNameText = itemName;
+            rewardData.IndexText = (i + 1).ToString();
+            rewardData.ItemNameText = "";
 
             // Rewards unlock in order: row i is taken once the friend count exceeds i.
             bool isUnlocked = FriendSystem.Instance.FriendsAmount > i;
-            dragonData.IsTaken = isUnlocked;
+            rewardData.IsTaken = isUnlocked;
             // Friend names are read from index i + 1, so the split string carries one leading
             // entry before the first friend; with FriendsAmount set, the string must hold at least
             // FriendsAmount + 1 parts.
-            dragonData.FriendName = isUnlocked ? fbFriends[i + 1] : "-";
-            dragonData.Size = 0.0626118f * Screen.width;
+            rewardData.FriendName = isUnlocked ? friendNames[i + 1] : "-";
+            rewardData.Size = 0.0626118f * Screen.width;
 
             // A Common reward with no money is shown as an item, any non-Common rarity as a gift,
             // and anything else as chips.
             if (FriendSystem.Instance.Rewards[i].Money == 0 && FriendSystem.Instance.Rewards[i].Rarity == RewardManager.Rarity.Common)
             {
-                Item r = ItemManager.Instance.ItemDictionary[FriendSystem.Instance.Rewards[i].Item];
-                dragonData.ItemSprite = Resources.Load<Sprite>("Textures/Shop Icons/" + r.PrefabPath);
-                dragonData.ItemNameText += r.Name;
+                Item rewardItem = ItemManager.Instance.ItemDictionary[FriendSystem.Instance.Rewards[i].Item];
+                rewardData.ItemSprite = Resources.Load<Sprite>("Textures/Shop Icons/" + rewardItem.PrefabPath);
+                rewardData.ItemNameText += rewardItem.Name;
             }
             else if (FriendSystem.Instance.Rewards[i].Rarity != RewardManager.Rarity.Common)
             {
-                dragonData.ItemSprite = ResourcesManager.Instance.GetSprite(ResourcesManager.GameTexture.Icon_GiftRewards);
-                dragonData.ItemNameText += FriendSystem.Instance.Rewards[i].Rarity + " Reward";
+                rewardData.ItemSprite = ResourcesManager.Instance.GetSprite(ResourcesManager.GameTexture.Icon_GiftRewards);
+                rewardData.ItemNameText += FriendSystem.Instance.Rewards[i].Rarity + " Reward";
             }
             else
             {
-                dragonData.ItemSprite = ResourcesManager.Instance.GetSprite(ResourcesManager.GameTexture.Coin_Icon);
-                dragonData.ItemNameText += FriendSystem.Instance.Rewards[i].Money + " chips";
+                rewardData.ItemSprite = ResourcesManager.Instance.GetSprite(ResourcesManager.GameTexture.Coin_Icon);
+                rewardData.ItemNameText += FriendSystem.Instance.Rewards[i].Money + " chips";
             }
 
             // Copying i into a local gives each closure its own index instead of the final loop
             // value.
             var index = i;
-            dragonData.Action = () =>
+            rewardData.Action = () =>
             {
                 WriteRemaining(index);
             };
 
-            friendRewardsScroller.AddItem(dragonData, false);
+            friendRewardsScroller.AddItem(rewardData, false);
         }
 
         friendRewardsScroller.Reload();
