@@ -235,7 +235,6 @@ public class Pachinko_ResultWIndow : MonoBehaviour
                         // Half the value as a float, so odd values leave .5. For example, a ball
                         // worth 1 adds 0.5.
                         totalWinnings += (ballsInBoxes[i][0]) / 2f;
-                        // box2Winnings accumulates box 2's payout and is shown in box2.text.
                         box2Winnings += (ballsInBoxes[i][0]) / 2f;
                     }
                     break;

@@ -820,9 +820,8 @@ public class Yacht : DiceGame
                             indexes.Add(i);
                         }
                     }
-                    // bestPosition holds a position in scoreResults, not a score. Because the
-                    // comparison is >=, ties go to the later category: with Choice 20 and Sixes 20
-                    // both open, Choice is taken.
+                    // Because the comparison is >=, ties go to the later category: with Choice 20
+                    // and Sixes 20 both open, Choice is taken.
                     int bestPosition = 0;
                     int index = 0;
                     for (int i = 0; i < scoreResults.Count; i++)
